@@ -1,0 +1,1312 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using ASCOM;
+using ASCOM.DriverAccess;
+
+internal unsafe partial class Module1
+{
+    internal static unsafe _bstr_t* ToBstrPointer(std.BstrIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    {
+        _bstr_t* __returnValue = GetBstrPointer(_It);
+        return __returnValue;
+    }
+
+    internal static unsafe std.random_access_iterator_tag* PassThroughIterator(std.random_access_iterator_tag* _It, char*** __unnamed001)
+    {
+        std.random_access_iterator_tag* __returnValue = _It;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Moves cameras one at a time from the back of [_First, _Last) toward _Dest, which is the end
+    /// of the target range. The result is the new start of the target. Walking backward lets the
+    /// ranges overlap when the target lies after the source.
+    /// </summary>
+    internal static unsafe ZENMETIXVideoCapture.Camera* MoveBackwardCameras(ZENMETIXVideoCapture.Camera* _First, ZENMETIXVideoCapture.Camera* _Last, ZENMETIXVideoCapture.Camera* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    {
+        while ((IntPtr)_First != (IntPtr)_Last)
+        {
+            // Each camera element occupies 32 bytes, so both pointers step back by one element. An
+            // empty range returns _Dest unchanged.
+            _Last = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Last + (-(1) * 32));
+            _Dest = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Dest + (-(1) * 32));
+            azk(_Dest, _Last);
+        }
+        ZENMETIXVideoCapture.Camera* __returnValue = _Dest;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Same backward move as for cameras, but over 4-byte _bstr_t elements, with amp doing each
+    /// element transfer.
+    /// </summary>
+    internal static unsafe _bstr_t* MoveBackwardBstrs(_bstr_t* _First, _bstr_t* _Last, _bstr_t* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    {
+        while ((IntPtr)_First != (IntPtr)_Last)
+        {
+            _Last = (_bstr_t*)((IntPtr)_Last + (-(1) * 4));
+            _Dest = (_bstr_t*)((IntPtr)_Dest + (-(1) * 4));
+            amp(_Dest, _Last);
+        }
+        _bstr_t* __returnValue = _Dest;
+        return __returnValue;
+    }
+
+    internal static unsafe ZENMETIXVideoCapture.CameraCap* GetCameraCapFromIterator(std.CameraCapIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    {
+        ZENMETIXVideoCapture.CameraCap* __returnValue = GetCameraCap(_It);
+        return __returnValue;
+    }
+
+    internal static unsafe ZENMETIXVideoCapture.CameraCap* GetCameraCap(std.CameraCapIterator* This)
+    {
+        // The wrapped pointer lives in the second 4-byte field of the iterator object, at offset
+        // 4.
+        ZENMETIXVideoCapture.CameraCap* __returnValue = (ZENMETIXVideoCapture.CameraCap*)*(int*)((IntPtr)This + 4);
+        return __returnValue;
+    }
+
+    internal static unsafe char** GetCharPointerPointer(std.CharPointerIterator* This)
+    {
+        char** __returnValue = (char**)*(int*)((IntPtr)This + 4);
+        return __returnValue;
+    }
+
+    internal static unsafe _bstr_t* GetBstrPointer(std.BstrIterator* This)
+    {
+        _bstr_t* __returnValue = (_bstr_t*)*(int*)((IntPtr)This + 4);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Stores the same pointer value into _Count consecutive 4-byte slots. A count of 0 writes
+    /// nothing.
+    /// </summary>
+    internal static unsafe void FillPointerRange(char** _First, uint _Count, char** _Val, std._Range_checked_iterator_tag __unnamed003)
+    {
+        while (0U < _Count)
+        {
+            *(int*)_First = *(int*)_Val;
+            _Count = (uint)((uint)_Count - 1U);
+            _First = (char**)((IntPtr)_First + 4);
+        }
+    }
+
+    /// <summary>
+    /// Copies a range of 4-byte pointers with memmove_s, so overlapping source and target are
+    /// allowed. It returns the end of the target range. For example, 3 pointers copied to _Dest
+    /// return _Dest + 12 bytes.
+    /// </summary>
+    internal static unsafe char** CopyPointerRange(char** _First, char** _Last, char** _Dest, std.NativeRefToken* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    {
+        // The byte distance is divided by 4 to give an element count. An empty or reversed range
+        // gives 0 or a wrapped value, and only a count of 0 skips the copy.
+        uint _Count = (uint)((int)((byte*)_Last - (byte*)_First >> 2));
+        char** __returnValue = (char**)((IntPtr)_Dest + (int)((uint)_Count * 4U));
+        if (_Count > 0)
+            memmove_s((void*)(_Dest), _Count * 4, (void*)(_First), _Count * 4);
+        return __returnValue;
+    }
+
+    /* managed-unmanged callbacks
+     */
+    internal static unsafe CaptureInterface* InitializeCapture(CaptureInterface* This)
+    {
+        aea((CaptureHandle*)This);
+        return This;
+    }
+
+    internal static unsafe void ReleaseCapture(CaptureInterface* This)
+    {
+        aeb((CaptureHandle*)This);
+    }
+
+    internal static unsafe bool HandleNewBuffer(CaptureInterface2* This)
+    {
+        // Each callback below reads the managed handle slot at offset 4 of the native object. The
+        // managed target must have been set before any capture event arrives.
+        bool __returnValue = GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).NewBuffer();
+        return __returnValue;
+    }
+
+    internal static unsafe void HandleCalibrationFinished(CaptureInterface2* This)
+    {
+        GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).CalibrationFinished();
+    }
+
+    internal static unsafe void HandleDarkFrameFinished(CaptureInterface2* This)
+    {
+        GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).DarkFrameFinished();
+    }
+
+    internal static unsafe void HandleHotPixelMapFinished(CaptureInterface2* This)
+    {
+        GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).HotPixelMapFinished();
+    }
+
+    internal static unsafe bool HandleStop(CaptureInterface2* This)
+    {
+        bool __returnValue = GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).Stop();
+        return __returnValue;
+    }
+
+    internal static unsafe void HandleTrackingStatusChanged(CaptureInterface2* This, int type, int step, int maxStep, sbyte* extraInformation)
+    {
+        GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).TrackingStatusChanged(type, step, maxStep, extraInformation);
+    }
+
+    internal static unsafe void HandleAscomGuidePulse(CaptureInterface2* This, int direction, int duration)
+    {
+        GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).ASCOMGuidePulseRequired(direction, duration);
+    }
+
+    /// <summary>
+    /// Allocates a GCHandle with no target and stores its 32-bit value in the slot.
+    /// SetManagedTarget later fills in the target through the same handle, so this must run first.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe NativeValueSlot* AllocateManagedHandle(NativeValueSlot* This)
+    {
+        IntPtr h;
+        h = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(int*)(This) = (int)h.ToPointer();
+        return This;
+    }
+
+    /// <summary>
+    /// Points this slot's existing handle at the object held by p's handle. Nothing is copied; both
+    /// slots then refer to the same managed object.
+    /// </summary>
+    internal static unsafe NativeValueSlot* SetManagedTarget(NativeValueSlot* This, NativeValueSlot* p)
+    {
+        ManagedUnmanaged.ManagedUnmanagedInterface obj = null;
+        obj = ResolveManagedTarget(p);
+        NativeValueSlot* __returnValue;
+        IntPtr pHandle = new IntPtr(*(int*)(This));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pHandle;
+        handle.Target = obj;
+        __returnValue = This;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Turns the stored 32-bit handle back into a GCHandle and casts its target. A slot whose
+    /// handle has no target yields null.
+    /// </summary>
+    internal static unsafe ManagedUnmanaged.ManagedUnmanagedInterface GetManagedTarget(NativeValueSlot* This)
+    {
+        ManagedUnmanaged.ManagedUnmanagedInterface __returnValue;
+        IntPtr p = new IntPtr(*(int*)This);
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)p;
+        __returnValue = (ManagedUnmanaged.ManagedUnmanagedInterface)handle.Target;
+        return __returnValue;
+    }
+
+    internal static unsafe ManagedUnmanaged.ManagedUnmanagedInterface ResolveManagedTarget(NativeValueSlot* This)
+    {
+        ManagedUnmanaged.ManagedUnmanagedInterface __returnValue;
+        IntPtr p = new IntPtr(*(int*)(This));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)p;
+        __returnValue = (ManagedUnmanaged.ManagedUnmanagedInterface)handle.Target;
+        return __returnValue;
+    }
+
+    internal static unsafe bool IsWrapperReady(CaptureInterfaceWrapper* This)
+    {
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    internal static unsafe void ReleaseWrapper(CaptureInterfaceWrapper* This)
+    {
+    }
+
+    internal static unsafe void ResetWrapper(CaptureInterfaceWrapper* This)
+    {
+    }
+
+    internal static unsafe void InitializeConfig(ZENMETIXConfig* This)
+    {
+    }
+
+    internal static float floorf(float _X)
+    {
+        float __returnValue = (float)System.Math.Floor((double)_X);
+        return __returnValue;
+    }
+
+    internal static float floor(float _X)
+    {
+        float __returnValue = floorf(_X);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// The handle at offset 0 is released and zeroed only when it is set, so a repeat call skips
+    /// it; bct always runs.
+    /// </summary>
+    internal static unsafe void ReleaseImgBuffer(ZENMETIXVideoCapture.ZENMETIXImgBuffer* This)
+    {
+        if (*(int*)This != 0)
+        {
+            bqc(*(int*)This);
+            *(int*)This = 0;
+        }
+        bct(This);
+    }
+
+    /// <summary>
+    /// Converts a Win32 error code to an HRESULT: zero and values that are already negative as an
+    /// int pass through unchanged. Any other value keeps its low 16 bits, gets facility 7 in bits
+    /// 16 to 22, and gets the severity bit set. For example, 5 becomes 0x80070005.
+    /// </summary>
+    internal static int HRESULT_FROM_WIN32(uint x)
+    {
+        uint temporary_ifl_var0;
+        if ((int)x <= 0)
+        {
+            temporary_ifl_var0 = x;
+        }
+        else
+        {
+            // 458752 is 7 << 16 and 2147483648 is the sign bit. Masking with 65535 drops anything
+            // above the code's low word before those bits are OR'ed in.
+            temporary_ifl_var0 = unchecked((uint)((int)((uint)((uint)(x & 65535) | 458752) | 2147483648)));
+        }
+        int __returnValue = (int)temporary_ifl_var0;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Writes the marker into the first word and hands back the address 8 bytes further on. The
+    /// 8-byte header is what _freea steps back over, so both offsets must stay in step.
+    /// </summary>
+    internal static unsafe void* _MarkAllocaS(void* _Ptr, uint _Marker)
+    {
+        if (_Ptr != null)
+        {
+            *(int*)(_Ptr) = (int)_Marker;
+            _Ptr = (void*)((IntPtr)_Ptr + 8);
+        }
+        void* __returnValue = _Ptr;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Frees a block only when the word 8 bytes before the caller's pointer holds the heap marker.
+    /// Any other marker means the memory was not heap-allocated and is left alone.
+    /// </summary>
+    internal static unsafe void _freea(void* _Memory)
+    {
+        if (_Memory != null)
+        {
+            // Steps back over the 8-byte header written by _MarkAllocaS to reach the marker and
+            // the real block start.
+            _Memory = (void*)((IntPtr)_Memory - 8);
+            uint _Marker = unchecked((uint)(*(int*)(_Memory)));
+            if (_Marker == 56797)
+            {
+                free(_Memory);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Returns null when no data object is attached; otherwise it reads the first field of the data
+    /// block that anb returns.
+    /// </summary>
+    internal static unsafe char* GetBstrChars(_bstr_t* This)
+    {
+        int temporary_ifl_var0;
+        if (*(int*)This != 0)
+        {
+            temporary_ifl_var0 = *(int*)(anb(*(int*)This));
+        }
+        else
+        {
+            temporary_ifl_var0 = 0;
+        }
+        char* __returnValue = (char*)temporary_ifl_var0;
+        return __returnValue;
+    }
+
+    internal static unsafe char** GetBstrData(_bstr_t* This)
+    {
+        bcw(This, 0);
+        char** __returnValue = anb(*(int*)This);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Layout: offset 0 holds the BSTR, offset 4 is cleared, and offset 8 is the reference count,
+    /// starting at 1 for the new owner.
+    /// </summary>
+    internal static unsafe _bstr_t.Data_t* InitBstrData(_bstr_t.Data_t* This, sbyte* s)
+    {
+        *(int*)((IntPtr)This + 4) = 0;
+        *(int*)((IntPtr)This + 8) = 1;
+        *(int*)(This) = (int)bsd(s);
+        return This;
+    }
+
+    /// <summary>
+    /// With fCopy set, the string is duplicated by byte length, so embedded nulls survive. A failed
+    /// allocation raises a COM error. Without fCopy, or when bstr is null, the given pointer is
+    /// stored as is and this object takes it over.
+    /// </summary>
+    internal static unsafe _bstr_t.Data_t* InitBstrDataWithCopy(_bstr_t.Data_t* This, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
+    {
+        *(int*)((IntPtr)This + 4) = 0;
+        *(int*)((IntPtr)This + 8) = 1;
+        if (fCopy && bstr != null)
+        {
+            *(int*)(This) = (int)SysAllocStringByteLen((sbyte*)bstr, SysStringByteLen(bstr));
+            if (*(int*)(This) == 0)
+            {
+                _com_issue_error(-2147024882);
+            }
+        }
+        else
+        {
+            *(int*)(This) = (int)bstr;
+        }
+        _bstr_t.Data_t* __returnValue = This;
+        return __returnValue;
+    }
+
+    internal static unsafe _variant_t* InitVariant(_variant_t* This)
+    {
+        VariantInit((tagVARIANT*)This);
+        return This;
+    }
+
+    /// <summary>
+    /// Without copying, the 16-byte VARIANT is moved bitwise and the source's type field is zeroed.
+    /// Only one owner will then clear the contained value.
+    /// </summary>
+    internal static unsafe _variant_t* InitVariantFrom(_variant_t* This, tagVARIANT* varSrc, [MarshalAs(UnmanagedType.U1)] bool fCopy)
+    {
+        if (fCopy)
+        {
+            VariantInit((tagVARIANT*)This);
+            // VariantCopy's HRESULT goes to amm; the target is initialised first so VariantCopy
+            // sees an empty destination.
+            amm(VariantCopy((tagVARIANT*)This, varSrc));
+        }
+        else
+        {
+            memcpy_s((void*)This, 16U, (void*)varSrc, 16U);
+            *(short*)(varSrc) = 0;
+        }
+        return This;
+    }
+
+    internal static unsafe _variant_t* CopyVariant(_variant_t* This, _variant_t* varSrc)
+    {
+        amm(VariantCopy((tagVARIANT*)This, (tagVARIANT*)varSrc));
+        _variant_t* __returnValue = This;
+        return __returnValue;
+    }
+
+    internal static unsafe void ClearVariant(_variant_t* This)
+    {
+        VariantClear((tagVARIANT*)This);
+    }
+
+    internal static unsafe bool IsCameraConnected(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool IsCameraExposing(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool WaitForCameraReady(AOCameraDrivers.CameraDriver* This, int millisecconds)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool SetCameraGain(AOCameraDrivers.CameraDriver* This, int gain)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool IsCameraBusy(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool CanCameraAbort(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool CanCameraStop(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool SetCameraSubframe(AOCameraDrivers.CameraDriver* This, int left, int top, int right, int bottom)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe bool HasCameraSubframe(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    internal static unsafe bool CanSetCameraGain(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    internal static unsafe bool CanSetCameraOffset(AOCameraDrivers.CameraDriver* This)
+    {
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    internal static unsafe bool SetCameraBinning(AOCameraDrivers.CameraDriver* This, int x, int y)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe void GetDriverName(AOCameraDrivers.CameraDriver* This, sbyte** name)
+    {
+    }
+
+    internal static unsafe int GetMaxCameraGain(AOCameraDrivers.CameraDriver* This)
+    {
+        int __returnValue = 0;
+        return __returnValue;
+    }
+
+    internal static unsafe void ResetCameraDriver(AOCameraDrivers.CameraDriver* This)
+    {
+    }
+
+    internal static unsafe bool SetAscomGain(AOCameraDrivers.ASCOMCameraDriver* This, int gain)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe ChooserHandle* InitChooser(ChooserHandle* This)
+    {
+        *(int*)This = 0;
+        return This;
+    }
+
+    /// <summary>
+    /// A nonzero argument raises a COM error. Only the null form, 0, is accepted here.
+    /// </summary>
+    internal static unsafe ChooserHandle* WrapChooser(ChooserHandle* This, int @null)
+    {
+        if (@null != 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        ChooserHandle* __returnValue = bfr(This, 0);
+        return __returnValue;
+    }
+
+    internal static unsafe void ReleaseChooser(ChooserHandle* This)
+    {
+        bfs(This);
+    }
+
+    /// <summary>
+    /// Raises a COM error instead of returning a null chooser pointer.
+    /// </summary>
+    internal static unsafe DriverHelper._Chooser* GetChooserObject(ChooserHandle* This)
+    {
+        if (*(int*)This == 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        DriverHelper._Chooser* __returnValue = (DriverHelper._Chooser*)*(int*)This;
+        return __returnValue;
+    }
+
+    internal static unsafe CameraInterfaceHandle* InitCameraInterface(CameraInterfaceHandle* This)
+    {
+        *(int*)This = 0;
+        return This;
+    }
+
+    internal static unsafe CameraInterfaceHandle* WrapCameraInterface(CameraInterfaceHandle* This, int @null)
+    {
+        if (@null != 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        CameraInterfaceHandle* __returnValue = bft(This, 0);
+        return __returnValue;
+    }
+
+    internal static unsafe void ReleaseCameraInterface(CameraInterfaceHandle* This)
+    {
+        bfu(This);
+    }
+
+    internal static unsafe AscomInterfacesLib.ICamera* GetCameraInterface(CameraInterfaceHandle* This)
+    {
+        AscomInterfacesLib.ICamera* __returnValue = (AscomInterfacesLib.ICamera*)*(int*)This;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Like GetCameraInterface, but raises a COM error when no interface is held.
+    /// </summary>
+    internal static unsafe AscomInterfacesLib.ICamera* GetCameraInterfaceChecked(CameraInterfaceHandle* This)
+    {
+        if (*(int*)This == 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        AscomInterfacesLib.ICamera* __returnValue = (AscomInterfacesLib.ICamera*)*(int*)This;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Raises a COM error for a nonzero argument, then reports whether the held interface pointer
+    /// is zero.
+    /// </summary>
+    internal static unsafe bool IsCameraInterfaceNull(CameraInterfaceHandle* This, int @null)
+    {
+        if (@null != 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        int temporary_ifl_var0;
+        if (*(int*)This == 0)
+        {
+            temporary_ifl_var0 = 1;
+        }
+        else
+        {
+            temporary_ifl_var0 = 0;
+        }
+        bool __returnValue = temporary_ifl_var0 != 0;
+        return __returnValue;
+    }
+
+    internal static unsafe bool IsCameraInterfaceSet(CameraInterfaceHandle* This, int @null)
+    {
+        int temporary_ifl_var0;
+        if (!IsCameraInterfaceNull(This, @null))
+        {
+            temporary_ifl_var0 = 1;
+        }
+        else
+        {
+            temporary_ifl_var0 = 0;
+        }
+        bool __returnValue = temporary_ifl_var0 != 0;
+        return __returnValue;
+    }
+
+    internal static unsafe _GUID* GetDriverClsid()
+    {
+        _GUID* __returnValue = bfz();
+        return __returnValue;
+    }
+
+    internal static unsafe _GUID* GetDriverIid()
+    {
+        _GUID* __returnValue = bga();
+        return __returnValue;
+    }
+
+    internal static unsafe bool IsLodeStarConnected(AOCameraDrivers.LodeStarDriver* This)
+    {
+        bool __returnValue = *(Byte *)((IntPtr)This + 108) != 0;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// The port handle at offset 196 is zeroed after closing, so a second call returns false and
+    /// never closes twice.
+    /// </summary>
+    internal static unsafe bool CloseLodeStarPort(AOCameraDrivers.LodeStarDriver* This)
+    {
+        bool __returnValue;
+        if (*(int*)((IntPtr)This + 196) == 0)
+        {
+            __returnValue = false;
+        }
+        else
+        {
+            sxClose((void*)*(int*)((IntPtr)This + 196));
+            *(int*)((IntPtr)This + 196) = 0;
+            __returnValue = true;
+        }
+        return __returnValue;
+    }
+
+    internal static unsafe bool IsLodeStarReady(AOCameraDrivers.LodeStarDriver* This)
+    {
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// The interval is stored at offset 72 before being sent to the device handle at offset 196.
+    /// </summary>
+    internal static unsafe bool SetLodeStarTimer(AOCameraDrivers.LodeStarDriver* This, int millisecconds)
+    {
+        *(int*)((IntPtr)This + 72) = millisecconds;
+        sxSetTimer((void*)*(int*)((IntPtr)This + 196), (uint)(*(int*)((IntPtr)This + 72)));
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    internal static unsafe void ResetLodeStarTimer(AOCameraDrivers.LodeStarDriver* This)
+    {
+        sxReset((void*)*(int*)((IntPtr)This + 196));
+    }
+
+    /// <summary>
+    /// The flag at offset 92 is cleared first, so a failed open leaves the driver marked as not
+    /// open. On success the buffer mode is set to 0 before the flags are set.
+    /// </summary>
+    internal static unsafe bool OpenSsagDevice(AOCameraDrivers.SSAGDriver* This)
+    {
+        *(sbyte *)((IntPtr)This + 92) = 0;
+        bool __returnValue;
+        int temporary_ifl_var0 = (int)_SSAG_openUSB();
+        if (temporary_ifl_var0 == 0)
+        {
+            __returnValue = false;
+        }
+        else
+        {
+            _SSAG_SETBUFFERMODE(0U);
+            *(sbyte *)((IntPtr)This + 92) = 1;
+            *(sbyte *)((IntPtr)This + 100) = 0;
+            __returnValue = true;
+        }
+        return __returnValue;
+    }
+
+    internal static unsafe bool CloseSsagDevice(AOCameraDrivers.SSAGDriver* This)
+    {
+        _SSAG_closeUSB();
+        bool __returnValue = true;
+        return __returnValue;
+    }
+
+    internal static unsafe bool SetSsagPosition(AOCameraDrivers.SSAGDriver* This, int x, int y)
+    {
+        bool __returnValue = false;
+        return __returnValue;
+    }
+
+    internal static unsafe int CheckSsagDevice(AOCameraDrivers.SSAGDriver* This)
+    {
+        int __returnValue = _SSAG_checkdevice();
+        return __returnValue;
+    }
+
+    internal static unsafe void ResetSsagCamera(AOCameraDrivers.SSAGDriver* This)
+    {
+        _SSAG_CameraReset();
+    }
+
+    internal static unsafe int SendMessage(HWND__* hWnd, uint Msg, uint wParam, Int32 lParam)
+    {
+        int __returnValue = SendMessageW(hWnd, Msg, wParam, lParam);
+        return __returnValue;
+    }
+
+    internal static unsafe uint sxSetSerialPort(void* sxHandle, ushort portIndex, ushort property, uint value)
+    {
+        uint __returnValue = 1U;
+        return __returnValue;
+    }
+
+    internal static unsafe void sxClose(void* sxHandle)
+    {
+        CloseHandle(sxHandle);
+    }
+
+    /// <summary>
+    /// Keeps the module instance handle for every reason code and always reports success.
+    /// </summary>
+    internal static unsafe int DllEntryPoint(HINSTANCE__* dllInst, uint reason, void* i)
+    {
+        ts = dllInst;
+        int __returnValue = (int)1;
+        return __returnValue;
+    }
+
+    internal static float PowSingle(float _X, float _Y)
+    {
+        float __returnValue = (float)System.Math.Pow((double)_X, (double)_Y);
+        return __returnValue;
+    }
+
+    internal static float SqrtSingle(float _X)
+    {
+        float __returnValue = (float)System.Math.Sqrt((double)_X);
+        return __returnValue;
+    }
+
+    internal static float PowFloatInt(float _X, int _Y)
+    {
+        float __returnValue = PowFloatIntExponent(_X, _Y);
+        return __returnValue;
+    }
+
+    internal static float SqrtFloat(float _X)
+    {
+        float __returnValue = SqrtSingle(_X);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Euclidean length, with the squares summed in double before the square root.
+    /// </summary>
+    internal static unsafe float GetPointLength(AO.Point* This)
+    {
+        float __returnValue = SqrtFloat((float)((double)(*(float*)This) * (double)(*(float*)This) + (double)(*(float*)((IntPtr)This + 4)) * (double)(*(float*)((IntPtr)This + 4))));
+        return __returnValue;
+    }
+
+    internal static unsafe void OffsetPoint(AO.Point* This, float deltaX, float deltaY)
+    {
+        *(float*)(This) = (float)((double)(*(float*)This) + (double)deltaX);
+        *(float*)((IntPtr)This + 4) = (float)((double)(*(float*)((IntPtr)This + 4)) + (double)deltaY);
+    }
+
+    internal static unsafe AO.Rectangle* SetRectangle(AO.Rectangle* This, int x, int y, int w, int _height)
+    {
+        SetBoundsFromRect((AO.RectBounds*)This, x, y, w, _height);
+        return This;
+    }
+
+    internal static unsafe AO.Rectangle* SetRectangleAroundCenter(AO.Rectangle* This, AO.Point* center, int size)
+    {
+        SetBoundsFromCenter((AO.RectBounds*)This, (AO.Point*)center, size);
+        return This;
+    }
+
+    internal static unsafe void ClipRectangle(AO.Rectangle* This, AO.Rectangle* r)
+    {
+        IntersectBounds((AO.RectBounds*)This, (AO.RectBounds*)r);
+    }
+
+    /// <summary>
+    /// The default minimum SNR is 5; the other fields get the same starting values as the variant
+    /// that takes an SNR.
+    /// </summary>
+    internal static unsafe Centroid* InitCentroid(Centroid* This)
+    {
+        *(int*)((IntPtr)This + 4) = 0;
+        *(float*)((IntPtr)This + 28) = (float)5;
+        *(float*)((IntPtr)This + 12) = (float)0;
+        *(sbyte *)((IntPtr)This + 16) = 1;
+        *(sbyte *)((IntPtr)This + 24) = 0;
+        return This;
+    }
+
+    internal static unsafe Centroid* InitCentroidWithSnr(Centroid* This, float minimumSNR)
+    {
+        *(int*)((IntPtr)This + 4) = 0;
+        *(float*)((IntPtr)This + 28) = minimumSNR;
+        *(float*)((IntPtr)This + 12) = (float)0;
+        *(sbyte *)((IntPtr)This + 16) = 1;
+        *(sbyte *)((IntPtr)This + 24) = 0;
+        return This;
+    }
+
+    internal static unsafe void ResetCentroid(Centroid* This)
+    {
+    }
+
+    internal static unsafe AO.RectBounds* SetBoundsFromRect(AO.RectBounds* This, int x, int y, int w, int _height)
+    {
+        *(int*)(This) = x;
+        *(int*)((IntPtr)This + 4) = y;
+        *(int*)((IntPtr)This + 8) = w;
+        *(int*)((IntPtr)This + 12) = _height;
+        return This;
+    }
+
+    /// <summary>
+    /// Positions a square of side size so that the center point falls in its middle. Integer
+    /// halving makes odd sizes lean left and up. For example, center (10,10) with size 5 gives x =
+    /// y = 8.
+    /// </summary>
+    internal static unsafe AO.RectBounds* SetBoundsFromCenter(AO.RectBounds* This, AO.Point* center, int size)
+    {
+        *(int*)(This) = (int)((double)afq((AO.Point*)center) - (double)(float)(size / 2));
+        *(int*)((IntPtr)This + 4) = (int)((double)afr((AO.Point*)center) - (double)(float)(size / 2));
+        *(int*)((IntPtr)This + 8) = size;
+        *(int*)((IntPtr)This + 12) = size;
+        return This;
+    }
+
+    /// <summary>
+    /// Shrinks this rectangle to its overlap with r, one edge at a time. For example, (0,0,10,10)
+    /// clipped by (2,3,5,5) becomes (2,3,5,5). With no overlap, width or height can end up zero or
+    /// negative.
+    /// </summary>
+    internal static unsafe void IntersectBounds(AO.RectBounds* This, AO.RectBounds* r)
+    {
+        if (*(int*)(This) < *(int*)(r))
+        {
+            *(int*)((IntPtr)This + 8) = *(int*)((IntPtr)This + 8) - (*(int*)(r) - *(int*)(This));
+            *(int*)(This) = *(int*)(r);
+        }
+        if (*(int*)((IntPtr)This + 4) < *(int*)((IntPtr)r + 4))
+        {
+            *(int*)((IntPtr)This + 12) = *(int*)((IntPtr)This + 12) - (*(int*)((IntPtr)r + 4) - *(int*)((IntPtr)This + 4));
+            *(int*)((IntPtr)This + 4) = *(int*)((IntPtr)r + 4);
+        }
+        // These right and bottom checks use the edges already moved above, so their order matters.
+        if (*(int*)(This) + *(int*)((IntPtr)This + 8) > *(int*)(r) + *(int*)((IntPtr)r + 8))
+        {
+            *(int*)((IntPtr)This + 8) = *(int*)((IntPtr)This + 8) - (*(int*)(This) + *(int*)((IntPtr)This + 8) - (*(int*)(r) + *(int*)((IntPtr)r + 8)));
+        }
+        if (*(int*)((IntPtr)This + 4) + *(int*)((IntPtr)This + 12) > *(int*)((IntPtr)r + 4) + *(int*)((IntPtr)r + 12))
+        {
+            *(int*)((IntPtr)This + 12) = *(int*)((IntPtr)This + 12) - (*(int*)((IntPtr)This + 4) + *(int*)((IntPtr)This + 12) - (*(int*)((IntPtr)r + 4) + *(int*)((IntPtr)r + 12)));
+        }
+    }
+
+    /// <summary>
+    /// Integer power by repeated squaring, working on |_Y| and inverting the result for negative
+    /// exponents. For example, x^5 multiplies in x and x^4. _Y of 0 returns 1, and x of 0 with a
+    /// negative _Y divides by zero.
+    /// </summary>
+    internal static float PowFloatIntExponent(float _X, int _Y)
+    {
+        System.UInt32 _N;
+        if (_Y >= 0)
+            _N = (uint)_Y;
+        else
+            _N = (uint)(-_Y);
+        float __returnValue = 1;
+        while (true)
+        {
+            if ((_N & 1) != 0) __returnValue = (float)((double)__returnValue * (double)_X);
+            _N >>= 1;
+            // The loop stops before squaring again once no exponent bits remain, which avoids one
+            // needless multiply.
+            if (_N == 0)
+                break;
+            _X = (float)((double)_X * (double)_X);
+        }
+        float temporary_ifl_var0;
+        if (_Y < 0)
+        {
+            temporary_ifl_var0 = (float)(1 / (double)__returnValue);
+        }
+        else
+        {
+            temporary_ifl_var0 = (float)(double)__returnValue;
+        }
+        return temporary_ifl_var0;
+    }
+
+    /// <summary>
+    /// Offsets 0 and 4 hold height and width. The data pointer at 8 and the buffer at 28 start
+    /// empty, and DisposeMatrix only frees them when they are nonzero.
+    /// </summary>
+    internal static unsafe Matrix* InitMatrix(Matrix* This, int height, int width)
+    {
+        AllocateMatrix(This, height, width);
+        *(int*)((IntPtr)This + 4) = width;
+        *(int*)(This) = height;
+        *(int*)((IntPtr)This + 28) = 0;
+        *(int*)((IntPtr)This + 8) = 0;
+        return This;
+    }
+
+    /// <summary>
+    /// The data at offset 8 comes from malloc and is released with free; the buffer at 28 is
+    /// released with delete. Both are zeroed so a second call does nothing.
+    /// </summary>
+    internal static unsafe void DisposeMatrix(Matrix* This)
+    {
+        if (*(int*)((IntPtr)This + 8) != 0)
+        {
+            free((void*)*(int*)((IntPtr)This + 8));
+        }
+        if (*(int*)((IntPtr)This + 28) != 0)
+        {
+            delete((void*)*(int*)((IntPtr)This + 28));
+        }
+        *(int*)((IntPtr)This + 28) = 0;
+        *(int*)((IntPtr)This + 8) = 0;
+    }
+
+    internal static unsafe void AllocateMatrix(Matrix* This, int height, int width)
+    {
+    }
+
+    /// <summary>
+    /// With makeCopy, earlier data is freed and height * width floats are copied in. Without it,
+    /// the caller's pointer is stored and later freed by DisposeMatrix.
+    /// </summary>
+    internal static unsafe void SetMatrixData(Matrix* This, float* data, [MarshalAs(UnmanagedType.U1)] bool makeCopy)
+    {
+        if (makeCopy)
+        {
+            if (*(int*)((IntPtr)This + 8) != 0)
+            {
+                free((void*)*(int*)((IntPtr)This + 8));
+            }
+            *(int*)((IntPtr)This + 8) = (int)malloc((uint)(*(int*)(This) * 4 * *(int*)((IntPtr)This + 4)));
+            memcpy((void*)*(int*)((IntPtr)This + 8), (void*)data, (uint)(*(int*)(This) * 4 * *(int*)((IntPtr)This + 4)));
+        }
+        else
+        {
+            *(int*)((IntPtr)This + 8) = (int)data;
+        }
+    }
+
+    internal static unsafe float GetMatrixMedian(Matrix* This)
+    {
+        float __returnValue = bie(This, bid(This));
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// -1 at offset 12 marks the maximum as not yet computed, so it is worked out before the scale
+    /// factor. A maximum of 0 gives an infinite factor.
+    /// </summary>
+    internal static unsafe void ScaleMatrix(Matrix* This, float max)
+    {
+        if (*(float*)((IntPtr)This + 12) == -1d)
+        {
+            bif(This);
+        }
+        float factor = (float)((double)max / (double)(*(float*)((IntPtr)This + 12)));
+        bii(This, factor);
+        // Scaling makes every cached statistic stale, so all of them go back to -1.
+        ResetMatrixStats(This);
+    }
+
+    internal static unsafe void ResetMatrixStats(Matrix* This)
+    {
+        *(float*)((IntPtr)This + 12) = (float)-1;
+        *(float*)((IntPtr)This + 20) = (float)-1;
+        *(float*)((IntPtr)This + 16) = (float)-1;
+        *(float*)((IntPtr)This + 24) = (float)-1;
+    }
+
+    internal static unsafe Matrix* GetSubMatrix(Matrix* This, int x, int y, int height, int width)
+    {
+        Matrix* __returnValue = bim(This, x, y, height, width, false);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Row-major index that uses the value at offset 0 as the row stride. For example, x = 2, y = 3
+    /// with stride 10 gives 32.
+    /// </summary>
+    internal static unsafe int GetMatrixIndex(Matrix* This, int x, int y)
+    {
+        int __returnValue = y * *(int*)This + x;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Three-way float comparison; NaN against anything compares as equal.
+    /// </summary>
+    internal static int cmpfun(float a, float b)
+    {
+        int temporary_ifl_var0;
+        if ((double)a > (double)b)
+        { temporary_ifl_var0 = 1; }
+        else if ((double)a < (double)b)
+        { temporary_ifl_var0 = -1; }
+        else
+        { temporary_ifl_var0 = 0; }
+        int __returnValue = temporary_ifl_var0;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Sorts ascending in place. b tracks the largest value seen so far, so an element not below it
+    /// needs no move. Lengths of 0 or 1 return at once.
+    /// </summary>
+    internal static unsafe void InsertionSortFloats(Matrix* This, float* @this, int the_len)
+    {
+        if (the_len <= 1)
+            return;
+        int i;
+        float ai;
+        float b = *(float*)(@this);
+        for (i = 1;
+            i < the_len;
+            i++)
+        {
+            ai = *(float*)((IntPtr)@this + i * 4);
+            if (cmpfun(b, ai) > 0)
+            {
+                *(float*)((IntPtr)@this + i * 4) = b;
+                int j;
+                for (j = i - 1;
+                    j > 0;
+                    j--)
+                {
+                    float aij = *(float*)((IntPtr)@this + (j - 1) * 4);
+                    if (cmpfun(aij, ai) > 0)
+                    {
+                        *(float*)((IntPtr)@this + j * 4) = aij;
+                    }
+                    else
+                    {
+                        break;
+                    }
+                }
+                *(float*)((IntPtr)@this + j * 4) = ai;
+            }
+            else
+            {
+                b = ai;
+            }
+        }
+    }
+
+    internal static float fabsf(float _X)
+    {
+        float __returnValue = (float)System.Math.Abs(_X);
+        return __returnValue;
+    }
+
+    internal static float ceilf(float _X)
+    {
+        float __returnValue = (float)System.Math.Ceiling((double)_X);
+        return __returnValue;
+    }
+
+    internal static float ExpSingle(float _X)
+    {
+        float __returnValue = (float)System.Math.Exp((double)_X);
+        return __returnValue;
+    }
+
+    internal static float AbsFloat(float _X)
+    {
+        float __returnValue = fabsf(_X);
+        return __returnValue;
+    }
+
+    internal static float CeilFloat(float _X)
+    {
+        float __returnValue = ceilf(_X);
+        return __returnValue;
+    }
+
+    internal static float ExpFloat(float _X)
+    {
+        float __returnValue = ExpSingle(_X);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Truncates each coordinate toward zero: positives are floored, zero and negatives are ceiled.
+    /// For example, -2.7 becomes -2.
+    /// </summary>
+    internal static unsafe void RoundPointTowardZero(AO.Point* This)
+    {
+        if (*(float*)This > (float)0)
+        {
+            *(float*)(This) = floor(*(float*)This);
+        }
+        else
+        {
+            *(float*)(This) = CeilFloat(*(float*)This);
+        }
+        if (*(float*)((IntPtr)This + 4) > (float)0)
+        {
+            *(float*)((IntPtr)This + 4) = floor(*(float*)((IntPtr)This + 4));
+        }
+        else
+        {
+            *(float*)((IntPtr)This + 4) = CeilFloat(*(float*)((IntPtr)This + 4));
+        }
+    }
+
+    internal static unsafe AO.Point* ScalePoint(AO.Point* This, AO.Point* p, float x)
+    {
+        afp((AO.Point*)p, (float)((double)(*(float*)This) * (double)x), (float)((double)(*(float*)((IntPtr)This + 4)) * (double)x));
+        AO.Point* __returnValue = p;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Divides by the int converted to float, so x = 0 gives infinities or NaN rather than an
+    /// exception.
+    /// </summary>
+    internal static unsafe AO.Point* DividePoint(AO.Point* This, AO.Point* p, int x)
+    {
+        afp((AO.Point*)p, (float)((double)(*(float*)This) / (double)(float)x), (float)((double)(*(float*)((IntPtr)This + 4)) / (double)(float)x));
+        AO.Point* __returnValue = p;
+        return __returnValue;
+    }
+
+    internal static int SignOf(int x)
+    {
+        int temporary_ifl_var0;
+        if (x == 0)
+        {
+            temporary_ifl_var0 = 0;
+        }
+        else
+        {
+            int temporary_ifl_var1;
+            if (x < 0)
+            {
+                temporary_ifl_var1 = -1;
+            }
+            else
+            {
+                temporary_ifl_var1 = 1;
+            }
+            temporary_ifl_var0 = temporary_ifl_var1;
+        }
+        int __returnValue = temporary_ifl_var0;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// The steps-per-pixel part sits at the start; the point at offset 36 is zeroed separately.
+    /// </summary>
+    internal static unsafe AO.CalibrationParameters* InitCalibrationParameters(AO.CalibrationParameters* This)
+    {
+        InitStepsPerPixel((AO.StepsPerPixel*)This);
+        afp((AO.Point*)((IntPtr)This + 36), (float)0, (float)0);
+        return This;
+    }
+
+    /// <summary>
+    /// Four consecutive 8-byte points, all set to the origin.
+    /// </summary>
+    internal static unsafe ST4LimitPoints* InitSt4LimitPoints(ST4LimitPoints* This)
+    {
+        afp((AO.Point*)This, (float)0, (float)0);
+        afp((AO.Point*)((IntPtr)This + 8), (float)0, (float)0);
+        afp((AO.Point*)((IntPtr)This + 16), (float)0, (float)0);
+        afp((AO.Point*)((IntPtr)This + 24), (float)0, (float)0);
+        return This;
+    }
+
+    internal static unsafe void ResetPoint(AO.Point* This)
+    {
+        afp((AO.Point*)This, (float)0, (float)0);
+    }
+
+    internal static unsafe AO.StepsPerPixel* InitStepsPerPixel(AO.StepsPerPixel* This)
+    {
+        afp((AO.Point*)This, (float)0, (float)0);
+        afp((AO.Point*)((IntPtr)This + 8), (float)0, (float)0);
+        return This;
+    }
+
+    internal static unsafe void InitGuider(AOGuider* This)
+    {
+    }
+
+    internal static float atanf(float _X)
+    {
+        float __returnValue = (float)System.Math.Atan((double)_X);
+        return __returnValue;
+    }
+
+    internal static float atan2f(float _Y, float _X)
+    {
+        float __returnValue = (float)System.Math.Atan2((double)_Y, (double)_X);
+        return __returnValue;
+    }
+
+    internal static float CosSingle(float _X)
+    {
+        float __returnValue = (float)System.Math.Cos((double)_X);
+        return __returnValue;
+    }
+
+    internal static float SinSingle(float _X)
+    {
+        float __returnValue = (float)System.Math.Sin((double)_X);
+        return __returnValue;
+    }
+
+    internal static double AbsDouble(double _X)
+    {
+        double __returnValue = fabs(_X);
+        return __returnValue;
+    }
+
+    internal static float AtanFloat(float _X)
+    {
+        float __returnValue = atanf(_X);
+        return __returnValue;
+    }
+
+    internal static float atan2(float _Y, float _X)
+    {
+        float __returnValue = atan2f(_Y, _X);
+        return __returnValue;
+    }
+
+    internal static float CosFloat(float _X)
+    {
+        float __returnValue = CosSingle(_X);
+        return __returnValue;
+    }
+
+    internal static float SinFloat(float _X)
+    {
+        float __returnValue = SinSingle(_X);
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Axis 0 selects x; every other value selects y.
+    /// </summary>
+    internal static unsafe float GetPointAxis(AO.Point* This, int axis)
+    {
+        float temporary_ifl_var0;
+        if (axis == 0)
+        {
+            temporary_ifl_var0 = *(float*)This;
+        }
+        else
+        {
+            temporary_ifl_var0 = *(float*)((IntPtr)This + 4);
+        }
+        float __returnValue = temporary_ifl_var0;
+        return __returnValue;
+    }
+
+    /// <summary>
+    /// Angle in radians from the positive x axis, in the range -pi to pi.
+    /// </summary>
+    internal static unsafe float GetPointAngle(AO.Point* This)
+    {
+        float __returnValue = atan2(*(float*)((IntPtr)This + 4), *(float*)This);
+        return __returnValue;
+    }
+} // end of unsafe class
