@@ -33,7 +33,7 @@ internal unsafe partial class Module1
             // empty range returns _Dest unchanged.
             _Last = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Last + (-(1) * 32));
             _Dest = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Dest + (-(1) * 32));
-            azk(_Dest, _Last);
+            AssignCamera(_Dest, _Last);
         }
         ZENMETIXVideoCapture.Camera* __returnValue = _Dest;
         return __returnValue;
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
         {
             _Last = (_bstr_t*)((IntPtr)_Last + (-(1) * 4));
             _Dest = (_bstr_t*)((IntPtr)_Dest + (-(1) * 4));
-            amp(_Dest, _Last);
+            AssignBstr(_Dest, _Last);
         }
         _bstr_t* __returnValue = _Dest;
         return __returnValue;
@@ -115,13 +115,13 @@ internal unsafe partial class Module1
      */
     internal static unsafe CaptureInterface* InitializeCapture(CaptureInterface* This)
     {
-        aea((CaptureHandle*)This);
+        InitCaptureHandle((CaptureHandle*)This);
         return This;
     }
 
     internal static unsafe void ReleaseCapture(CaptureInterface* This)
     {
-        aeb((CaptureHandle*)This);
+        ReleaseCaptureHandle((CaptureHandle*)This);
     }
 
     internal static unsafe bool HandleNewBuffer(CaptureInterface2* This)
@@ -252,10 +252,10 @@ internal unsafe partial class Module1
     {
         if (*(int*)This != 0)
         {
-            bqc(*(int*)This);
+            FreeManagedHandle(*(int*)This);
             *(int*)This = 0;
         }
-        bct(This);
+        DestroyImgBufferMembers(This);
     }
 
     /// <summary>
@@ -314,29 +314,10 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>
-    /// Returns null when no data object is attached; otherwise it reads the first field of the data
-    /// block that anb returns.
-    /// </summary>
-    internal static unsafe char* GetBstrChars(_bstr_t* This)
-    {
-        int temporary_ifl_var0;
-        if (*(int*)This != 0)
-        {
-            temporary_ifl_var0 = *(int*)(anb(*(int*)This));
-        }
-        else
-        {
-            temporary_ifl_var0 = 0;
-        }
-        char* __returnValue = (char*)temporary_ifl_var0;
-        return __returnValue;
-    }
-
     internal static unsafe char** GetBstrData(_bstr_t* This)
     {
-        bcw(This, 0);
-        char** __returnValue = anb(*(int*)This);
+        AttachBstr(This, 0);
+        char** __returnValue = GetDataWideStringSlot(*(int*)This);
         return __returnValue;
     }
 
@@ -348,7 +329,7 @@ internal unsafe partial class Module1
     {
         *(int*)((IntPtr)This + 4) = 0;
         *(int*)((IntPtr)This + 8) = 1;
-        *(int*)(This) = (int)bsd(s);
+        *(int*)(This) = (int)ConvertStringToBstr(s);
         return This;
     }
 
@@ -394,7 +375,7 @@ internal unsafe partial class Module1
             VariantInit((tagVARIANT*)This);
             // VariantCopy's HRESULT goes to amm; the target is initialised first so VariantCopy
             // sees an empty destination.
-            amm(VariantCopy((tagVARIANT*)This, varSrc));
+            CheckHResult(VariantCopy((tagVARIANT*)This, varSrc));
         }
         else
         {
@@ -406,7 +387,7 @@ internal unsafe partial class Module1
 
     internal static unsafe _variant_t* CopyVariant(_variant_t* This, _variant_t* varSrc)
     {
-        amm(VariantCopy((tagVARIANT*)This, (tagVARIANT*)varSrc));
+        CheckHResult(VariantCopy((tagVARIANT*)This, (tagVARIANT*)varSrc));
         _variant_t* __returnValue = This;
         return __returnValue;
     }
@@ -523,13 +504,13 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        ChooserHandle* __returnValue = bfr(This, 0);
+        ChooserHandle* __returnValue = InitChooserWith(This, 0);
         return __returnValue;
     }
 
     internal static unsafe void ReleaseChooser(ChooserHandle* This)
     {
-        bfs(This);
+        ReleaseChooserReference(This);
     }
 
     /// <summary>
@@ -557,13 +538,13 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        CameraInterfaceHandle* __returnValue = bft(This, 0);
+        CameraInterfaceHandle* __returnValue = InitCameraInterfaceWith(This, 0);
         return __returnValue;
     }
 
     internal static unsafe void ReleaseCameraInterface(CameraInterfaceHandle* This)
     {
-        bfu(This);
+        ReleaseCameraInterfaceReference(This);
     }
 
     internal static unsafe AscomInterfacesLib.ICamera* GetCameraInterface(CameraInterfaceHandle* This)
@@ -625,13 +606,13 @@ internal unsafe partial class Module1
 
     internal static unsafe _GUID* GetDriverClsid()
     {
-        _GUID* __returnValue = bfz();
+        _GUID* __returnValue = ChooserClassId();
         return __returnValue;
     }
 
     internal static unsafe _GUID* GetDriverIid()
     {
-        _GUID* __returnValue = bga();
+        _GUID* __returnValue = CameraInterfaceId();
         return __returnValue;
     }
 
@@ -857,8 +838,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe AO.RectBounds* SetBoundsFromCenter(AO.RectBounds* This, AO.Point* center, int size)
     {
-        *(int*)(This) = (int)((double)afq((AO.Point*)center) - (double)(float)(size / 2));
-        *(int*)((IntPtr)This + 4) = (int)((double)afr((AO.Point*)center) - (double)(float)(size / 2));
+        *(int*)(This) = (int)((double)GetPointX((AO.Point*)center) - (double)(float)(size / 2));
+        *(int*)((IntPtr)This + 4) = (int)((double)GetPointY((AO.Point*)center) - (double)(float)(size / 2));
         *(int*)((IntPtr)This + 8) = size;
         *(int*)((IntPtr)This + 12) = size;
         return This;
@@ -986,7 +967,7 @@ internal unsafe partial class Module1
 
     internal static unsafe float GetMatrixMedian(Matrix* This)
     {
-        float __returnValue = bie(This, bid(This));
+        float __returnValue = MedianOfSortedValues(This, SortMatrixValues(This));
         return __returnValue;
     }
 
@@ -998,10 +979,10 @@ internal unsafe partial class Module1
     {
         if (*(float*)((IntPtr)This + 12) == -1d)
         {
-            bif(This);
+            ComputeMatrixMaximum(This);
         }
         float factor = (float)((double)max / (double)(*(float*)((IntPtr)This + 12)));
-        bii(This, factor);
+        MultiplyMatrix(This, factor);
         // Scaling makes every cached statistic stale, so all of them go back to -1.
         ResetMatrixStats(This);
     }
@@ -1016,7 +997,7 @@ internal unsafe partial class Module1
 
     internal static unsafe Matrix* GetSubMatrix(Matrix* This, int x, int y, int height, int width)
     {
-        Matrix* __returnValue = bim(This, x, y, height, width, false);
+        Matrix* __returnValue = ExtractSubMatrix(This, x, y, height, width, false);
         return __returnValue;
     }
 
@@ -1151,7 +1132,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AO.Point* ScalePoint(AO.Point* This, AO.Point* p, float x)
     {
-        afp((AO.Point*)p, (float)((double)(*(float*)This) * (double)x), (float)((double)(*(float*)((IntPtr)This + 4)) * (double)x));
+        InitPoint((AO.Point*)p, (float)((double)(*(float*)This) * (double)x), (float)((double)(*(float*)((IntPtr)This + 4)) * (double)x));
         AO.Point* __returnValue = p;
         return __returnValue;
     }
@@ -1162,7 +1143,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe AO.Point* DividePoint(AO.Point* This, AO.Point* p, int x)
     {
-        afp((AO.Point*)p, (float)((double)(*(float*)This) / (double)(float)x), (float)((double)(*(float*)((IntPtr)This + 4)) / (double)(float)x));
+        InitPoint((AO.Point*)p, (float)((double)(*(float*)This) / (double)(float)x), (float)((double)(*(float*)((IntPtr)This + 4)) / (double)(float)x));
         AO.Point* __returnValue = p;
         return __returnValue;
     }
@@ -1197,7 +1178,7 @@ internal unsafe partial class Module1
     internal static unsafe AO.CalibrationParameters* InitCalibrationParameters(AO.CalibrationParameters* This)
     {
         InitStepsPerPixel((AO.StepsPerPixel*)This);
-        afp((AO.Point*)((IntPtr)This + 36), (float)0, (float)0);
+        InitPoint((AO.Point*)((IntPtr)This + 36), (float)0, (float)0);
         return This;
     }
 
@@ -1206,22 +1187,22 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe ST4LimitPoints* InitSt4LimitPoints(ST4LimitPoints* This)
     {
-        afp((AO.Point*)This, (float)0, (float)0);
-        afp((AO.Point*)((IntPtr)This + 8), (float)0, (float)0);
-        afp((AO.Point*)((IntPtr)This + 16), (float)0, (float)0);
-        afp((AO.Point*)((IntPtr)This + 24), (float)0, (float)0);
+        InitPoint((AO.Point*)This, (float)0, (float)0);
+        InitPoint((AO.Point*)((IntPtr)This + 8), (float)0, (float)0);
+        InitPoint((AO.Point*)((IntPtr)This + 16), (float)0, (float)0);
+        InitPoint((AO.Point*)((IntPtr)This + 24), (float)0, (float)0);
         return This;
     }
 
     internal static unsafe void ResetPoint(AO.Point* This)
     {
-        afp((AO.Point*)This, (float)0, (float)0);
+        InitPoint((AO.Point*)This, (float)0, (float)0);
     }
 
     internal static unsafe AO.StepsPerPixel* InitStepsPerPixel(AO.StepsPerPixel* This)
     {
-        afp((AO.Point*)This, (float)0, (float)0);
-        afp((AO.Point*)((IntPtr)This + 8), (float)0, (float)0);
+        InitPoint((AO.Point*)This, (float)0, (float)0);
+        InitPoint((AO.Point*)((IntPtr)This + 8), (float)0, (float)0);
         return This;
     }
 

@@ -372,7 +372,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyCameraCapElements(global::CameraCapVector* _Left, global::ZENMETIXVideoCapture.CameraCap* _First, global::ZENMETIXVideoCapture.CameraCap* _Last)
     {
-        Module1.DestroyCameraCapRange(_First, _Last, (global::NativeRefRecord*)((nint)_Left + 8));
+        Module1.DestroyCameraCapRange(_First, _Last, (global::NativeRefRecord*)((nint)_Left + 8), Module1.GetCameraCapPtrCategory(&_First, &_Last));
     }
 
     internal static unsafe void DeallocateCameraCaps(global::NativeRefRecord* allocator, global::ZENMETIXVideoCapture.CameraCap* _Ptr, uint count)

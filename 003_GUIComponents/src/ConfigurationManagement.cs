@@ -64,8 +64,8 @@ namespace GUIComponents
 
             //create the dataset
             DS = new DataSetConfigurations();
-            // Personal is the user's documents folder. This folder is not created here, and
-            // WriteXml throws if the directory does not exist.
+            // Personal is the user's documents folder. The settings folder under it is not
+            // created here; Save creates it before it writes the file.
             configFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Orion SteadyStar\\";
             if (!Load())
             {
@@ -141,6 +141,8 @@ namespace GUIComponents
             DS.AcceptChanges();
 
             //Write the files
+            // WriteXml does not create the folder, so it is created first (a no-op once it exists).
+            System.IO.Directory.CreateDirectory(configFilePath);
             DS.WriteXml(configFilePath + configFileName);
 
             //mark the current changes as saved

@@ -197,5 +197,12 @@ namespace Devices
         {
             rotatorFrom = rotatorTarget = RotatorPosition;
         }
+
+        /// <summary>Sets the motor's step counter without moving it.</summary>
+        public static void RotatorSetPosition(int step)
+        {
+            if (open)
+                rotatorFrom = rotatorTarget = step;
+        }
     }
 }

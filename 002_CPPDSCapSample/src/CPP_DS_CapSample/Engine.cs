@@ -720,7 +720,7 @@ namespace CPP_DS_CapSample
 			{
 				Disconnect();
 
-				Interop.HandleStop(CI);
+				Module1.HandleStop(CI);
 
 				if (pipeClient != null)
 					pipeClient.Dispose();
@@ -796,6 +796,11 @@ namespace CPP_DS_CapSample
                 if (Sample_Utils.startObjectAsCalibrated(tracking, !isAOFirstConnection))
                 {
                     isAOFirstConnection = false;
+                    if (dlg == null)
+                    {
+                        dlg = new FormAOCursor(tracking);
+                        dlg.MountBump += new FormAOCursor.MountBumpDelegate(ev_MountBump);
+                    }
                     raise_AOStatusChanged(true);
                 }
                 else
@@ -1057,6 +1062,8 @@ namespace CPP_DS_CapSample
 				parms.ST4.MountGuideType = (int)ptr->MountGuideType;
 				parms.ST4.ParallelError = (float)ptr->ParallelError;
 				parms.ST4.OrthogonalError = (float)ptr->OrthogonalError;
+				parms.XAxisBacklash = (float)ptr->XAxisBacklash;
+				parms.YAxisBacklash = (float)ptr->YAxisBacklash;
 
 				return parms;
 			}
@@ -1149,9 +1156,9 @@ namespace CPP_DS_CapSample
 						// offset 4, and a float at offset 8.
 						HotPixelSer hotPixelSer 
 							= new HotPixelSer(
-						(Int32)(*(int*)((int)Interop.GetHotArrayPixel(tracking->HotPixelMap, i))),
-						(Int32)(*(int*)((int)Interop.GetHotArrayPixel(tracking->HotPixelMap, i)+4)),
-						(Single)(*(float*)((int)Interop.GetHotArrayPixel(tracking->HotPixelMap, i)+8))
+						(Int32)(*(int*)((long)Interop.GetHotArrayPixel(tracking->HotPixelMap, i))),
+						(Int32)(*(int*)((long)Interop.GetHotArrayPixel(tracking->HotPixelMap, i)+4)),
+						(Single)(*(float*)((long)Interop.GetHotArrayPixel(tracking->HotPixelMap, i)+8))
 						);
 						hotPixelsSer.Add(hotPixelSer);
 					}
@@ -1364,8 +1371,8 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float stdDevX = (float)(tracking->StdDevMainX);
-				return stdDevX;
+				float rmsX = (float)(tracking->RMSMainX);
+				return rmsX;
 			}
 
 			public unsafe float GetLastRMSY()

@@ -187,6 +187,23 @@ namespace CPP_DS_CapSample
             Module1.MotorResetHard((int) tracking->gco);
         }
 
+        /// <summary>
+        /// Shows the mirror position that the unit's counters read.
+        /// </summary>
+        public unsafe void UpdateLabels()
+        {
+            int x, y;
+            if (tracking == null || !Module1.MotorGetPosition(tracking->gco, out x, out y))
+                return;
+            labelX.Text = x.ToString();
+            labelY.Text = y.ToString();
+        }
+
+        private void readMotorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            UpdateLabels();
+        }
+
         private void FormAOCursor_Load(object sender, EventArgs e)
         {
             // Width 115 shows only the AO pad; toggling the Mount button widens it to 220 to

@@ -178,6 +178,11 @@ namespace CPP_DS_CapSample
             }
         }
 
+        private void bt_close_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private string GetResolutionString(int width, int height)
         {
             String str;

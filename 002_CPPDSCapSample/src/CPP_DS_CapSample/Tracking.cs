@@ -24,6 +24,12 @@ namespace CPP_DS_CapSample
         public int ExposureTime, Gain, BinX, BinY;
         public float LocateMinSig, SNR, SNRAverage, FPS, RotatorAngle, Declination;
         public float StdDevMainX, StdDevMainY, RMSMainX, RMSMainY;
+        /// <summary>Mount guiding, from the profile: calibration times in seconds, levels in percent of the mirror's travel.</summary>
+        public float RACalTime, DECCalTime, ParallelError, OrthogonalError;
+        public int ActvLvl, RASettleLvl, DECSettleLvl, DelayBetweenMountBumps, MountGuideType;
+        /// <summary>The last guiding frame: mirror steps sent, and the mean error over the recent frames.</summary>
+        public int CorrectionX, CorrectionY;
+        public float AverageErrorX, AverageErrorY;
         /// <summary>AO.Point records: the star found, the last guiding error and the guide centre.</summary>
         public nint UsePoint, ErrorPixels, Interface;
         /// <summary>The HotPixelArray in use.</summary>

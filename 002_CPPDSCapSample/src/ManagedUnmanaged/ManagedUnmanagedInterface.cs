@@ -8,14 +8,14 @@ namespace ManagedUnmanaged
     /// </summary>
     public class ManagedUnmanagedInterface
     {
-        PipeServer pipeServer;
+        PipeSecureServer pipeServer;
         string MessageSeparator;
         public event NewBufferReceived OnNewBufferReceived;
 
         public ManagedUnmanagedInterface()
         {
             MessageSeparator = "$";
-            pipeServer = new PipeServer();
+            pipeServer = new PipeSecureServer();
             pipeServer.PipeName = @"\\.\pipe\AONamedPipe";
             pipeServer.Start();
         }
@@ -53,7 +53,7 @@ namespace ManagedUnmanaged
         {
             pipeServer.SendMessage(("HotPixelMapFinished" + MessageSeparator));
         }
-        private void MessageReceivedFromPipeClients(PipeServer.Client cl, string message)
+        private void MessageReceivedFromPipeClients(PipeSecureServer.Client cl, string message)
         {
         }
         unsafe public void TrackingStatusChanged(int type,int step,int maxStep,sbyte *extraInformation) 

@@ -3,8 +3,9 @@ namespace ZENMETIXVideoCapture
     /// <summary>A video capture session: the DirectShow device list and the chosen device.</summary>
     public struct Capture
     {
-        public int Handle;
         public CaptureDS DS;
+        /// <summary>The window the device previews into.</summary>
+        public nint PreviewWindow;
     }
 
     public unsafe struct CaptureDS

@@ -1,0 +1,88 @@
+// Stand-in for the Starlight Xpress sx SDK (see README, stubs/Devices): the calls that open the
+// camera, read its parameters, expose and read its pixels, set its exposure timer, reset it and
+// close its handle, answered from the simulated camera's state and sky.
+using System.Diagnostics;
+using System.Threading;
+
+namespace Devices
+{
+    public static class SX
+    {
+        static readonly object sync = new object();
+        /// <summary>The open camera's handle, 0 while it is closed; the SDK's open call sets it.</summary>
+        static nint handle;
+        static uint timerMilliseconds;
+        static Stopwatch timer;
+
+        /// <summary>Opens the one camera present; the number of cameras found.</summary>
+        public static int sxOpen(out nint sxHandle)
+        {
+            lock (sync)
+            {
+                handle = sxHandle = 1;
+                return 1;
+            }
+        }
+
+        /// <summary>The sensor's size and pixel size in microns; false for a handle that is not open.</summary>
+        public static bool sxGetCameraParams(nint sxHandle, out int width, out int height, out float pixelSize)
+        {
+            width = Sky.Width;
+            height = Sky.Height;
+            pixelSize = (float)Sky.PixelSize;
+            lock (sync)
+                return sxHandle != 0 && sxHandle == handle;
+        }
+
+        /// <summary>Exposes for a time and reads the binned pixels; null for a handle that is not open.</summary>
+        public static ushort[] sxExposePixels(nint sxHandle, int milliseconds, int binX, int binY, out int width, out int height)
+        {
+            width = height = 0;
+            lock (sync)
+                if (sxHandle == 0 || sxHandle != handle)
+                    return null;
+            Thread.Sleep(milliseconds);
+            return Sky.Render(binX, binY, milliseconds, 50, out width, out height);
+        }
+
+        /// <summary>Starts the camera's exposure timer; false for a handle that is not open.</summary>
+        public static bool sxSetTimer(nint sxHandle, uint milliseconds)
+        {
+            lock (sync)
+            {
+                if (sxHandle == 0 || sxHandle != handle)
+                    return false;
+                timerMilliseconds = milliseconds;
+                timer = Stopwatch.StartNew();
+                return true;
+            }
+        }
+
+        /// <summary>Resets the camera, which stops its timer.</summary>
+        public static bool sxReset(nint sxHandle)
+        {
+            lock (sync)
+            {
+                if (sxHandle == 0 || sxHandle != handle)
+                    return false;
+                timerMilliseconds = 0;
+                timer = null;
+                return true;
+            }
+        }
+
+        /// <summary>Closes the camera's handle; false for a handle that is not open.</summary>
+        public static bool sxClose(nint sxHandle)
+        {
+            lock (sync)
+            {
+                if (sxHandle == 0 || sxHandle != handle)
+                    return false;
+                handle = 0;
+                timerMilliseconds = 0;
+                timer = null;
+                return true;
+            }
+        }
+    }
+}
