@@ -42,13 +42,11 @@ namespace CPP_DS_CapSample
             private readonly float[] errorsX = new float[StatisticsFrames], errorsY = new float[StatisticsFrames];
             private int errorCount, framesToSkip, lastRADirection, lastDECDirection;
             private double lastBumpTime;
-            private bool raSettling, decSettling;
 
             public void BeginGuiding()
             {
                 errorCount = framesToSkip = lastRADirection = lastDECDirection = 0;
                 lastBumpTime = -1e6;
-                raSettling = decSettling = false;
             }
 
             /// <summary>
@@ -121,9 +119,9 @@ namespace CPP_DS_CapSample
             /// <summary>
             /// When the mirror's offset, split into RA and DEC through the mount calibration, passes
             /// the activation level (percent of the mirror's travel) on an axis, the mount is
-            /// pulsed to take that offset over. The axis then settles: it is not bumped again until
-            /// its offset is back under its settle level. Pier-side inversion, the rotator's turn
-            /// since the calibration (unless derotating), backlash on reversal and the delay between bumps apply.
+            /// pulsed to take that offset over, down to the axis' settle level. Pier-side
+            /// inversion, the rotator's turn since the calibration (unless derotating), backlash
+            /// on reversal and the delay between bumps apply.
             /// </summary>
             private void BumpMount()
             {
@@ -155,26 +153,24 @@ namespace CPP_DS_CapSample
                 // Seconds of RA+ and DEC+ guiding that move the star by the mirror's shift.
                 double a = (sx * dy - sy * dx) / d, b = (rx * sy - ry * sx) / d;
                 double raLoad = Math.Abs(a) * Math.Sqrt(rx * rx + ry * ry) / travel * 100, decLoad = Math.Abs(b) * Math.Sqrt(dx * dx + dy * dy) / travel * 100;
-                raSettling &= raLoad >= t->RASettleLvl;
-                decSettling &= decLoad >= t->DECSettleLvl;
                 bool bumped = false;
-                if (!raSettling && raLoad > t->ActvLvl)
+                if (raLoad > t->ActvLvl)
                 {
                     int direction = a > 0 ? 1 : 4;
                     float rate = a > 0 ? 1 : Rate(p->RANegativePixelsPerSecondX, p->RANegativePixelsPerSecondY) / Rate(p->RAPositivePixelsPerSecondX, p->RAPositivePixelsPerSecondY);
                     int backlash = lastRADirection != 0 && lastRADirection != direction ? (a > 0 ? p->RAPositiveBacklashBumpDuration : p->RANegativeBacklashBumpDuration) : 0;
-                    MountPulse(direction, (int)(Math.Abs(a) / rate * 1000) + backlash);
+                    MountPulse(direction, (int)(Math.Abs(a) * (1 - t->RASettleLvl / raLoad) / rate * 1000) + backlash);
                     lastRADirection = direction;
-                    raSettling = bumped = true;
+                    bumped = true;
                 }
-                if (!decSettling && decLoad > t->ActvLvl)
+                if (decLoad > t->ActvLvl)
                 {
                     int direction = b > 0 ? 2 : 3;
                     float rate = b > 0 ? 1 : Rate(p->DECNegativePixelsPerSecondX, p->DECNegativePixelsPerSecondY) / Rate(p->DECPositivePixelsPerSecondX, p->DECPositivePixelsPerSecondY);
                     int backlash = lastDECDirection != 0 && lastDECDirection != direction ? (b > 0 ? p->DECPositiveBacklashBumpDuration : p->DECNegativeBacklashBumpDuration) : 0;
-                    MountPulse(direction, (int)(Math.Abs(b) / rate * 1000) + backlash);
+                    MountPulse(direction, (int)(Math.Abs(b) * (1 - t->DECSettleLvl / decLoad) / rate * 1000) + backlash);
                     lastDECDirection = direction;
-                    decSettling = bumped = true;
+                    bumped = true;
                 }
                 if (bumped)
                     lastBumpTime = Now;

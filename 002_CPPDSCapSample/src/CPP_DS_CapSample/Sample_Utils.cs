@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 using AOCameraDrivers;
 using Devices;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace CPP_DS_CapSample
 {
     /// <summary>
