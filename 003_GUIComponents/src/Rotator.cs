@@ -766,8 +766,9 @@ namespace GUIComponents
 
 				if(this.HasRADECInfo)
 				{
-					// if we have RA and DEC from teelscope, use that
-					ra_in_radian = DegreeToRadian(RA);
+					// if we have RA and DEC from teelscope, use that; the telescope gives RA in
+					// hours, 15 degrees each
+					ra_in_radian = DegreeToRadian(RA * 15);
 					dec_in_radian = DegreeToRadian(DEC);
 				}
 

@@ -16,3 +16,20 @@ namespace ASCOM.Interface
         guideWest = 3
     }
 }
+
+namespace ASCOM.Interface
+{
+    /// <summary>The members of a rotator driver that DriverAccess passes calls on to.</summary>
+    public interface IRotator : System.IDisposable
+    {
+        bool Connected { get; set; }
+        float StepSize { get; }
+        float Position { get; }
+        float TargetPosition { get; }
+        bool IsMoving { get; }
+        void Move(float position);
+        void MoveAbsolute(float position);
+        void Halt();
+        void SetupDialog();
+    }
+}

@@ -1,90 +1,102 @@
 // Stand-in for ASCOM.DriverAccess.Rotator (see README, stubs/ASCOM). Choose shows no dialog and
-// returns the one simulated rotator. It keeps its position in degrees and turns at a fixed speed.
+// returns the ProgID of the one rotator driver here, the AO unit's (stubs/RotatorDriver). Like the
+// platform, it creates the driver named by its ProgID and passes every call on to it.
 using System;
-using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using ASCOM.Interface;
 
 namespace ASCOM.DriverAccess
 {
     public class Rotator : IDisposable
     {
-        public const string SimulatorProgID = "AO.Rotator";
-        private const float DegreesPerSecond = 20;
-        private bool connected;
-        private float from, target;
-        private Stopwatch clock = Stopwatch.StartNew();
+        public const string AORotatorProgID = "AO.Rotator";
+        private readonly IRotator driver;
 
         public static string Choose(string progID)
         {
-            return SimulatorProgID;
+            return AORotatorProgID;
         }
 
         public Rotator(string progID)
         {
-            if (progID != SimulatorProgID)
-                throw new Exception("Driver " + progID + " is not registered");
+            driver = (IRotator)CreateDriver(progID);
+        }
+
+        /// <summary>Creates the class whose ProgId is progID, from the program's folder.</summary>
+        internal static object CreateDriver(string progID)
+        {
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                Type[] types;
+                try
+                {
+                    types = Assembly.LoadFrom(file).GetTypes();
+                }
+                catch
+                {
+                    continue;
+                }
+                foreach (Type type in types)
+                {
+                    ProgIdAttribute id = (ProgIdAttribute)Attribute.GetCustomAttribute(type, typeof(ProgIdAttribute));
+                    if (id != null && id.Value == progID)
+                        return Activator.CreateInstance(type);
+                }
+            }
+            throw new Exception("Driver " + progID + " is not registered");
         }
 
         public bool Connected
         {
-            get { return connected; }
-            set { connected = value; }
-        }
-
-        private void CheckConnected()
-        {
-            if (!connected)
-                throw new Exception("Rotator not connected");
+            get { return driver.Connected; }
+            set { driver.Connected = value; }
         }
 
         public void SetupDialog()
         {
+            driver.SetupDialog();
         }
 
         public float StepSize
         {
-            get { CheckConnected(); return 0.05f; }
+            get { return driver.StepSize; }
         }
 
         public float Position
         {
-            get
-            {
-                CheckConnected();
-                float travel = (float)Math.Min(Math.Abs(target - from), DegreesPerSecond * clock.Elapsed.TotalSeconds);
-                return from + Math.Sign(target - from) * travel;
-            }
+            get { return driver.Position; }
         }
 
         public float TargetPosition
         {
-            get { CheckConnected(); return target; }
+            get { return driver.TargetPosition; }
         }
 
         public bool IsMoving
         {
-            get { return Position != target; }
+            get { return driver.IsMoving; }
+        }
+
+        public void Move(float position)
+        {
+            driver.Move(position);
         }
 
         public void MoveAbsolute(float position)
         {
-            from = Position;
-            target = position;
-            clock.Restart();
-        }
-
-        public void Move(float relative)
-        {
-            MoveAbsolute(TargetPosition + relative);
+            driver.MoveAbsolute(position);
         }
 
         public void Halt()
         {
-            from = target = Position;
+            driver.Halt();
         }
 
         public void Dispose()
         {
-            connected = false;
+            driver.Dispose();
         }
     }
 }

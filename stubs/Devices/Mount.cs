@@ -30,7 +30,7 @@ namespace Devices
         {
             get
             {
-                double days = (DateTime.UtcNow - new DateTime(2000, 1, 1, 12, 0, 0, DateTimeKind.Utc)).TotalDays;
+                double days = (DateTime.UtcNow - new DateTime(2000, 1, 1, 11, 58, 55, 816, DateTimeKind.Utc)).TotalDays;
                 double degrees = 280.46061837 + 360.98564736629 * days + Longitude;
                 return ((degrees / 15) % 24 + 24) % 24;
             }

@@ -133,19 +133,21 @@ namespace AOUtils
         }
         public void SetData(double latitude, double longitude, double dec, double ra)
         {
-            // Latitude, longitude and dec are taken as radians and ra as hours. They are converted
+            // All four are taken as radians, as the Rotator control passes them. They are converted
             // to degrees and hours for StelarCoordinates, which throws on out-of-range values.
+            // These are equatorial coordinates, so the alt/az path of an earlier call is left.
             Latitude.RadianValue = latitude;
             Longitude.RadianValue = longitude;
             Declination.RadianValue = dec;
-            RightAscension.SetHourValue(ra);
+            RightAscension.RadianValue = ra;
+            HasAltAz = false;
             Coordinates.SetGeography(Longitude.DegreeValue(), Latitude.DegreeValue());
             Coordinates.SetEquatorialCoordinates(RightAscension.HourValue(), Declination.DegreeValue());
             Coordinates.GetHorizontalCoordinates(ref HourAngle, ref Altitude, ref Azimuth);
         }
         /// <summary>
-        /// Selects the alt/az path in GetDeRotateRate. It stays set for later calls, and M must
-        /// then be set before derotation starts.
+        /// Selects the alt/az path in GetDeRotateRate, until the equatorial SetData is called. M
+        /// must then be set before derotation starts.
         /// </summary>
         public void SetData(double latitude, double azi, double alt)
         {
@@ -382,8 +384,8 @@ namespace AOUtils
         {
             StopDeRotator = true;
             // Blocks until the thread clears the flag, which can take up to about 5 s plus one
-            // move. If no thread is running, this never returns.
-            while (StopDeRotator == true)
+            // move. With no thread running, as after a failed start, it does not wait.
+            while (StopDeRotator == true && DeRotatorThread != null && DeRotatorThread.IsAlive)
             {
                 System.Threading.Thread.Sleep(1000);
             }

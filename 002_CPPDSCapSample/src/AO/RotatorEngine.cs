@@ -1,15 +1,17 @@
 using System;
 using System.Threading;
+using CALDAFEN.Rotator;
+using CALDAFEN.Utils;
 using CPP_DS_CapSample;
 using Devices;
 
 namespace AO
 {
     /// <summary>
-    /// Drives the AO unit's rotator motor. Angles are degrees from the zero step, turned the
-    /// other way when reversed, and limited to the maximum angle either way. The saved values
-    /// pushed after Start take effect as they are set, when their Set flag is on, and are reported
-    /// through the events.
+    /// Drives the AO unit's rotator motor, and answers the rotator's ASCOM driver on the rotator
+    /// pipe. Angles are degrees from the zero step, turned the other way when reversed, and
+    /// limited to the maximum angle either way. The saved values pushed after Start take effect
+    /// as they are set, when their Set flag is on, and are reported through the events.
     /// </summary>
     public class RotatorEngine : IDisposable
     {
@@ -33,7 +35,8 @@ namespace AO
         private readonly int aoControl;
         private int lastHomeStep, motorSpeed = 5, zeroStep;
         private bool reverse, moving;
-        private float maxAngle = 180;
+        private float maxAngle = 180, target;
+        private AORotatorServer server;
         private Thread watcher;
         private volatile bool running;
 
@@ -105,9 +108,15 @@ namespace AO
             }
         }
 
-        /// <summary>Starts watching the motor, so that a finished move raises RotatorMoved.</summary>
+        /// <summary>
+        /// Starts the rotator pipe server and watches the motor, so that a finished move raises
+        /// RotatorMoved.
+        /// </summary>
         public void Start()
         {
+            server = new AORotatorServer();
+            server.MessageReceived += new AORotatorServer.MessageReceivedDelegate(Answer);
+            server.Start();
             running = true;
             watcher = new Thread(Watch);
             watcher.IsBackground = true;
@@ -117,6 +126,9 @@ namespace AO
         public void Stop()
         {
             running = false;
+            if (server != null)
+                server.Stop();
+            server = null;
         }
 
         public void Dispose()
@@ -166,13 +178,63 @@ namespace AO
             if (Math.Abs(angle) > maxAngle)
                 throw new Exception("The angle " + angle + " is past the rotator's maximum of " + maxAngle);
             moving = true;
+            target = angle;
             AOUnit.RotatorMoveTo(zeroStep + Sign * (int)Math.Round(angle * AOUnit.RotatorStepsPerDegree), motorSpeed * StepsPerSecondPerSpeed);
+        }
+
+        /// <summary>Answers a driver request, named after the rotator member it stands for.</summary>
+        private void Answer(PipeSecureServer.Client client, AORotatorMessage request)
+        {
+            AORotatorMessage answer = new AORotatorMessage(request.MessageType);
+            try
+            {
+                switch (request.MessageType)
+                {
+                    case "Connected":
+                        if (!Sample_Utils.IsPortOpen(aoControl))
+                            throw new Exception("The AO unit is not connected");
+                        answer.ParamOutBool = request.ParamInBool;
+                        break;
+                    case "StepSize":
+                        answer.ParamOutFloat = StepSize;
+                        break;
+                    case "Position":
+                        answer.ParamOutFloat = Position;
+                        break;
+                    case "TargetPosition":
+                        answer.ParamOutFloat = target;
+                        break;
+                    case "IsMoving":
+                        answer.ParamOutBool = IsMoving;
+                        break;
+                    case "Move":
+                        MoveAbsolute(target + request.ParamInFloat);
+                        break;
+                    case "MoveAbsolute":
+                        MoveAbsolute(request.ParamInFloat);
+                        break;
+                    case "Halt":
+                        Halt();
+                        break;
+                    default:
+                        throw new Exception("Unknown rotator request " + request.MessageType);
+                }
+            }
+            catch (Exception e)
+            {
+                answer.RaiseException = true;
+                answer.ExceptionText = e.Message;
+            }
+            AORotatorServer answering = server;
+            if (answering != null)
+                answering.SendResponse(client, answer);
         }
 
         public void Halt()
         {
             AOUnit.RotatorHalt();
             moving = false;
+            target = Position;
             RotatorHalt?.Invoke(AOUnit.RotatorPosition);
         }
     }
