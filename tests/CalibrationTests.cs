@@ -74,7 +74,7 @@ public class CalibrationTests
     /// <summary>Runs a mount calibration through a guide type and checks the rates against the sky's.</summary>
     static void CalibrateMount(Engine engine, Engine.GuideType type)
     {
-        engine.SetMountParameters(1, 1, 35, 10, 15, 1500, true, false, (int)type, 25, 35);
+        engine.SetMountParameters(2, 2, 35, 10, 15, 1500, true, false, (int)type, 25, 35);
         engine.SetCalibrationBox(true, 100);
         engine.SetCalibrationMountParameters(22, 0, 0);
         Assert.True(Calibrate(engine, StarLocationType.StarLocationType_CalibrateMount), engine.GetLastST4CalibrationReport());

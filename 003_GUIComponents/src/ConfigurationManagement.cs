@@ -71,7 +71,9 @@ namespace GUIComponents
             {
                 //Couldnt find a configuration, create the default one
                 //then save it
-                DS.Profile.AddProfileRow(DefaultProfileKey, "", "", "", 640, 480, 33300, 0, 5, 0, 0, 0, 10.0f, 40, 16, 2, 35, 10, 5, 15, 0, 185.0F, false, 12, 0, 0, 0, 0, 1, false, 1500, true, 0, 25.0F, 35.0F, true, 100);
+                // TrackBoxSize holds the index into the main window's box-size list, not a size in
+                // pixels: 0 is the 40x40 box.
+                DS.Profile.AddProfileRow(DefaultProfileKey, "", "", "", 640, 480, 33300, 0, 5, 0, 0, 0, 10.0f, 0, 16, 2, 35, 10, 5, 15, 0, 185.0F, false, 12, 0, 0, 0, 0, 1, false, 1500, true, 0, 25.0F, 35.0F, true, 100);
                 // The default profile ID is kept as text in the Value column. GetDefaultProfileID
                 // converts it back to int.
                 DS.AppConfigurations.AddAppConfigurationsRow(DefaultProfileKey, "0");

@@ -37,16 +37,15 @@ namespace PrivoNor
             TcpChannel channel = new TcpChannel(rempropsTcp, null, serverProv);
 
         
-            ChannelServices.RegisterChannel(channel, true);
+            // Without ensureSecurity: Mono's tcp channel cannot be secured, and refuses the
+            // registration when asked to.
+            ChannelServices.RegisterChannel(channel, false);
             ChannelDataStore cds = (ChannelDataStore)channel.ChannelData;
 
 
-            //Register the remote object with the remoting services.
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemotingBiDiObject), Uri, WellKnownObjectMode.Singleton);
-
-
-            //Create a singleton instance of the remote object for all remote 
-            //	clients to use.
+            //Publish the singleton instance of the remote object for all remote 
+            //	clients to use. Registering the type on the same URI as well would take the URI
+            //	first, and Marshal would then refuse it.
             RemotingServices.Marshal(remoteObject, Uri);
 
             //Attach to the remoting object’s message event.

@@ -216,7 +216,7 @@ namespace CPP_DS_CapSample
                             if (t->UseCalibrationBox && OutsideBox(position, t->CalibrationBoxSize / 2 - 10))
                                 break;
                             Pulse(directions[d], chunk);
-                            position = MeasureStar(1);
+                            position = MeasureStar(2);
                             if (done == 0)
                                 afterFirst = position;
                         }

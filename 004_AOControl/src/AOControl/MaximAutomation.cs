@@ -26,9 +26,13 @@ namespace AOControl
         /// </summary>
         public void Disconnect()
         { 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(Camera);
+            // Only COM objects can be released: MaxIm's stand-in objects are plain objects, and
+            // ReleaseComObject throws for them.
+            if (System.Runtime.InteropServices.Marshal.IsComObject(Camera))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(Camera);
             this.Camera=null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(App);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(App))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(App);
             this. App = null;
             System.GC.Collect();
         }

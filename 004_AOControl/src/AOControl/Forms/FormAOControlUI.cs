@@ -89,6 +89,11 @@ namespace AOControl.Forms
         /// </summary>
         public FormAOControlUI()
         {
+            // The configuration is loaded (or the default profile written) before anything touches
+            // AOConfig, whose profile row is read from it once. That must be before Load: Mono may
+            // initialise AOConfig as soon as Load is entered.
+            GUIComponents.ConfigurationManagement.Init();
+
             InitializeComponent();
 
             EG = new CPP_DS_CapSample.Engine();
@@ -209,6 +214,10 @@ namespace AOControl.Forms
         /// </summary>
         private void FormAOControlUI_Load(object sender, EventArgs e)
         {
+            // The guiding parameters file, darks and hot pixel maps go in the settings folder, so it
+            // must exist before connecting or closing writes there.
+            Directory.CreateDirectory(ConfigDirPath);
+
             // Display spash screen
             SplashScreen ss = new SplashScreen();
             ss.Show();
@@ -929,7 +938,11 @@ namespace AOControl.Forms
             // next connect can load it.
             if (File.Exists(ConfigFilePath))
             {
-                EG.ChangeGuideParameters(GUIComponents.AOCalibration.LoadFile(ConfigFilePath), false);
+                // The loaded parameters go to the calibration control too, so it shows what the
+                // engine guides with.
+                AOGuiding.AOGuidingParameters loadedParameters = GUIComponents.AOCalibration.LoadFile(ConfigFilePath);
+                EG.ChangeGuideParameters(loadedParameters, false);
+                aoCalibrationControl.UpdateData(loadedParameters);
             }
             else
             {
@@ -2488,7 +2501,7 @@ namespace AOControl.Forms
                 rotator1.HasAllTelescopeData = false;
                 rotator1.HasLatLongInfo = false;
                 rotator1.HasRADECInfo = false;
-                rotator1.M = null;
+                rotator1.Mount = null;
                 return;
             }
             else
@@ -2525,7 +2538,9 @@ namespace AOControl.Forms
 
                 try
                 {
+                    // Both coordinates of the site are read before they count as known.
                     rotator1.Latitude = (float)AscomMount.Latitude;
+                    rotator1.Longitude = (float)AscomMount.Longitude;
                     rotator1.HasLatLongInfo = true;
                 }
                 catch
@@ -2535,7 +2550,7 @@ namespace AOControl.Forms
 
                 if (this.AscomMount != null)
                 {
-                    rotator1.M = AscomMount;
+                    rotator1.Mount = AscomMount;
                 }
             }
 
