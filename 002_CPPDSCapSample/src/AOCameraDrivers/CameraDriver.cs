@@ -7,8 +7,7 @@ namespace AOCameraDrivers
     public struct CameraDriver
     {
         public int Handle;
-        public bool CanBin, Connected;
-        public int Width, Height, BinX, BinY;
+        public bool CanBin;
         public float PixelSizeX, PixelSizeY;
     }
 

@@ -35,12 +35,10 @@ namespace AOCameraDrivers
 
         protected void Fill(CameraDriver* record, int width, int height, float pixelSize)
         {
-            Width = record->Width = width;
-            Height = record->Height = height;
+            Width = width;
+            Height = height;
             record->PixelSizeX = record->PixelSizeY = pixelSize;
             record->CanBin = CanBin(2, 2);
-            record->BinX = record->BinY = 1;
-            record->Connected = true;
         }
 
         protected static float[] ToFloat(ushort[] data)

@@ -18,7 +18,7 @@ namespace CPP_DS_CapSample
         public bool Locating, Guiding, AOCalibrating, AOCalibrated, IsAOCalibration, IsCalibrationSuccessful;
         public bool DarkFrameOn, IsDarkFrameValid, UseDarkFrame, HotPixelMapOn, HotPixelMapUsed;
         public bool CalculateCentroid, AutoCalculateGuideCenter, AutoSaveGuideLog, UseCalibrationBox;
-        public bool InvertDECEastWest, InvertRAEastWest, Derotating, AOLeveled;
+        public bool InvertDECEastWest, InvertRAEastWest, Derotating;
         public short CalibrationBoxSize;
         public int GuidingBoxSize, CentroidBoxSize, DelayBetweenStarLocations, PierSide;
         public int ExposureTime, Gain, BinX, BinY;
