@@ -96,6 +96,25 @@ public class EngineTests
     }
 
     [Fact]
+    public void LocatingImagesArriveAgainWhenLocateRestartsAfterAnAbort()
+    {
+        Engine engine = Start();
+        int images = 0;
+        try
+        {
+            engine.AbortLocate((int)StarLocationType.StarLocationType_Locate);
+            engine.NewLocatingImageAvailable += b => Interlocked.Increment(ref images);
+            Assert.True(engine.StartLocate((int)StarLocationType.StarLocationType_Locate));
+            Frames(engine, 3);
+        }
+        finally
+        {
+            engine.Close();
+        }
+        Assert.True(images > 0);
+    }
+
+    [Fact]
     public void LocateFindsTheStarWithItsSnrAndRefusesAFaintOne()
     {
         Engine engine = Start();

@@ -74,10 +74,11 @@ internal unsafe partial class Module1
         return Sample_Utils.IsPortOpen(gco) && AOUnit.ST4Pulse(direction, milliseconds);
     }
 
-    internal static void MotorDisablePowerSaver(int gco, bool disable)
+    /// <summary>The AO pad passes true to turn the unit's power saver on, false to turn it off.</summary>
+    internal static void MotorDisablePowerSaver(int gco, bool powerSaverOn)
     {
         if (Sample_Utils.IsPortOpen(gco))
-            AOUnit.PowerSaver = !disable;
+            AOUnit.PowerSaver = powerSaverOn;
     }
 
     internal static void Sleep(uint milliseconds)

@@ -341,6 +341,9 @@ namespace CPP_DS_CapSample
             if (tracking == null || tracking->Tracker == 0)
                 return false;
             CurStarLocationType = (StarLocationType)type;
+            // AbortLocate turns the locating images off; each action started here shows them again.
+            GenerateStarFindImage = true;
+            GenerateCentroidImage = true;
             if (type == LOCATE_LOCATING)
             {
                 if (tracking->AutoCalculateGuideCenter)

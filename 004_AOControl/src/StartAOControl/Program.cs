@@ -4,6 +4,8 @@ using AOControl.Forms;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 
+[assembly: System.Reflection.AssemblyVersion("0.0.1")]
+
 namespace StartAOControl
 {
     static class Program

@@ -214,9 +214,11 @@ namespace AOControl.Forms
         /// </summary>
         private void FormAOControlUI_Load(object sender, EventArgs e)
         {
-            // The guiding parameters file, darks and hot pixel maps go in the settings folder, so it
-            // must exist before connecting or closing writes there.
-            Directory.CreateDirectory(ConfigDirPath);
+            // The guiding parameters file, darks, hot pixel maps and calibrations go in the settings
+            // folder, so it and the folders the file dialogs open in must exist.
+            Directory.CreateDirectory(darksFilePath);
+            Directory.CreateDirectory(hotPixelPath);
+            Directory.CreateDirectory(ConfigDirPath + "Calibrations\\");
 
             // Display spash screen
             SplashScreen ss = new SplashScreen();
@@ -971,6 +973,11 @@ namespace AOControl.Forms
             }
 
             groupBoxLocateExposure.Enabled = false;
+
+            // The camera starts at 1x1, so the box shows that without sending it again.
+            CodeChange = true;
+            comboBoxBinning.SelectedIndex = 0;
+            CodeChange = false;
 
             bt_disconnect.Enabled = true;
             bt_connect.Enabled = false;
