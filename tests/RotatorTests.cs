@@ -1,7 +1,12 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Threading;
+using System.Xml.Serialization;
 using System.Windows.Forms;
 using AOUtils;
+using CALDAFEN.Rotator;
+using CALDAFEN.Utils;
 using CPP_DS_CapSample;
 using Devices;
 using GUIComponents;
@@ -165,5 +170,48 @@ public unsafe class RotatorTests
             double byHand = Derotate(rotator);
             Assert.InRange(byHand, fromMount - Math.Abs(fromMount) * 0.02, fromMount + Math.Abs(fromMount) * 0.02);
         });
+    }
+
+    [Fact]
+    public void SettingsSentOnTheRotatorPipeApplyAndRaiseTheEngineEvents()
+    {
+        Sky.Reset();
+        Engine engine = new Engine();
+        engine.Init();
+        engine.ConnectToAO();
+        float maxAngle = 0;
+        bool reversed = false;
+        engine.RotatorMaxAngleChanged += a => maxAngle = a;
+        engine.RotatorReverseChanged += r => reversed = r;
+        AORotatorMessage answer = null;
+        var got = new AutoResetEvent(false);
+        PipeClient client = new PipeClient();
+        client.PipeName = @"\\.\pipe\AORotatorNamedPipe";
+        client.MessageReceived += m => { answer = AORotatorServer.GetRotatorMessage(m); got.Set(); };
+        Func<AORotatorMessage, AORotatorMessage> ask = request =>
+        {
+            MemoryStream xml = new MemoryStream();
+            new XmlSerializer(typeof(AORotatorMessage)).Serialize(new StreamWriter(xml), request);
+            client.SendMessage(Encoding.UTF8.GetString(xml.ToArray()));
+            Assert.True(got.WaitOne(5000));
+            return answer;
+        };
+        try
+        {
+            client.Connect();
+            ask(new AORotatorMessage("SetMaxAngle", 90f));
+            ask(new AORotatorMessage("SetReverse", true));
+            Assert.Equal(90, maxAngle);
+            Assert.True(reversed);
+            Assert.Equal(90, ask(new AORotatorMessage("MaxAngle")).ParamOutFloat);
+            AORotatorMessage move = ask(new AORotatorMessage("MoveAbsolute", 100f));
+            Assert.True(move.RaiseException);
+            Assert.Contains("maximum", move.ExceptionText);
+        }
+        finally
+        {
+            client.Dispose();
+            engine.Close();
+        }
     }
 }

@@ -11,7 +11,8 @@ namespace AO
     /// Drives the AO unit's rotator motor, and answers the rotator's ASCOM driver on the rotator
     /// pipe. Angles are degrees from the zero step, turned the other way when reversed, and
     /// limited to the maximum angle either way. The saved values pushed after Start take effect
-    /// as they are set, when their Set flag is on, and are reported through the events.
+    /// as they are set, when their Set flag is on, and are reported through the events; so do
+    /// the settings that the driver's setup dialog sends.
     /// </summary>
     public class RotatorEngine : IDisposable
     {
@@ -215,6 +216,36 @@ namespace AO
                         break;
                     case "Halt":
                         Halt();
+                        break;
+                    // The driver's setup dialog reads the settings, and sends back those changed;
+                    // they apply at once and are reported through the events.
+                    case "MaxAngle":
+                        answer.ParamOutFloat = maxAngle;
+                        break;
+                    case "Reverse":
+                        answer.ParamOutBool = reverse;
+                        break;
+                    case "Zero":
+                        answer.ParamOutFloat = zeroStep;
+                        break;
+                    case "MotorSpeed":
+                        answer.ParamOutFloat = motorSpeed;
+                        break;
+                    case "SetMaxAngle":
+                        SetMaxAngle = true;
+                        MaxAngle = request.ParamInFloat;
+                        break;
+                    case "SetReverse":
+                        SetReverse = true;
+                        Rev = request.ParamInBool;
+                        break;
+                    case "SetZero":
+                        SetZero = true;
+                        Zero = request.ParamInFloat;
+                        break;
+                    case "SetMotorSpeed":
+                        SetMotorSpeed = true;
+                        MotorSpeed = (int)request.ParamInFloat;
                         break;
                     default:
                         throw new Exception("Unknown rotator request " + request.MessageType);
