@@ -61,7 +61,7 @@ public class AOControlTests
     }
 
     /// <summary>A control by its exact name: Controls.Find ignores case, and the rotator has a bt_Connect.</summary>
-    static T Find<T>(Control form, string name) where T : Control
+    internal static T Find<T>(Control form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true).Single(c => c.Name == name);
     }
@@ -95,11 +95,6 @@ public class AOControlTests
         return Path.Combine(home, "Dravonix SteadyStar", "gen_calibration_stdl.xml");
     }
 
-    static string ConfigFile(string home)
-    {
-        return Path.Combine(home, "Orion SteadyStar", "config.xml");
-    }
-
     [Fact]
     public void StartOnAnEmptyHomeShowsTheWindowWithTheDefaultProfile()
     {
@@ -112,7 +107,7 @@ public class AOControlTests
             Assert.True(splash.Visible);
             PumpUntil(() => splash.IsDisposed, "the splash screen stayed open", 5000);
 
-            Assert.True(File.Exists(ConfigFile(home)));
+            Assert.True(File.Exists(GUIComponentsTests.ConfigFile(home)));
             Assert.True(Directory.Exists(Path.Combine(home, "Dravonix SteadyStar")));
             DataSetConfigurations.ProfileRow profile = ConfigurationManagement.GetCurrentProfile();
             Assert.Equal("Default", profile.Name);
@@ -271,7 +266,7 @@ public class AOControlTests
             Assert.True(form.IsDisposed);
 
             DataSetConfigurations config = new DataSetConfigurations();
-            config.ReadXml(ConfigFile(home));
+            config.ReadXml(GUIComponentsTests.ConfigFile(home));
             Assert.Equal(7, config.Profile[0].RACalTime);
             AOGuidingParameters loaded = AOCalibration.LoadFile(GuidingParametersFile(home));
             Assert.Equal(parameters.GainX, loaded.GainX);

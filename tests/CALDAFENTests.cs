@@ -13,7 +13,7 @@ using ZENMETIX.Astronomy;
 
 public class CALDAFENTests
 {
-    static string TempFile(string name)
+    internal static string TempFile(string name)
     {
         string dir = Path.Combine(Path.GetTempPath(), "aotests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);

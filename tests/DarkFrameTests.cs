@@ -18,11 +18,6 @@ public unsafe class DarkFrameTests
         return engine;
     }
 
-    static string TempFile(string name)
-    {
-        return Path.Combine(Path.GetTempPath(), "aotests-" + Guid.NewGuid().ToString("N") + name);
-    }
-
     [Fact]
     public void DarkFrameFromTheCoveredCameraTakesTheOffsetAway()
     {
@@ -52,7 +47,7 @@ public unsafe class DarkFrameTests
         Engine engine = Covered();
         var available = new ManualResetEventSlim();
         engine.NewDarkFrameAvailable += () => available.Set();
-        string path = TempFile("dark.fit");
+        string path = CALDAFENTests.TempFile("dark.fit");
         try
         {
             engine.TakeDarkFrame();
@@ -80,7 +75,7 @@ public unsafe class DarkFrameTests
         int found = -1;
         var available = new ManualResetEventSlim();
         engine.NewHotPixelMapAvailable += n => { found = n; available.Set(); };
-        string path = TempFile("map.xml"), again = TempFile("again.xml"), bad = TempFile("bad.xml");
+        string path = CALDAFENTests.TempFile("map.xml"), again = CALDAFENTests.TempFile("again.xml"), bad = CALDAFENTests.TempFile("bad.xml");
         try
         {
             engine.CreateHotPixelMap();

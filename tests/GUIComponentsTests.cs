@@ -8,13 +8,6 @@ using Xunit;
 
 public class GUIComponentsTests
 {
-    static string TempDir()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "aotests-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        return dir;
-    }
-
     /// <summary>
     /// Mono reads HOME once, when the runtime starts, so test.runsettings gives the test run a
     /// HOME of its own. This empties the program's folders in it and unloads the configuration.
@@ -30,7 +23,7 @@ public class GUIComponentsTests
         return home;
     }
 
-    static string ConfigFile(string home)
+    internal static string ConfigFile(string home)
     {
         return Path.Combine(Path.Combine(home, "Orion SteadyStar"), "config.xml");
     }
@@ -53,7 +46,7 @@ public class GUIComponentsTests
     [Fact]
     public void AOCalibrationSaveFileThenLoadFileRoundTrips()
     {
-        string path = Path.Combine(TempDir(), "calibration.xml");
+        string path = CALDAFENTests.TempFile("calibration.xml");
         AOGuidingParameters saved = new AOGuidingParameters();
         saved.StepsPerPixel_XImageToSteps_X = 1.5f;
         saved.StepsPerPixel_XImageToSteps_Y = -0.25f;
@@ -94,7 +87,7 @@ public class GUIComponentsTests
     [Fact]
     public void LogGraphExportWritesTheAddedPointsAsCsv()
     {
-        string path = Path.Combine(TempDir(), "log.csv");
+        string path = CALDAFENTests.TempFile("log.csv");
         using (Form host = new Form())
         {
             LogGraph graph = new LogGraph();

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using System.Windows.Forms;
@@ -16,11 +15,6 @@ using ZENMETIX.Astronomy;
 /// <summary>The Rotator control and ASCOMRotator, as 004 joins them, with the AO unit connected on the stand-ins.</summary>
 public unsafe class RotatorTests
 {
-    static T Find<T>(Control control, string name) where T : Control
-    {
-        return (T)control.Controls.Find(name, true)[0];
-    }
-
     /// <summary>Runs a test with the AO unit connected and a connected Rotator control on a shown form.</summary>
     static void WithRotator(Action<Engine, Rotator> test)
     {
@@ -39,7 +33,7 @@ public unsafe class RotatorTests
         host.Show();
         try
         {
-            Find<Button>(rotator, "bt_Connect").PerformClick();
+            AOControlTests.Find<Button>(rotator, "bt_Connect").PerformClick();
             Assert.True(rotator.IsConnected());
             test(engine, rotator);
         }
@@ -54,9 +48,9 @@ public unsafe class RotatorTests
     /// <summary>Derotates from the control's data, and returns the rate it took.</summary>
     static double Derotate(Rotator rotator)
     {
-        Find<Button>(rotator, "bt_Start").PerformClick();
+        AOControlTests.Find<Button>(rotator, "bt_Start").PerformClick();
         double rate = ASCOMRotator.GetDeRotateRate();
-        Find<Button>(rotator, "bt_Start").PerformClick();
+        AOControlTests.Find<Button>(rotator, "bt_Start").PerformClick();
         return rate;
     }
 
@@ -76,11 +70,11 @@ public unsafe class RotatorTests
             var moved = new AutoResetEvent(false);
             int step = 0;
             engine.RotatorMoved += s => { step = s; moved.Set(); };
-            Find<Button>(rotator, "bt_Minus10").PerformClick();
+            AOControlTests.Find<Button>(rotator, "bt_Minus10").PerformClick();
             Assert.True(moved.WaitOne(5000));
             Assert.Equal(200, step);
-            Find<NumericUpDown>(rotator, "numericUpDownAngle").Value = 45;
-            Find<Button>(rotator, "bt_Rotate").PerformClick();
+            AOControlTests.Find<NumericUpDown>(rotator, "numericUpDownAngle").Value = 45;
+            AOControlTests.Find<Button>(rotator, "bt_Rotate").PerformClick();
             Assert.True(moved.WaitOne(5000));
             Assert.Equal(900, step);
             Assert.Equal(900, AOUnit.RotatorPosition);
@@ -123,14 +117,14 @@ public unsafe class RotatorTests
             decimal ra = Math.Round((decimal)((lst % 24 + 24) % 24), 2);
             // An earlier derotation from altitude and azimuth.
             new ASCOMRotator().SetData(0.7, 3.0, 1.0);
-            Find<NumericUpDown>(rotator, "numericUpDownRA").Value = ra;
-            Find<NumericUpDown>(rotator, "numericUpDownDEC").Value = 35;
-            Find<Button>(rotator, "bt_Start").PerformClick();
+            AOControlTests.Find<NumericUpDown>(rotator, "numericUpDownRA").Value = ra;
+            AOControlTests.Find<NumericUpDown>(rotator, "numericUpDownDEC").Value = 35;
+            AOControlTests.Find<Button>(rotator, "bt_Start").PerformClick();
             Assert.True(engine.tracking->Derotating);
             double rate = ASCOMRotator.GetDeRotateRate();
             Assert.Equal(RotationRate.GetRotationRate(Coordinates((double)ra, 35, 40, -9)), rate, 1);
             Thread.Sleep(2500);
-            Find<Button>(rotator, "bt_Start").PerformClick();
+            AOControlTests.Find<Button>(rotator, "bt_Start").PerformClick();
             Assert.NotEqual(0, AOUnit.RotatorPosition);
             // A positive rate turns the rotator backwards, unless reversed.
             Assert.Equal(-Math.Sign(rate), Math.Sign(AOUnit.RotatorPosition));
@@ -165,8 +159,8 @@ public unsafe class RotatorTests
             DataSetConfigurations.ProfileRow profile = ConfigurationManagement.GetCurrentProfile();
             profile.Latitude = (float)mount.Latitude;
             profile.Longitude = (float)mount.Longitude;
-            Find<NumericUpDown>(rotator, "numericUpDownRA").Value = Math.Round((decimal)mount.RA, 2);
-            Find<NumericUpDown>(rotator, "numericUpDownDEC").Value = (decimal)mount.DEC;
+            AOControlTests.Find<NumericUpDown>(rotator, "numericUpDownRA").Value = Math.Round((decimal)mount.RA, 2);
+            AOControlTests.Find<NumericUpDown>(rotator, "numericUpDownDEC").Value = (decimal)mount.DEC;
             double byHand = Derotate(rotator);
             Assert.InRange(byHand, fromMount - Math.Abs(fromMount) * 0.02, fromMount + Math.Abs(fromMount) * 0.02);
         });
@@ -192,7 +186,7 @@ public unsafe class RotatorTests
         {
             MemoryStream xml = new MemoryStream();
             new XmlSerializer(typeof(AORotatorMessage)).Serialize(new StreamWriter(xml), request);
-            client.SendMessage(Encoding.UTF8.GetString(xml.ToArray()));
+            client.SendMessage(PipeSecureServer.GetStringFromMemoryStream(xml));
             Assert.True(got.WaitOne(5000));
             return answer;
         };

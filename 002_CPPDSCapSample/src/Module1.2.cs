@@ -838,8 +838,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe AO.RectBounds* SetBoundsFromCenter(AO.RectBounds* This, AO.Point* center, int size)
     {
-        *(int*)(This) = (int)((double)GetPointX((AO.Point*)center) - (double)(float)(size / 2));
-        *(int*)((IntPtr)This + 4) = (int)((double)GetPointY((AO.Point*)center) - (double)(float)(size / 2));
+        *(int*)(This) = (int)((double)GetPointAxis((AO.Point*)center, 0) - (double)(float)(size / 2));
+        *(int*)((IntPtr)This + 4) = (int)((double)GetPointAxis((AO.Point*)center, 1) - (double)(float)(size / 2));
         *(int*)((IntPtr)This + 8) = size;
         *(int*)((IntPtr)This + 12) = size;
         return This;

@@ -41,7 +41,10 @@ internal unsafe partial class Module1
             return false;
         for (int i = 0; i < 35; i++)
             if (AOUnit.Centre())
-                return Sample_Utils.MarkLeveled(gco, true);
+            {
+                Sample_Utils.MarkLeveled(gco);
+                return true;
+            }
         return false;
     }
 

@@ -645,17 +645,17 @@ internal unsafe partial class Module1
 
     internal static void ThrowCameraLengthError()
     {
-        throw new InvalidOperationException("vector<T> too long");
+        ThrowCameraCapLengthError();
     }
 
     internal static void ThrowElementLengthError()
     {
-        throw new InvalidOperationException("vector<T> too long");
+        ThrowCameraCapLengthError();
     }
 
     internal static void ThrowBstrLengthError()
     {
-        throw new InvalidOperationException("vector<T> too long");
+        ThrowCameraCapLengthError();
     }
 
     internal static uint CameraCapCount(CameraCapVector* _this)
@@ -867,16 +867,6 @@ internal unsafe partial class Module1
         *(float*)This = x;
         *(float*)((nint)This + 4) = y;
         return This;
-    }
-
-    internal static float GetPointX(AO.Point* This)
-    {
-        return *(float*)This;
-    }
-
-    internal static float GetPointY(AO.Point* This)
-    {
-        return *(float*)((nint)This + 4);
     }
 
     // Matrices: height at 0 and width at 4; the data at 8 and the sort buffer at 28, both held

@@ -11,7 +11,7 @@ namespace ASCOM.DriverAccess
     {
         public const string SimulatorProgID = "Simulator.Camera";
         private bool connected;
-        private bool exposing, light;
+        private bool exposing;
         private double duration;
         private readonly Stopwatch exposure = new Stopwatch();
 
@@ -75,12 +75,11 @@ namespace ASCOM.DriverAccess
 
         public int NumY { get; set; }
 
-        /// <summary>Starts an exposure of the sky (light) or of the covered sensor, in seconds.</summary>
+        /// <summary>Starts an exposure of the sky, in seconds.</summary>
         public void StartExposure(double seconds, bool light)
         {
             if (!connected)
                 throw new Exception("Camera not connected");
-            this.light = light;
             duration = seconds;
             exposing = true;
             exposure.Restart();
@@ -97,10 +96,7 @@ namespace ASCOM.DriverAccess
             get
             {
                 int width, height;
-                bool covered = Sky.Covered;
-                Sky.Covered = covered || !light;
                 ushort[] image = Sky.Render(BinX, BinY, duration * 1000, 50, out width, out height);
-                Sky.Covered = covered;
                 int[,] array = new int[Math.Min(NumX, width), Math.Min(NumY, height)];
                 for (int y = 0; y < array.GetLength(1); y++)
                     for (int x = 0; x < array.GetLength(0); x++)

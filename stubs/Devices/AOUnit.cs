@@ -54,11 +54,6 @@ namespace Devices
             return true;
         }
 
-        public static void Close()
-        {
-            open = false;
-        }
-
         /// <summary>The version bytes, or null with the port closed.</summary>
         public static byte[] ReadVersion()
         {

@@ -1,7 +1,6 @@
 // Stand-in for the Starlight Xpress sx SDK (see README, stubs/Devices): the calls that open the
 // camera, read its parameters, expose and read its pixels, set its exposure timer, reset it and
 // close its handle, answered from the simulated camera's state and sky.
-using System.Diagnostics;
 using System.Threading;
 
 namespace Devices
@@ -11,8 +10,6 @@ namespace Devices
         static readonly object sync = new object();
         /// <summary>The open camera's handle, 0 while it is closed; the SDK's open call sets it.</summary>
         static nint handle;
-        static uint timerMilliseconds;
-        static Stopwatch timer;
 
         /// <summary>Opens the one camera present; the number of cameras found.</summary>
         public static int sxOpen(out nint sxHandle)
@@ -52,21 +49,17 @@ namespace Devices
             {
                 if (sxHandle == 0 || sxHandle != handle)
                     return false;
-                timerMilliseconds = milliseconds;
-                timer = Stopwatch.StartNew();
                 return true;
             }
         }
 
-        /// <summary>Resets the camera, which stops its timer.</summary>
+        /// <summary>Resets the camera; false for a handle that is not open.</summary>
         public static bool sxReset(nint sxHandle)
         {
             lock (sync)
             {
                 if (sxHandle == 0 || sxHandle != handle)
                     return false;
-                timerMilliseconds = 0;
-                timer = null;
                 return true;
             }
         }
@@ -79,8 +72,6 @@ namespace Devices
                 if (sxHandle == 0 || sxHandle != handle)
                     return false;
                 handle = 0;
-                timerMilliseconds = 0;
-                timer = null;
                 return true;
             }
         }

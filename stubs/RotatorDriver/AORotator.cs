@@ -5,7 +5,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Text;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,7 +31,7 @@ namespace AORotatorDriver
                 MemoryStream xml = new MemoryStream();
                 new XmlSerializer(typeof(AORotatorMessage)).Serialize(new StreamWriter(xml), request);
                 answered.Reset();
-                client.SendMessage(Encoding.UTF8.GetString(xml.ToArray()));
+                client.SendMessage(PipeSecureServer.GetStringFromMemoryStream(xml));
                 if (!answered.WaitOne(5000))
                     throw new Exception("The AO unit's rotator does not answer");
                 if (answer.RaiseException)

@@ -313,7 +313,7 @@ namespace CPP_DS_CapSample
                 return null;
             if (tracking->UsePoint == 0)
                 return RectangleF.Empty;
-            float r = tracking->CentroidRadius;
+            float r = Math.Max(tracking->CentroidBoxSize, 2);
             RectangleF box = new RectangleF(tracking->Centroid.x - r, tracking->Centroid.y - r, 2 * r, 2 * r);
             if (GenerateGuidingImage && !GenerateStarFindImage)
                 box.Offset(-guideImageLeft, -guideImageTop);

@@ -7,8 +7,6 @@ namespace CPP_DS_CapSample
 {
     public static unsafe partial class Sample_Utils
     {
-        internal const int STATUS_AO_START = 201, STATUS_AO_RUNNING = 202, STATUS_MOUNT_START = 301, STATUS_MOUNT_RUNNING = 302;
-
         /// <summary>Starts the AO calibration (ao true) or the mount calibration on the tracker.</summary>
         public static bool StartCalibration(Tracking* tracking, bool ao)
         {
@@ -153,12 +151,12 @@ namespace CPP_DS_CapSample
                 AO.Point[] measured = new AO.Point[positions.GetLength(0)];
                 try
                 {
-                    BeginCalibration(STATUS_AO_START);
+                    BeginCalibration(Engine.AO_CALIBRATING_START);
                     if (!IsPortOpen(port))
                         throw new StarLostException();
                     for (int k = 0; k < measured.Length; k++)
                     {
-                        Report(STATUS_AO_RUNNING, k + 1, measured.Length);
+                        Report(Engine.AO_CALIBRATING_RUNNING, k + 1, measured.Length);
                         Module1.MotorMoveAbsolute(port, positions[k, 0], positions[k, 1]);
                         measured[k] = MeasureStar(frames);
                     }
@@ -201,7 +199,7 @@ namespace CPP_DS_CapSample
                 SetST4CalibrationError(null);
                 try
                 {
-                    BeginCalibration(STATUS_MOUNT_START);
+                    BeginCalibration(Engine.AO_CALIBRATING_ST4_START);
                     CalibrationStart = lastStar;
                     HasCalibrationStart = true;
                     AO.Point position = MeasureStar(1);
@@ -212,7 +210,7 @@ namespace CPP_DS_CapSample
                         int done = 0;
                         for (; done < chunks; done++)
                         {
-                            Report(STATUS_MOUNT_RUNNING, d * chunks + done + 1, 4 * chunks);
+                            Report(Engine.AO_CALIBRATING_ST4_RUNNING, d * chunks + done + 1, 4 * chunks);
                             if (t->UseCalibrationBox && OutsideBox(position, t->CalibrationBoxSize / 2 - 10))
                                 break;
                             Pulse(directions[d], chunk);

@@ -122,7 +122,7 @@ namespace CPP_DS_CapSample
             /// <summary>Averages covered frames into the dark frame, which then is in use.</summary>
             private void DarkFrameStep()
             {
-                if (!SumFrame(STATUS_DARK))
+                if (!SumFrame(Engine.CREATING_DARK))
                     return;
                 dark = sum;
                 darkWidth = width;
@@ -139,7 +139,7 @@ namespace CPP_DS_CapSample
             /// </summary>
             private void HotPixelMapStep()
             {
-                if (!SumFrame(STATUS_MAP))
+                if (!SumFrame(Engine.CREATING_MAP))
                     return;
                 frame = sum;
                 MeasureBackground();

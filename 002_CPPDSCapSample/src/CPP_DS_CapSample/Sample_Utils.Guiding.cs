@@ -5,8 +5,6 @@ namespace CPP_DS_CapSample
 {
     public static unsafe partial class Sample_Utils
     {
-        internal const int STATUS_GUIDING = 400;
-
         /// <summary>The mirror's travel in steps each way, as Engine.GetMaxAOSteps reports it.</summary>
         internal const int MaxAOSteps = 94;
 
@@ -57,7 +55,7 @@ namespace CPP_DS_CapSample
             /// </summary>
             private void GuideStep()
             {
-                Report(STATUS_GUIDING, 0, 0);
+                Report(Engine.AO_GUIDING, 0, 0);
                 GuidingParameters* p = &t->Parameters;
                 AO.Point* centre = (AO.Point*)t->Interface;
                 float targetX = centre->x + p->CurrentDitherX, targetY = centre->y + p->CurrentDitherY;

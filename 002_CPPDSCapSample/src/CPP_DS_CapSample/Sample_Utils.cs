@@ -98,12 +98,11 @@ namespace CPP_DS_CapSample
             return Module1.MotorLevel(port);
         }
 
-        internal static bool MarkLeveled(int port, bool leveled)
+        internal static void MarkLeveled(int port)
         {
             AOConnection connection = FromHandle<AOConnection>(port);
-            if (connection != null && leveled)
+            if (connection != null)
                 connection.Leveled = true;
-            return leveled;
         }
 
         public static bool HasBeenLeveled(int port)

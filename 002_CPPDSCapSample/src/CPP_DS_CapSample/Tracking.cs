@@ -36,11 +36,10 @@ namespace CPP_DS_CapSample
         public nint HotPixelMap;
         /// <summary>The last mount calibration's error text, a null-terminated 8-bit string.</summary>
         public nint ST4CalibrationError;
-        /// <summary>The last frame as 8-bit gray, and the centroid box in frame pixels.</summary>
+        /// <summary>The last frame as 8-bit gray, and the star's centroid in frame pixels.</summary>
         public nint Image;
         public int ImageWidth, ImageHeight;
         public AO.Point Centroid;
-        public float CentroidRadius;
         public GuidingParameters Parameters;
     }
 

@@ -17,22 +17,20 @@ namespace CALDAFEN.Utils
         public event MessageReceivedHandler MessageReceived;
 
         private NamedPipeClientStream stream;
-        private Thread readThread;
 
         /// <summary>
         /// The full pipe name, for example \\.\pipe\AONamedPipe.
         /// </summary>
         public string PipeName { get; set; }
 
-        public bool Connect()
+        public void Connect()
         {
             string name = PipeName.Substring(PipeName.LastIndexOf('\\') + 1);
             stream = new NamedPipeClientStream(".", name, PipeDirection.InOut);
             stream.Connect(2000);
-            readThread = new Thread(Read);
+            Thread readThread = new Thread(Read);
             readThread.IsBackground = true;
             readThread.Start();
-            return true;
         }
 
         private void Read()
