@@ -8,7 +8,7 @@ awk '
 !/^:([0-9A-Fa-f][0-9A-Fa-f])+$/ { bad = 1; exit }
 {
     sum = 0
-    for (i = 2; i < length($0); i += 2) sum += ("0x" substr($0, i, 2)) + 0
+    for (i = 2; i <= length($0); i++) sum += (index("0123456789ABCDEF", toupper(substr($0, i, 1))) - 1) * (i % 2 ? 1 : 16)
     if (sum % 256 != 0) { bad = 1; exit }
     last = toupper($0)
 }

@@ -172,7 +172,11 @@ public unsafe class RotatorTests
         Sky.Reset();
         Engine engine = new Engine();
         engine.Init();
+        // A saved home step of 60 degrees, pushed at connect.
+        engine.SetRotatorConfiguration(1200, false, 0, 180, -1);
         engine.ConnectToAO();
+        var moved = new AutoResetEvent(false);
+        engine.RotatorMoved += s => moved.Set();
         float maxAngle = 0;
         bool reversed = false;
         engine.RotatorMaxAngleChanged += a => maxAngle = a;
@@ -193,6 +197,9 @@ public unsafe class RotatorTests
         try
         {
             client.Connect();
+            ask(new AORotatorMessage("Move", 10f));
+            Assert.True(moved.WaitOne(10000));
+            Assert.Equal(1400, AOUnit.RotatorPosition);
             ask(new AORotatorMessage("SetMaxAngle", 90f));
             ask(new AORotatorMessage("SetReverse", true));
             Assert.Equal(90, maxAngle);

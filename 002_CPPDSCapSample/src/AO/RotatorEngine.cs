@@ -55,6 +55,7 @@ namespace AO
                 if (UseLastHomeStep && Sample_Utils.IsPortOpen(aoControl))
                 {
                     AOUnit.RotatorSetPosition(value);
+                    target = Position;
                     RotatorMoved?.Invoke(value);
                 }
             }
@@ -68,6 +69,7 @@ namespace AO
                 if (!SetReverse)
                     return;
                 reverse = value;
+                target = Position;
                 RotatorReverse?.Invoke(value);
             }
         }
@@ -93,6 +95,7 @@ namespace AO
                 if (!SetZero)
                     return;
                 zeroStep = (int)value;
+                target = Position;
                 RotatorZero?.Invoke(zeroStep);
             }
         }

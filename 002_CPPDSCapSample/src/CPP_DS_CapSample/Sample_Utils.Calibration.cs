@@ -25,6 +25,7 @@ namespace CPP_DS_CapSample
             if (tracking->Action == 3)
                 tracking->Action = 0;
             tracking->AOCalibrating = false;
+            tracking->UWB = 0;
         }
 
         /// <summary>The star position recorded at calibration step index, or null past the last.</summary>
@@ -166,6 +167,11 @@ namespace CPP_DS_CapSample
                     Module1.MotorMoveAbsolute(port, 0, 0);
                     FinishCalibration(false);
                     return;
+                }
+                catch (AbortedException)
+                {
+                    Module1.MotorMoveAbsolute(port, 0, 0);
+                    throw;
                 }
                 float xx = (measured[1].x - measured[2].x) / (2 * travel), xy = (measured[1].y - measured[2].y) / (2 * travel);
                 float yx = (measured[3].x - measured[4].x) / (2 * travel), yy = (measured[3].y - measured[4].y) / (2 * travel);
