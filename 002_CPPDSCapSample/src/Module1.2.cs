@@ -317,7 +317,7 @@ internal unsafe partial class Module1
     internal static unsafe char** GetBstrData(_bstr_t* This)
     {
         AttachBstr(This, 0);
-        char** __returnValue = GetDataWideStringSlot(*(int*)This);
+        char** __returnValue = GetDataWideStringSlot((_bstr_t.Data_t*)*(int*)This);
         return __returnValue;
     }
 

@@ -243,15 +243,6 @@ internal unsafe partial class Module1
         *(_bstr_t.Data_t**)This = data;
     }
 
-    /// <summary>
-    /// The same slot for a data pointer held as a 32-bit value, as Module1.2 keeps it.
-    /// </summary>
-    internal static char** GetDataWideStringSlot(int data)
-    {
-        var result = Module1.GetDataWideStringSlot((_bstr_t.Data_t*)data);
-        return result;
-    }
-
     // VARIANTs: the type at offset 0 and the value at offset 8, 16 bytes in all.
 
     internal static void VariantInit(tagVARIANT* v)

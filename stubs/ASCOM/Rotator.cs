@@ -1,10 +1,7 @@
 // Stand-in for ASCOM.DriverAccess.Rotator (see README, stubs/ASCOM). Choose shows no dialog and
 // returns the ProgID of the one rotator driver here, the AO unit's (stubs/RotatorDriver). Like the
-// platform, it creates the driver named by its ProgID and passes every call on to it.
+// platform, it creates the driver registered under its ProgID and passes every call on to it.
 using System;
-using System.IO;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using ASCOM.Interface;
 
 namespace ASCOM.DriverAccess
@@ -24,28 +21,13 @@ namespace ASCOM.DriverAccess
             driver = (IRotator)CreateDriver(progID);
         }
 
-        /// <summary>Creates the class whose ProgId is progID, from the program's folder.</summary>
+        /// <summary>Creates the driver registered under progID, from the program's folder.</summary>
         internal static object CreateDriver(string progID)
         {
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
-            {
-                Type[] types;
-                try
-                {
-                    types = Assembly.LoadFrom(file).GetTypes();
-                }
-                catch
-                {
-                    continue;
-                }
-                foreach (Type type in types)
-                {
-                    ProgIdAttribute id = (ProgIdAttribute)Attribute.GetCustomAttribute(type, typeof(ProgIdAttribute));
-                    if (id != null && id.Value == progID)
-                        return Activator.CreateInstance(type);
-                }
-            }
-            throw new Exception("Driver " + progID + " is not registered");
+            Type type = progID == AORotatorProgID ? Type.GetType("AORotatorDriver.AORotator, AORotatorDriver") : null;
+            if (type == null)
+                throw new Exception("Driver " + progID + " is not registered");
+            return Activator.CreateInstance(type);
         }
 
         public bool Connected

@@ -9,17 +9,12 @@ namespace Devices
     {
         static readonly object sync = new object();
         static bool open;
-        static uint bufferMode;
 
-        /// <summary>Opens the camera on the USB bus; the buffer mode starts at 0.</summary>
+        /// <summary>Opens the camera on the USB bus.</summary>
         public static bool OpenUSB()
         {
             lock (sync)
-            {
-                open = true;
-                bufferMode = 0;
-                return true;
-            }
+                return open = true;
         }
 
         public static void CloseUSB()
@@ -28,16 +23,10 @@ namespace Devices
                 open = false;
         }
 
-        /// <summary>Sets how frames are buffered; false with the camera closed.</summary>
+        /// <summary>Sets how frames are buffered, which the simulated camera does not use; false with the camera closed.</summary>
         public static bool SetBufferMode(uint mode)
         {
-            lock (sync)
-            {
-                if (!open)
-                    return false;
-                bufferMode = mode;
-                return true;
-            }
+            return CheckDevice();
         }
 
         /// <summary>Whether the camera answers, that is, whether it is open.</summary>
@@ -47,14 +36,9 @@ namespace Devices
                 return open;
         }
 
-        /// <summary>Resets the open camera, which puts the buffer mode back to 0.</summary>
+        /// <summary>Resets the camera; the simulated camera has nothing to reset.</summary>
         public static void CameraReset()
         {
-            lock (sync)
-            {
-                if (open)
-                    bufferMode = 0;
-            }
         }
 
         /// <summary>One exposure at a gain in percent; null with the camera closed.</summary>

@@ -11,6 +11,12 @@ namespace Devices
         /// <summary>The open camera's handle, 0 while it is closed; the SDK's open call sets it.</summary>
         static nint handle;
 
+        static bool IsOpen(nint sxHandle)
+        {
+            lock (sync)
+                return sxHandle != 0 && sxHandle == handle;
+        }
+
         /// <summary>Opens the one camera present; the number of cameras found.</summary>
         public static int sxOpen(out nint sxHandle)
         {
@@ -27,17 +33,15 @@ namespace Devices
             width = Sky.Width;
             height = Sky.Height;
             pixelSize = (float)Sky.PixelSize;
-            lock (sync)
-                return sxHandle != 0 && sxHandle == handle;
+            return IsOpen(sxHandle);
         }
 
         /// <summary>Exposes for a time and reads the binned pixels; null for a handle that is not open.</summary>
         public static ushort[] sxExposePixels(nint sxHandle, int milliseconds, int binX, int binY, out int width, out int height)
         {
             width = height = 0;
-            lock (sync)
-                if (sxHandle == 0 || sxHandle != handle)
-                    return null;
+            if (!IsOpen(sxHandle))
+                return null;
             Thread.Sleep(milliseconds);
             return Sky.Render(binX, binY, milliseconds, 50, out width, out height);
         }
@@ -45,23 +49,13 @@ namespace Devices
         /// <summary>Starts the camera's exposure timer; false for a handle that is not open.</summary>
         public static bool sxSetTimer(nint sxHandle, uint milliseconds)
         {
-            lock (sync)
-            {
-                if (sxHandle == 0 || sxHandle != handle)
-                    return false;
-                return true;
-            }
+            return IsOpen(sxHandle);
         }
 
         /// <summary>Resets the camera; false for a handle that is not open.</summary>
         public static bool sxReset(nint sxHandle)
         {
-            lock (sync)
-            {
-                if (sxHandle == 0 || sxHandle != handle)
-                    return false;
-                return true;
-            }
+            return IsOpen(sxHandle);
         }
 
         /// <summary>Closes the camera's handle; false for a handle that is not open.</summary>
@@ -69,7 +63,7 @@ namespace Devices
         {
             lock (sync)
             {
-                if (sxHandle == 0 || sxHandle != handle)
+                if (!IsOpen(sxHandle))
                     return false;
                 handle = 0;
                 return true;

@@ -4,7 +4,6 @@
 // Its setup dialog reads and changes the rotator's settings the same way.
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,7 +14,6 @@ using CALDAFEN.Utils;
 
 namespace AORotatorDriver
 {
-    [ProgId("AO.Rotator")]
     public class AORotator : IRotator
     {
         private PipeClient client;

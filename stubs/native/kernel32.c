@@ -10,9 +10,7 @@
 #include <pthread.h>
 #include <sys/socket.h>
 #include <sys/un.h>
-#include <mono/jit/jit.h>
 #include <mono/metadata/appdomain.h>
-#include <mono/metadata/assembly.h>
 #include <mono/metadata/class.h>
 #include <mono/metadata/object.h>
 

@@ -38,7 +38,6 @@ namespace AO
         private bool reverse, moving;
         private float maxAngle = 180, target;
         private AORotatorServer server;
-        private Thread watcher;
         private volatile bool running;
 
         public RotatorEngine(int aoControl)
@@ -122,7 +121,7 @@ namespace AO
             server.MessageReceived += new AORotatorServer.MessageReceivedDelegate(Answer);
             server.Start();
             running = true;
-            watcher = new Thread(Watch);
+            Thread watcher = new Thread(Watch);
             watcher.IsBackground = true;
             watcher.Start();
         }

@@ -26,9 +26,9 @@ namespace CPP_DS_CapSample
         /// Values compared against tracking-&gt;Action by IsLocating, IsGuiding and the
         /// IsCalibrating methods.
         /// </summary>
-        private const int ACTION_LOCATING = 1;
-        private const int ACTION_GUIDING = 2;
-        private const int ACTION_CALIBRATING = 3;
+        internal const int ACTION_LOCATING = 1;
+        internal const int ACTION_GUIDING = 2;
+        internal const int ACTION_CALIBRATING = 3;
 
         /// <summary>
         /// State codes carried in the first field of StatusMessage pipe messages.

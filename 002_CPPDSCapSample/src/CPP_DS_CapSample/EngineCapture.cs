@@ -294,8 +294,6 @@ namespace CPP_DS_CapSample
                 TrendY[TrendCurrentPos] = errorY;
                 TrendCurrentPos++;
             }
-            trendX = errorX;
-            trendY = errorY;
             float stdDevX = GetLastStdDevX(), stdDevY = GetLastStdDevY();
             raise_LogAvailable(errorX, errorY, Interop.GetPointX(tracking->UsePoint), Interop.GetPointY(tracking->UsePoint),
                 errorX * binX, errorY * binY, tracking->CorrectionX, tracking->CorrectionY,
@@ -368,7 +366,7 @@ namespace CPP_DS_CapSample
             if (!tracking->Parameters.IsAOCalibrated)
                 throw new Exception("The AO unit is not calibrated. Calibrate it before guiding.");
             if (AutoHomeStartGuiding)
-                MoveAOAbsolute(0, 0);
+                SoftResetAO();
             TrendCurrentPos = 0;
             return Sample_Utils.StartGuide(tracking);
         }
@@ -487,8 +485,7 @@ namespace CPP_DS_CapSample
             tracking->RASettleLvl = raSettleLvl;
             tracking->DECSettleLvl = decSettleLvl;
             tracking->DelayBetweenMountBumps = delayBetweenMountBumps;
-            tracking->InvertDECEastWest = invertDEC;
-            tracking->InvertRAEastWest = invertRA;
+            SetBehaviourOfPierFlip(invertDEC, invertRA);
             tracking->MountGuideType = mountGuideType;
             tracking->ParallelError = parallelError;
             tracking->OrthogonalError = orthogonalError;

@@ -16,13 +16,13 @@ namespace CPP_DS_CapSample
             tracking->AOCalibrated = tracking->IsCalibrationSuccessful = false;
             tracking->IsAOCalibration = ao;
             tracking->AOCalibrating = true;
-            tracking->Action = 3;
+            tracking->Action = Engine.ACTION_CALIBRATING;
             return true;
         }
 
         public static void Calibration_Abort(Tracking* tracking)
         {
-            if (tracking->Action == 3)
+            if (tracking->Action == Engine.ACTION_CALIBRATING)
                 tracking->Action = 0;
             tracking->AOCalibrating = false;
             tracking->UWB = 0;
@@ -111,7 +111,7 @@ namespace CPP_DS_CapSample
                 AO.Point mean = new AO.Point();
                 for (int i = 0; i < frames; i++)
                 {
-                    NextFrame(3);
+                    NextFrame();
                     AO.Point star;
                     float snr;
                     int half = Math.Max(t->GuidingBoxSize, 40) / 2;

@@ -20,7 +20,7 @@ namespace CPP_DS_CapSample
             tracking->Locating = tracking->AOCalibrating = false;
             tracking->Guiding = true;
             tracking->UWB = 1;
-            tracking->Action = 2;
+            tracking->Action = Engine.ACTION_GUIDING;
             return true;
         }
 
@@ -28,7 +28,7 @@ namespace CPP_DS_CapSample
         {
             if (tracking == null)
                 return;
-            if (tracking->Action == 2)
+            if (tracking->Action == Engine.ACTION_GUIDING)
                 tracking->Action = 0;
             tracking->Guiding = false;
             tracking->UWB = 0;

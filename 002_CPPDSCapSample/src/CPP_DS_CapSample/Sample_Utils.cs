@@ -115,10 +115,9 @@ namespace CPP_DS_CapSample
 
         public static bool IsLeveled(int port)
         {
-            if (!IsPortOpen(port))
-                throw new Exception("The AO unit is not connected");
             int x, y;
-            AOUnit.GetPosition(out x, out y);
+            if (!Module1.MotorGetPosition(port, out x, out y))
+                throw new Exception("The AO unit is not connected");
             return x == 0 && y == 0;
         }
 
@@ -183,11 +182,9 @@ namespace CPP_DS_CapSample
             return true;
         }
 
-        /// <summary>Records the window that a video camera previews into.</summary>
+        /// <summary>The window that a video camera previews into; the simulated video device shows no preview.</summary>
         public static void CaptureVideoPtr(ZENMETIXVideoCapture.Capture* capture, void* window)
         {
-            if (capture != null)
-                capture->PreviewWindow = (nint)window;
         }
 
         #endregion
@@ -201,13 +198,13 @@ namespace CPP_DS_CapSample
                 return false;
             tracking->Guiding = tracking->AOCalibrating = false;
             tracking->Locating = true;
-            tracking->Action = 1;
+            tracking->Action = Engine.ACTION_LOCATING;
             return true;
         }
 
         public static void Locate_Abort(Tracking* tracking)
         {
-            if (tracking->Action == 1)
+            if (tracking->Action == Engine.ACTION_LOCATING)
                 tracking->Action = 0;
             tracking->Locating = false;
         }

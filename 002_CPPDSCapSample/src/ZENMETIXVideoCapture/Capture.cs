@@ -4,8 +4,6 @@ namespace ZENMETIXVideoCapture
     public struct Capture
     {
         public CaptureDS DS;
-        /// <summary>The window the device previews into.</summary>
-        public nint PreviewWindow;
     }
 
     public unsafe struct CaptureDS

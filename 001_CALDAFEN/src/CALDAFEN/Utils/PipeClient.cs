@@ -11,8 +11,6 @@ namespace CALDAFEN.Utils
     /// </summary>
     public class PipeClient : IDisposable
     {
-        public const int BUFFER_SIZE = 4096;
-
         public delegate void MessageReceivedHandler(string message);
         public event MessageReceivedHandler MessageReceived;
 
@@ -35,13 +33,13 @@ namespace CALDAFEN.Utils
 
         private void Read()
         {
-            byte[] buffer = new byte[BUFFER_SIZE];
+            byte[] buffer = new byte[PipeSecureServer.BUFFER_SIZE];
             while (true)
             {
                 int bytesRead;
                 try
                 {
-                    bytesRead = stream.Read(buffer, 0, BUFFER_SIZE);
+                    bytesRead = stream.Read(buffer, 0, PipeSecureServer.BUFFER_SIZE);
                 }
                 catch
                 {
