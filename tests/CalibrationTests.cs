@@ -138,6 +138,8 @@ public class CalibrationTests
             engine.ChangeGuideParameters(p, false);
             AOGuidingParameters back = engine.GetGuidingParameters();
             Assert.Equal(new object[] { 0.4f, 3.5f, 1.25f, -7f, true }, new object[] { back.GainX, back.XAxisBacklash, back.YAxisBacklash, back.ST4.RANegativeLimitY, back.IsST4Valid });
+            engine.SetAggressiveness(7, false);
+            Assert.Equal(7, engine.GetAggressiveness());
         }
         finally
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CPP_DS_CapSample;
@@ -106,12 +107,50 @@ public class EngineTests
             engine.NewLocatingImageAvailable += b => Interlocked.Increment(ref images);
             Assert.True(engine.StartLocate((int)StarLocationType.StarLocationType_Locate));
             Frames(engine, 3);
+
+            // A StopLocating message from the tracker's pipe aborts the locate too.
+            var aborted = new ManualResetEventSlim();
+            engine.LocateAbortion += () => aborted.Set();
+            typeof(Engine).GetMethod("NewMessageFromPipeServer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(engine, new object[] { "StopLocating$" });
+            Assert.True(aborted.Wait(5000));
+            Assert.False(engine.IsLocating());
         }
         finally
         {
             engine.Close();
         }
         Assert.True(images > 0);
+    }
+
+    [Fact]
+    public void BinnedImageShowsTheStarWhereTheTrackerFindsIt()
+    {
+        Engine engine = Start(CameraTypes.ASCOM_CAMERA);
+        Bitmap image = null;
+        try
+        {
+            // 3x3 binning gives frames 213 pixels wide, whose bitmap rows are padded to 216 bytes.
+            Assert.True(engine.SetBinning(3, 3));
+            engine.NewLocatingImageAvailable += b => image = b;
+            Frames(engine, 3);
+            Point star = (Point)engine.GetStarPoint();
+            Bitmap last = image;
+            Assert.Equal(213, last.Width);
+            int brightest = 0, atStar = 0;
+            for (int y = 0; y < last.Height; y++)
+                for (int x = 0; x < last.Width; x++)
+                {
+                    int value = last.GetPixel(x, y).R;
+                    brightest = Math.Max(brightest, value);
+                    if (Math.Abs(x - star.X) <= 1 && Math.Abs(y - star.Y) <= 1)
+                        atStar = Math.Max(atStar, value);
+                }
+            Assert.Equal(brightest, atStar);
+        }
+        finally
+        {
+            engine.Close();
+        }
     }
 
     [Fact]

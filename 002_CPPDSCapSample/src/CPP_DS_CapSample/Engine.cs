@@ -465,14 +465,14 @@ namespace CPP_DS_CapSample
 				}
 				
 				// NewBuffer, DarkFrameFinished and HotPixelMapFinished are handled on the pipe
-				// thread. CalibrationFinished, pulses and status messages are handed to
-				// NewMessageFromPipeServerProcessing through BeginInvoke, so the pipe reader does
-				// not wait on them.
+				// thread. CalibrationFinished, StopLocating, pulses and status messages are handed
+				// to NewMessageFromPipeServerProcessing through BeginInvoke, so the pipe reader
+				// does not wait on them.
 				if(message == "NewBuffer")
 				{
 					NewBuffer();
 				}
-				else if(message == "CalibrationFinished")
+				else if(message == "CalibrationFinished" || message == "StopLocating")
 				{
 
 					AsyncCallback cb = new AsyncCallback(CalcCallback);
@@ -503,12 +503,12 @@ namespace CPP_DS_CapSample
                     raise_HotPixelMapUsageChanged(true, true);
                     raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid?true:false);
 				}
-				else if(message.Substring(0,10) == "ASCOMPulse")
+				else if(message.StartsWith("ASCOMPulse"))
 				{
 					AsyncCallback ascomPulse = new AsyncCallback(CalcCallback);
 					NewMessageFromPipeServerAssync.BeginInvoke(message, ascomPulse, 0);
 				}
-				else if(message.Substring(0,13) == "StatusMessage")
+				else if(message.StartsWith("StatusMessage"))
 				{
 					AsyncCallback cb = new AsyncCallback(CalcCallback);
 					NewMessageFromPipeServerAssync.BeginInvoke(message, cb, 0);
@@ -1114,9 +1114,9 @@ namespace CPP_DS_CapSample
 				AOGuidingParameters parms = null;
 				parms = GetGuidingParameters();
 
-				// The inverse of SetAggressiveness, cut toward zero. A gain of 0.69 returns 6, not
-				// 7.
-				int aggr = (int)(parms.GainX*10.0);
+				// The inverse of SetAggressiveness, rounded to the nearest step: the gain 0.7f that
+				// SetAggressiveness(7) stores is slightly below 0.7 and returns 7.
+				int aggr = (int)Math.Round(parms.GainX*10.0);
 
 				return aggr;
 			}
@@ -1174,6 +1174,8 @@ namespace CPP_DS_CapSample
 				}
 				catch (Exception)
 				{
+					if (textWriter != null)
+						textWriter.Close();
 					throw new Exception("Error writting file");
 				}
 			}
@@ -1249,8 +1251,9 @@ namespace CPP_DS_CapSample
 				
 				Marshal.Copy(ptr, buffer, 0, bytes);
 				
-				IntPtr handleToPixels = bmpData.Scan0;
-				Marshal.Copy(buffer, 0, handleToPixels, bytes);
+				// Each row starts at a multiple of the stride, which is padded to four bytes.
+				for (int row = 0; row < height; row++)
+					Marshal.Copy(buffer, row * width, bmpData.Scan0 + row * bmpData.Stride, width);
 				image.UnlockBits(bmpData);
 				buffer = null;
 
