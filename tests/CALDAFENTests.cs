@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using CALDAFEN.Utils;
+using CALDAFEN.Utils.XMLConfig;
 using Xunit;
 using ZENMETIX.Astronomy;
 
@@ -22,9 +23,10 @@ public class CALDAFENTests
         PipeSecureServer server = new PipeSecureServer();
         server.PipeName = @"\\.\pipe\TestPipe";
         string atServer = null, atClient = null;
+        PipeSecureServer.Client sender = null;
         var gotServer = new ManualResetEventSlim();
         var gotClient = new ManualResetEventSlim();
-        server.MessageReceived += (c, m) => { atServer = m; gotServer.Set(); };
+        server.MessageReceived += (c, m) => { sender = c; atServer = m; gotServer.Set(); };
         server.Start();
         PipeClient client = new PipeClient();
         client.PipeName = server.PipeName;
@@ -34,10 +36,37 @@ public class CALDAFENTests
         Assert.True(gotServer.Wait(5000));
         server.SendMessage("hello client");
         Assert.True(gotClient.Wait(5000));
-        client.Dispose();
-        server.Dispose();
-        Assert.Equal("hello server", atServer);
         Assert.Equal("hello client", atClient);
+        // A reply built from text with accents arrives as it was written.
+        gotClient.Reset();
+        server.SendMessage(sender, PipeSecureServer.GetMemoryStreamFromMessage("caf\u00e9"));
+        Assert.True(gotClient.Wait(5000));
+        Assert.Equal("caf\u00e9", atClient);
+        // Stopping the server ends the connection of a client still connected.
+        server.Dispose();
+        Assert.Throws<IOException>(() => client.SendMessage("after stop"));
+        client.Dispose();
+        Assert.Equal("hello server", atServer);
+    }
+
+    [Fact]
+    public void AConfigFileReadCanBeWrittenAgain()
+    {
+        string path = TempFile("config.xml");
+        XMLConfigFiles config = new XMLConfigFiles();
+        config.CreateFile(path, "Config");
+        config.SetFieldValue("Port", "COM3");
+        config.WriteFile();
+        Assert.True(config.ReadFile(path));
+        Assert.Equal("COM3", config.GetFieldValue("Port"));
+        config.CreateFile(path, "Config");
+        config.SetFieldValue("Port", "COM4");
+        config.WriteFile();
+        Assert.True(config.ReadFile(path));
+        config.CreateFile(path, "Config");
+        config.SetFieldValue("Port", "COM5");
+        config.WriteFile();
+        Assert.Equal("COM5", config.GetFieldValue("Port"));
     }
 
     [Fact]

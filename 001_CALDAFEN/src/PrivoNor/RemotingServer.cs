@@ -30,7 +30,7 @@ namespace PrivoNor
             
             //Start listening for client messages.
             BinaryServerFormatterSinkProvider serverProv = new BinaryServerFormatterSinkProvider();
-             serverProv.TypeFilterLevel = TypeFilterLevel.Full;
+             serverProv.TypeFilterLevel = TypeFilterLevel.Low;
             
             IDictionary rempropsTcp = new Hashtable();
             rempropsTcp["port"] = Port;

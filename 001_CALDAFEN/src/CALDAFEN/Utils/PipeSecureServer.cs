@@ -111,8 +111,8 @@ namespace CALDAFEN.Utils
         {
         
             listenThread = new Thread(new ThreadStart(this.ListenForClients));
-            listenThread.Start();
             running=true;
+            listenThread.Start();
         }
 
         public void Stop()
@@ -133,13 +133,17 @@ namespace CALDAFEN.Utils
                     if (clientHandle.IsInvalid)
                     {
                         GetLastError();
+                        Marshal.FreeHGlobal(sd);
                         break;
                     }
 
                     int success = ConnectNamedPipe(clientHandle, IntPtr.Zero);
              
                     if (ISListening == false)
+                    {
+                        Marshal.FreeHGlobal(sd);
                         break;
+                    }
 
                     if (success != 0 && (ISListening ==  true))
                     {
@@ -159,6 +163,8 @@ namespace CALDAFEN.Utils
                     else
                     {
                         GetLastError();
+                        clientHandle.Close();
+                        Marshal.FreeHGlobal(sd);
                     }
                 }
                 catch
@@ -167,6 +173,7 @@ namespace CALDAFEN.Utils
                     break;
                 }
             }
+            running = false;
         }
         
 
@@ -213,6 +220,7 @@ namespace CALDAFEN.Utils
 
             client.stream.Close();
             client.handle.Close();
+            Marshal.FreeHGlobal(client.pnt);
 
             lock (clients)
             {
@@ -238,6 +246,9 @@ namespace CALDAFEN.Utils
                 
                 foreach (Client client in clients)
                 {
+                    // A client whose read thread has not yet opened its stream misses this message.
+                    if (client.stream == null)
+                        continue;
                     client.stream.Write(buffer, 0, buffer.Length);
                     client.stream.Flush();
                 }
@@ -269,7 +280,7 @@ namespace CALDAFEN.Utils
             if (message==null||message.Length == 0)
                 return null;
 
-            byte[] buffer = Encoding.GetEncoding("iso-8859-1").GetBytes(message);
+            byte[] buffer = Encoding.UTF8.GetBytes(message);
            
             MemoryStream ms = new MemoryStream(buffer);
             return ms;
@@ -292,7 +303,7 @@ namespace CALDAFEN.Utils
         public void SendMessage(Client client, MemoryStream message)
         {
                 System.Text.UTF8Encoding UTF = new System.Text.UTF8Encoding();
-                client.stream.Write(UTF.GetBytes(GetStringFromMemoryStream(message)), 0, UTF.GetBytes(GetStringFromMemoryStream(message)).Length);
+                client.stream.Write(UTF.GetBytes(GetStringFromMemoryStream(message) ?? ""), 0, UTF.GetBytes(GetStringFromMemoryStream(message) ?? "").Length);
 
                 client.stream.Flush();
             
@@ -312,6 +323,7 @@ namespace CALDAFEN.Utils
             lock (this)
             {
                 ISListening = false;
+                running = false;
             }
             Thread.Sleep(100);
             //fake a connection so that the ConnectNamedPipe unlocks
@@ -325,7 +337,14 @@ namespace CALDAFEN.Utils
            if (listenThread != null)
                 listenThread.Abort();
 
-            clients.Clear();
+            // Disconnecting each client ends its blocked read, and its read thread then closes
+            // the stream and the handle.
+            lock (clients)
+            {
+                foreach (Client client in clients)
+                    DisconnectNamedPipe(client.handle);
+                clients.Clear();
+            }
         }
 
     }

@@ -31,8 +31,8 @@ namespace CALDAFEN.Utils.XMLConfig
         /// <returns>True - Sucesso | False - Erro</returns>
         public bool ReadFile(string path)
         {
-            // Any failure to open or read yields false instead of an exception. The reader is kept
-            // open until GetFieldValue or another ReadFile replaces it.
+            // Any failure to open or read yields false instead of an exception. The reader is closed
+            // once the file is checked, so the file can be written again.
             try
             {
                 this.textReader = new System.Xml.XmlTextReader(path);
@@ -46,6 +46,11 @@ namespace CALDAFEN.Utils.XMLConfig
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (this.textReader != null)
+                    this.textReader.Close();
             }
         }
         /// <summary>
@@ -69,12 +74,18 @@ namespace CALDAFEN.Utils.XMLConfig
                     // twice always yields its first value.
                     if (textReader.Name == fieldName)
                     {
-                        return textReader.ReadInnerXml().ToString();
+                        return textReader.ReadString();
                     }
                 }
             }
             catch
             {
+            }
+            finally
+            {
+                // Closed on every path, so the file can be written again.
+                if (this.textReader != null)
+                    this.textReader.Close();
             }
             // Null means the field was not found or the file could not be read; callers must tell
             // this apart from an empty value.
