@@ -41,6 +41,15 @@ public class GUIComponentsTests
         ConfigurationManagement.DS = null;
         ConfigurationManagement.Init();
         Assert.Equal(7, ConfigurationManagement.GetCurrentProfile().RACalTime);
+
+        // Edits after a reload, or after a clear, still count as changes.
+        ConfigurationManagement.Load();
+        ConfigurationManagement.GetCurrentProfile().RACalTime = 8;
+        Assert.True(ConfigurationManagement.HasChanges());
+        ConfigurationManagement.Save();
+        ConfigurationManagement.ClearData();
+        ConfigurationManagement.DS.AppConfigurations.AddAppConfigurationsRow("Default", "0");
+        Assert.True(ConfigurationManagement.HasChanges());
     }
 
     [Fact]
@@ -82,6 +91,14 @@ public class GUIComponentsTests
 
         foreach (FieldInfo field in typeof(AOGuidingParameters).GetFields())
             Assert.True(Equals(field.GetValue(saved), field.GetValue(loaded)), field.Name);
+
+        // The panel shows the loaded frames to skip and camera delay.
+        using (AOCalibration panel = new AOCalibration())
+        {
+            panel.UpdateData(loaded);
+            Assert.Equal(2, AOControlTests.Find<NumericUpDown>(panel, "numericUpDownFramesToSkip").Value);
+            Assert.Equal(40, AOControlTests.Find<NumericUpDown>(panel, "numericUpDownCameraDelay").Value);
+        }
     }
 
     [Fact]
@@ -137,5 +154,21 @@ public class GUIComponentsTests
         saved.ReadXml(ConfigFile(home));
         DataSetConfigurations.ProfileRow row = saved.Profile[0];
         Assert.Equal("7 2500 False 1 250", row.RACalTime + " " + row.DelayBetweenMountBumps + " " + row.InvertDEC + " " + row.MountGuideType + " " + row.CalibrationBoxSize);
+    }
+
+    [Fact]
+    public void RotatorDerotationStartsAndStopsWithNoHandlersAttached()
+    {
+        FreshHome();
+        ConfigurationManagement.Init();
+        using (Rotator rotator = new Rotator())
+        {
+            // Start asks for the telescope data, then raises DeRotationStart; Stop raises DeRotationStop.
+            MethodInfo click = typeof(Rotator).GetMethod("bt_Start_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            click.Invoke(rotator, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Stop", AOControlTests.Find<Button>(rotator, "bt_Start").Text);
+            click.Invoke(rotator, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Start", AOControlTests.Find<Button>(rotator, "bt_Start").Text);
+        }
     }
 }

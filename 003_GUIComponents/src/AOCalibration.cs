@@ -118,6 +118,26 @@ namespace GUIComponents
                 numericUpDownMinimum.Value = (decimal) 0.3;
             }
 
+            try
+            {
+                // Frames to skip accepts 0 to 20 and camera delay 0 to 2000 ms. Anything else
+                // falls back to 0.
+                numericUpDownFramesToSkip.Value = GParams.FramesToSkip;
+            }
+            catch
+            {
+                numericUpDownFramesToSkip.Value = 0;
+            }
+
+            try
+            {
+                numericUpDownCameraDelay.Value = GParams.Delay;
+            }
+            catch
+            {
+                numericUpDownCameraDelay.Value = 0;
+            }
+
             codeChange = false;
         }
 
@@ -259,7 +279,8 @@ namespace GUIComponents
 
             // Saves the whole current parameter set, including calibration values that this panel
             // does not display.
-            SaveFile(saveFileDialog1.FileName, GParams);
+            if (!SaveFile(saveFileDialog1.FileName, GParams))
+                MessageBox.Show("Could not save the calibration file!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public static Boolean SaveFile(string path, AOGuidingParameters gParams)
@@ -329,7 +350,8 @@ namespace GUIComponents
                 return;
 
             // Send the dithering command
-            DitherNow();
+            if (DitherNow != null)
+                DitherNow();
         }
 
         private void showMountAxisToolStripMenuItem_Click(object sender, EventArgs e)
@@ -337,13 +359,15 @@ namespace GUIComponents
             // The item does not check itself on click, so the state is toggled here before it is
             // reported.
             showMountAxisToolStripMenuItem.Checked = !showMountAxisToolStripMenuItem.Checked;
-            ShowMountAxis(showMountAxisToolStripMenuItem.Checked);
+            if (ShowMountAxis != null)
+                ShowMountAxis(showMountAxisToolStripMenuItem.Checked);
         }
 
         private void autoSaveGuideLogToolStripMenuItem_Click(object sender, EventArgs e)
         {
             autoSaveGuideLogToolStripMenuItem.Checked = !autoSaveGuideLogToolStripMenuItem.Checked;
-            AutoSaveGuideLog(autoSaveGuideLogToolStripMenuItem.Checked);
+            if (AutoSaveGuideLog != null)
+                AutoSaveGuideLog(autoSaveGuideLogToolStripMenuItem.Checked);
         }
 
         /// <summary>

@@ -84,15 +84,8 @@ namespace GUIComponents
             // found or parsed.
             CurrentProfile = GetDefaultProfileID();
 
-            //hook events (will always fire)
-            DS.AppConfigurations.AppConfigurationsRowChanged += new DataSetConfigurations.AppConfigurationsRowChangeEventHandler(AppConfigurations_AppConfigurationsRowChanged);
-            // The handlers are attached only to the dataset that exists now, after Load or the
-            // default Save. This way the initial read never sets the change flags. Load and
-            // ClearData replace DS with a new dataset that has no handlers attached.
-            DS.Profile.ProfileRowChanged += new DataSetConfigurations.ProfileRowChangeEventHandler(Profile_ProfileRowChanged);
-
-
-
+            // The change handlers are hooked by Load on each new dataset. The flags that the
+            // initial read or the default profile sets are cleared by Load or Save.
         }
 
         /// <summary>
@@ -123,9 +116,11 @@ namespace GUIComponents
         {
             //re-create the dataset (its easiest this way)
             DS.Dispose();
-            // The new dataset is empty and has no change handlers. CurrentProfile keeps its old
-            // value.
+            // The new dataset is empty. CurrentProfile keeps its old value.
             DS = new DataSetConfigurations();
+            //hook events (will always fire)
+            DS.AppConfigurations.AppConfigurationsRowChanged += new DataSetConfigurations.AppConfigurationsRowChangeEventHandler(AppConfigurations_AppConfigurationsRowChanged);
+            DS.Profile.ProfileRowChanged += new DataSetConfigurations.ProfileRowChangeEventHandler(Profile_ProfileRowChanged);
             return true;
         }
 
@@ -186,6 +181,9 @@ namespace GUIComponents
         {
             DS.Dispose();
             DS = new DataSetConfigurations();
+            //hook events (will always fire)
+            DS.AppConfigurations.AppConfigurationsRowChanged += new DataSetConfigurations.AppConfigurationsRowChangeEventHandler(AppConfigurations_AppConfigurationsRowChanged);
+            DS.Profile.ProfileRowChanged += new DataSetConfigurations.ProfileRowChangeEventHandler(Profile_ProfileRowChanged);
 
             try
             {

@@ -633,8 +633,8 @@ namespace GUIComponents
                 {
 	                try
 	                {
-	                    // Sampling is read before anything else, so if it throws, the title and
-	                    // stats stay in px.
+	                    // Sampling is read before anything else, so if it throws, the title, stats
+	                    // and menu item stay in px.
 	                    this.sampling = currentProfile.Sampling;
 	                    this.zedGraphControl1.GraphPane.YAxis.Title.Text = "Guide error (arcsec)";
                         this.zedGraphControl1.AxisChange();
@@ -645,6 +645,7 @@ namespace GUIComponents
 	                catch
 	                {
 	                    this.showErrorsInArcsecond = false;
+	                    this.showErrorsInArcsecondsToolStripMenuItem.Checked = false;
 	                }
                 }
             }

@@ -468,7 +468,11 @@ namespace GUIComponents
 				float l = (float)Mount.Latitude;
 			}
 			catch
-			{}
+			{
+				// A mount that cannot report its position leaves the manual inputs to the user.
+				numericUpDownDEC.Enabled=true;
+				numericUpDownRA.Enabled=true;
+			}
 		}
 		#endregion
 
@@ -806,7 +810,8 @@ namespace GUIComponents
 				R.StartDeRotate();
 				timerDeRotator.Enabled=true;
 				checkBoxReverse.Enabled=false;
-				DeRotationStart();
+				if(DeRotationStart!=null)
+					DeRotationStart();
 			}
 			else
 			{
@@ -816,7 +821,8 @@ namespace GUIComponents
 				bt_Start.Text="Start";
 				checkBoxReverse.Enabled=true;
 				this.Cursor=Cursors.Default;
-				DeRotationStop();
+				if(DeRotationStop!=null)
+					DeRotationStop();
 			}
 		}
 
@@ -855,7 +861,8 @@ namespace GUIComponents
 				}
 			}
 			// now we request the current data from the telescope through the invoker
-			RequestTelescopeInfo();
+			if(RequestTelescopeInfo!=null)
+				RequestTelescopeInfo();
 
 			if(this.HasRADECInfo)
 			{
