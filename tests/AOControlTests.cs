@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -169,6 +170,10 @@ public class AOControlTests
                 int frames = 0;
                 engine.NewBufferReceived += () => Interlocked.Increment(ref frames);
                 Find<NumericUpDown>(form, "numericUpDown1").Value = 100;
+                // Locating at 200%: each frame is shown enlarged, and the engine's frame let go.
+                List<Bitmap> located = new List<Bitmap>();
+                engine.NewLocatingImageAvailable += b => { lock (located) located.Add(b); };
+                Find<ComboBox>(form, "comboBoxZoom").SelectedIndex = 2;
                 Click(form, "bt_connect");
                 // The loaded file reached the calibration control as well as the engine.
                 Assert.Equal(6, Find<NumericUpDown>(form, "numericUpDownXAgressiv").Value);
@@ -176,6 +181,8 @@ public class AOControlTests
                 Assert.True(engine.ConnectToAO());
                 engine.LevelAO();
                 PumpUntil(() => frames >= 3, "frames did not arrive");
+                lock (located)
+                    Assert.All(located, b => Assert.Throws<ArgumentException>(() => b.Width));
 
                 Click(form, "bt_connectMaxim");
                 Assert.Equal("Disconnect Maxim", Find<Button>(form, "bt_connectMaxim").Text);
@@ -190,8 +197,13 @@ public class AOControlTests
                 maxim.StartGuiderTracking();
                 Assert.True(engine.IsGuiding(), "MaxIm's guider did not start guiding");
                 Assert.Equal(2, tabs.SelectedIndex);
+                // The 40x40 box is shown enlarged too, and the engine's frame let go.
+                List<Bitmap> guided = new List<Bitmap>();
+                engine.NewGuidingImageAvailable += b => { lock (guided) guided.Add(b); };
                 frames = 0;
                 PumpUntil(() => frames >= 3, "frames did not arrive while guiding");
+                lock (guided)
+                    Assert.All(guided, b => Assert.Throws<ArgumentException>(() => b.Width));
 
                 // Outside a sequence an exposure does not dither; inside one it does.
                 maxim.CompleteExposure();
@@ -214,6 +226,9 @@ public class AOControlTests
                 Assert.False(Find<Button>(form, "bt_refreshMaxim").Enabled);
                 Click(form, "bt_connectMaxim");
                 Assert.Equal("Disconnect Maxim", Find<Button>(form, "bt_connectMaxim").Text);
+                // A server started again gets the port that the one before it held.
+                object automation = typeof(FormAOControlUI).GetField("MaxAuto", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.True((bool)automation.GetType().GetMethod("ConnectCameraServer").Invoke(automation, null), "the server did not start again");
 
                 // MaxIm quits: refresh shows the link is gone.
                 new MaxIm.Application().Quit();
@@ -246,6 +261,40 @@ public class AOControlTests
             finally
             {
                 new MaxIm.Application().Quit();
+                form.Close();
+            }
+        }
+    }
+
+    [Fact]
+    public void ABoxSizeChosenIsKeptInAProfileThatHadNone()
+    {
+        string home = GUIComponentsTests.FreshHome();
+        ConfigurationManagement.Init();
+        ConfigurationManagement.GetCurrentProfile().SetTrackBoxSizeNull();
+        ConfigurationManagement.Save();
+        ConfigurationManagement.DS = null;
+        using (BoxWatch watch = new BoxWatch())
+        using (FormAOControlUI form = new FormAOControlUI())
+        {
+            Show(form).Close();
+            // AOConfig takes the profile once a process; this test's home has its own.
+            FieldInfo profile = typeof(FormAOControlUI).Assembly.GetType("AOControl.AOConfig").GetField("PR");
+            object before = profile.GetValue(null);
+            profile.SetValue(null, ConfigurationManagement.GetCurrentProfile());
+            try
+            {
+                Find<ComboBox>(form, "comboBoxBoxSize").SelectedIndex = 2;
+                DataSetConfigurations config = new DataSetConfigurations();
+                config.ReadXml(GUIComponentsTests.ConfigFile(home));
+                Assert.Equal(2, config.Profile[0].TrackBoxSize);
+            }
+            finally
+            {
+                // Later windows in this process read the profile AOConfig took first: it may be
+                // this one, so it goes back to the default box.
+                profile.SetValue(null, before);
+                ConfigurationManagement.GetCurrentProfile().TrackBoxSize = 0;
                 form.Close();
             }
         }

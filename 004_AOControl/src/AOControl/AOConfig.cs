@@ -59,7 +59,7 @@ namespace AOControl
                 try
                 {
                     // Skipping an unchanged value avoids a needless save to disk.
-                    if (PR.RotatorCurStep == value) return;
+                    if (!PR.IsRotatorCurStepNull() && PR.RotatorCurStep == value) return;
                     PR.RotatorCurStep = value;
                     ConfigurationManagement.Save();
                 }
@@ -91,7 +91,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.RotatorMaxAngle == value) return;
+                    if (!PR.IsRotatorMaxAngleNull() && PR.RotatorMaxAngle == value) return;
                     PR.RotatorMaxAngle = value;
                     ConfigurationManagement.Save();
                 }
@@ -121,7 +121,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.RotatorReverse == value) return;
+                    if (!PR.IsRotatorReverseNull() && PR.RotatorReverse == value) return;
                     PR.RotatorReverse = value;
                     ConfigurationManagement.Save();
                 }
@@ -150,7 +150,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.RotatorZero == value) return;
+                    if (!PR.IsRotatorZeroNull() && PR.RotatorZero == value) return;
                     PR.RotatorZero = value;
                     ConfigurationManagement.Save();
                 }
@@ -179,7 +179,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.RotatorSpeed == value) return;
+                    if (!PR.IsRotatorSpeedNull() && PR.RotatorSpeed == value) return;
                     PR.RotatorSpeed = value;
                     ConfigurationManagement.Save();
                 }
@@ -208,7 +208,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.TrackBoxSize == value) return;
+                    if (!PR.IsTrackBoxSizeNull() && PR.TrackBoxSize == value) return;
                     PR.TrackBoxSize = value;
                     ConfigurationManagement.Save();
                 }
@@ -247,7 +247,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.CalibrationBoxSize == value) return;
+                    if (!PR.IsCalibrationBoxSizeNull() && PR.CalibrationBoxSize == value) return;
                     PR.CalibrationBoxSize = value;
                     ConfigurationManagement.Save();
                 }
@@ -287,7 +287,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.UseCalibrationBox == value) return;
+                    if (!PR.IsUseCalibrationBoxNull() && PR.UseCalibrationBox == value) return;
                     PR.UseCalibrationBox = value;
                     ConfigurationManagement.Save();
                 }
@@ -318,7 +318,7 @@ namespace AOControl
             {
                 try
                 {
-                    if (PR.MountGuideType == value) return;
+                    if (!PR.IsMountGuideTypeNull() && PR.MountGuideType == value) return;
                     PR.MountGuideType = value;
                     ConfigurationManagement.Save();
                 }

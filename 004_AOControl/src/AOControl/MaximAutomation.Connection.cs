@@ -5,8 +5,8 @@ namespace AOControl
         /// <summary>
         /// Creates MaxIm's application and camera objects, listens to their notifications and starts
         /// the remoting server. Sets both objects or neither, and never throws: false when MaxIm
-        /// cannot be reached. A server that cannot start (its port taken, or already started by an
-        /// earlier connection) leaves the MaxIm link as it is.
+        /// cannot be reached. A server that cannot start (its port taken) leaves the MaxIm link as
+        /// it is.
         /// </summary>
         public bool Connect()
         {

@@ -40,8 +40,14 @@ namespace AOControl
         {
             try
             {
-                // Connect a remoting server
-                if (Server != null) Server = null;
+                // Connect a remoting server. A server from an earlier call first gives back its
+                // object and, if it was published, its channel and port.
+                if (Server != null)
+                {
+                    if (System.Runtime.Remoting.RemotingServices.Disconnect(Server.remoteObject))
+                        System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(System.Runtime.Remoting.Channels.ChannelServices.GetChannel("tcp"));
+                    Server = null;
+                }
                 // Clients must use this same port and name to reach the server.
                 Server = new PrivoNor.RemotingServer(50050, "SteadyStar");
                 Server.Connect();

@@ -251,8 +251,6 @@ namespace AOControl.Forms
             EG.NewHotPixelMapAvailable += new CPP_DS_CapSample.Engine.NewHotPixelMapDelegate(EG_NewHotPixelMapAvailable);
 
             EG.StartStarLocate += new CPP_DS_CapSample.Engine.StartStarLocateDelegate(EG_StartStarLocate);
-            EG.LocateAbortion += new CPP_DS_CapSample.Engine.AbortLocateDelegate(EG_LocateAbortion);
-            EG.SelectedGuideCenterChanged += new CPP_DS_CapSample.Engine.SelectedGuideCenterChangedDelegate(EG_SelectedGuideCenterChanged);
             EG.CalibrationStart += new CPP_DS_CapSample.Engine.CalibrationStartDelegate(EG_CalibrationStart);
             EG.CalibrationCancel += new CPP_DS_CapSample.Engine.CalibrationCancelDelegate(EG_CalibrationCancel);
 
@@ -750,6 +748,7 @@ namespace AOControl.Forms
                     if (GuidingImageScale != 1.0f && EG.IsGuiding())
                     {
                         pictureBoxGuiding.Image = (Image)ResizeImage(ima, (int)(width * GuidingImageScale), (int)(height * GuidingImageScale));
+                        ima.Dispose();
                     }
                     else
                     {
@@ -821,6 +820,7 @@ namespace AOControl.Forms
             if (ImageScale != 1.0f && (EG.IsLocating() || EG.IsCalibratingMount()))
             {
                 pictureBoxLocate.Image = (Image)ResizeImage(ima, (int)(width * ImageScale), (int)(height * ImageScale));
+                ima.Dispose();
             }
             else
             {
@@ -895,9 +895,10 @@ namespace AOControl.Forms
                     myBitmap.LockBits(Rect, System.Drawing.Imaging.ImageLockMode.ReadWrite,
                     myBitmap.PixelFormat);
 
-                int[] Buffer = new int[1];
+                byte[] Buffer = new byte[totalBufferSize];
 
-                System.Runtime.InteropServices.Marshal.Copy(ptr, Buffer, bmpData.Scan0.ToInt32(), totalBufferSize);
+                System.Runtime.InteropServices.Marshal.Copy(ptr, Buffer, 0, totalBufferSize);
+                System.Runtime.InteropServices.Marshal.Copy(Buffer, 0, bmpData.Scan0, totalBufferSize);
 
                 myBitmap.UnlockBits(bmpData);
             }
@@ -934,6 +935,7 @@ namespace AOControl.Forms
             if (!EG.Connect())
             {
                 MessageBox.Show("Could not connect to camera.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             // If no settings file exists, one with default guiding parameters is written, so the
@@ -1387,6 +1389,7 @@ namespace AOControl.Forms
                     // they were starting.
                     if (fm.ShowDialog() == DialogResult.Cancel)
                     {
+                        fm.Dispose();
                         throw new Exception();
                     }
 
@@ -1842,7 +1845,7 @@ namespace AOControl.Forms
                     for (int j = 1; j < CalibrationStepsList.Count; j++)
                     {
                         e.Graphics.DrawLine(PenCentroidRectangle, new Point((int)(CalibrationStepsList[j].x * ImageScale), (int)(CalibrationStepsList[j].y * ImageScale)), new Point((int)(CalibrationStepsList[j - 1].x * ImageScale), (int)(CalibrationStepsList[j - 1].y * ImageScale)));
-                        e.Graphics.DrawEllipse(new Pen(Color.LightBlue), (float)(CalibrationStepsList[j].x * ImageScale - 3), (float)(CalibrationStepsList[j].y * ImageScale - 3), 6, 6);
+                        e.Graphics.DrawEllipse(PenCalibrationMovements, (float)(CalibrationStepsList[j].x * ImageScale - 3), (float)(CalibrationStepsList[j].y * ImageScale - 3), 6, 6);
                     }
                 }
             }
@@ -1889,17 +1892,20 @@ namespace AOControl.Forms
 
                 float x7 = ((float)Math.Cos(Math.PI * 150 / 180 + DECAngle) * arrowScale) + x3;
                 float y7 = ((float)Math.Sin(Math.PI * 150 / 180 + DECAngle) * arrowScale) + y3;
-                e.Graphics.DrawLine(p1, x3, y3, x7, y7);
+                e.Graphics.DrawLine(p3, x3, y3, x7, y7);
 
                 float x8 = ((float)Math.Cos(Math.PI * 210 / 180 + DECAngle) * arrowScale) + x3;
                 float y8 = ((float)Math.Sin(Math.PI * 210 / 180 + DECAngle) * arrowScale) + y3;
-                e.Graphics.DrawLine(p1, x3, y3, x8, y8);
+                e.Graphics.DrawLine(p3, x3, y3, x8, y8);
 
                 SizeF s = e.Graphics.MeasureString("DEC+", font);
 
                 e.Graphics.DrawString("DEC+", font, Brushes.Purple,
                     ((float)Math.Cos(DECAngle) * (scale + 4 + (s.Width / 2))) + x,
                     ((float)Math.Sin(DECAngle) * (scale + 15)) + y);
+
+                p1.Dispose();
+                p3.Dispose();
             }
         }
 
@@ -2191,6 +2197,7 @@ namespace AOControl.Forms
                             MessageBox.Show("The upgrade failed.");
                         }
                     }
+                    p.Dispose();
                 }
             }
         }
