@@ -96,6 +96,9 @@ public unsafe class RotatorTests
             // A derotation that cannot start leaves nothing for Stop to wait for.
             Assert.False(r.StartDeRotate());
             Assert.True(System.Threading.Tasks.Task.Run(() => r.StopDeRotate()).Wait(5000));
+            // With no driver object left, Setup selects the driver again.
+            r.Dispose();
+            Assert.True(r.Setup());
         }
         finally
         {
@@ -129,6 +132,21 @@ public unsafe class RotatorTests
             // A positive rate turns the rotator backwards, unless reversed.
             Assert.Equal(-Math.Sign(rate), Math.Sign(AOUnit.RotatorPosition));
             Assert.False(engine.tracking->Derotating);
+
+            // Starting again while derotating leaves one loop, which Stop ends; Dispose ends it
+            // too, though the rotator is connected again at once.
+            ASCOMRotator again = new ASCOMRotator();
+            again.SetData(40 * Math.PI / 180, -9 * Math.PI / 180, 35 * Math.PI / 180, (double)ra * Math.PI / 12);
+            Assert.True(again.StartDeRotate());
+            Assert.True(again.StartDeRotate());
+            again.StopDeRotate();
+            Thread.Sleep(200);
+            int stopped = AOUnit.RotatorPosition;
+            Assert.True(again.StartDeRotate());
+            again.Dispose();
+            again.Connected = true;
+            Thread.Sleep(2500);
+            Assert.Equal(stopped, AOUnit.RotatorPosition);
         });
     }
 

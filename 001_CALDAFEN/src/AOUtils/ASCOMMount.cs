@@ -49,6 +49,8 @@ namespace AOUtils
                     if (progID == "" && Setup()== false) //setup failed
                     return;
 
+                    if (T != null) //release the dropped connection's object
+                    T.Dispose();
                     T = new Telescope(progID);
                     T.Connected = true;
                 }

@@ -43,8 +43,8 @@ namespace AOUtils
 
         /// <summary>
         /// Thread loop: it recomputes the rate, waits one interval, then moves the rotator by one
-        /// step size in the current direction. StopDeRotator is reset to false on exit so that
-        /// StopDeRotate can see the thread has ended.
+        /// step size in the current direction, unless the rate is zero. StopDeRotator is reset to
+        /// false on exit so that StopDeRotate can see the thread has ended.
         /// </summary>
         public static void DeRotatorProc()
         {
@@ -85,6 +85,10 @@ namespace AOUtils
                 {
                     StopDeRotator = false;
                     return;
+                }
+                if (Bump == false)
+                {
+                    continue;
                 }
                 // The two reverse flags act as an XOR: the rate sign and the user setting each
                 // flip the direction, and both together cancel out.
@@ -174,10 +178,11 @@ namespace AOUtils
         /// </summary>
         public bool Setup()
         {
-            if (progID == "")
+            if (progID == "" || R == null)
             {
-                // The first call only selects a driver; later calls open that driver's setup
-                // dialog, which requires R to be connected already.
+                // The first call, and any call before a driver object exists, only selects a
+                // driver; later calls open that driver's setup dialog, which requires R to be
+                // connected already.
                 progID = ASCOM.DriverAccess.Rotator.Choose("SteadyStar Rotator");
             }
             else
@@ -277,7 +282,9 @@ namespace AOUtils
                     }
                     
                     // A new driver object is created and replaces any earlier one that was
-                    // disconnected.
+                    // disconnected, which is released first.
+                    if (R != null)
+                        R.Dispose();
                     R= new ASCOM.DriverAccess.Rotator(progID);
                     R.Connected = true;
                     //OK, maybe it's obvious, but watch out for value=false!
@@ -301,11 +308,18 @@ namespace AOUtils
             UpdateDeRotateRate();
             if (DeRotatorThread != null)
             {
-                // The old thread reference is dropped without being stopped; if the earlier loop
-                // is still running, two loops will move the rotator.
+                // An earlier loop that is still running is stopped first, so only one loop moves
+                // the rotator.
+                StopDeRotate();
                 DeRotatorThread = null;
             }
-            DeRotatorThread = new System.Threading.Thread(new System.Threading.ThreadStart(DeRotatorProc));
+            StopDeRotator = false;
+            // A failing rotator or mount call, as when the mount disconnects, ends the loop and
+            // not the process.
+            DeRotatorThread = new System.Threading.Thread(new System.Threading.ThreadStart(delegate
+            {
+                try { DeRotatorProc(); } catch { }
+            }));
             DeRotatorThread.Start();
             return true;
         }
@@ -317,11 +331,9 @@ namespace AOUtils
         public static bool UpdateDeRotateRate()
         {
             double sp = StepsPerDegree; ///< Local copy of StepsPerDegree
-            // Clears any pending stop, so a StopDeRotate issued just before this call is lost.
-            StopDeRotator = false;
             double rate = (double)GetDeRotateRate();
-            // A zero rate leaves the direction unchanged and polls every 5 s, but the thread still
-            // moves one step per interval.
+            // A zero rate leaves the direction unchanged and polls every 5 s, and the thread does
+            // not move the rotator.
             if (rate == 0)
             {
                 DeRotatorTimeInterval = 5000;
@@ -374,7 +386,7 @@ namespace AOUtils
         }
         /// <summary>
         /// Shared flag between the caller and the thread; it is set by StopDeRotate and cleared by
-        /// the thread when it exits.
+        /// StartDeRotate and by the thread when it exits.
         /// </summary>
         public static bool StopDeRotator = true;
         /// <summary>
@@ -395,10 +407,12 @@ namespace AOUtils
         /// </summary>
         public void Dispose()
         {
+            StopDeRotate();
             if (R != null)
             {
                 R.Connected = false;
                 R.Dispose();
+                R = null;
                 // Forces a collection so the driver COM object is released at once.
                 GC.Collect();
             }
