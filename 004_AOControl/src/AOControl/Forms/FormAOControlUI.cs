@@ -898,7 +898,9 @@ namespace AOControl.Forms
                 byte[] Buffer = new byte[totalBufferSize];
 
                 System.Runtime.InteropServices.Marshal.Copy(ptr, Buffer, 0, totalBufferSize);
-                System.Runtime.InteropServices.Marshal.Copy(Buffer, 0, bmpData.Scan0, totalBufferSize);
+                // Each row starts at a multiple of the stride, which is padded to four bytes.
+                for (int row = 0; row < height; row++)
+                    System.Runtime.InteropServices.Marshal.Copy(Buffer, row * width * 3, bmpData.Scan0 + row * bmpData.Stride, width * 3);
 
                 myBitmap.UnlockBits(bmpData);
             }
