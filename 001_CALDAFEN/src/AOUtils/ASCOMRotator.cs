@@ -104,12 +104,12 @@ namespace AOUtils
 
                 if (message == true)
                 {
-                    R.Move((float)R.StepSize);
+                    R.Move(R.StepSize);
                     NrBumps++;
                 }
                 else
                 {
-                    R.Move((float)(-R.StepSize));
+                    R.Move(-R.StepSize);
                     NrBumps++;
                 }
 
@@ -331,7 +331,7 @@ namespace AOUtils
         public static bool UpdateDeRotateRate()
         {
             double sp = StepsPerDegree; ///< Local copy of StepsPerDegree
-            double rate = (double)GetDeRotateRate();
+            double rate = GetDeRotateRate();
             // A zero rate leaves the direction unchanged and polls every 5 s, and the thread does
             // not move the rotator.
             if (rate == 0)
@@ -349,7 +349,7 @@ namespace AOUtils
             // Interval in ms for one step: rate/3600 is taken as the amount per second. For
             // example, sp = 0.1 and rate = 36 give 1000*0.1/0.01 = 10000 ms. A NaN rate makes the
             // cast produce an undefined int.
-            DeRotatorTimeInterval = (int)System.Math.Round(1000.0 * sp / ((double)rate / 3600.0), 0);
+            DeRotatorTimeInterval = (int)System.Math.Round(1000.0 * sp / (rate / 3600.0), 0);
             Bump = true;
             return true;
         }

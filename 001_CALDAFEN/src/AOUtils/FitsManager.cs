@@ -73,15 +73,15 @@ namespace AOUtils
                 throw new Exception("Invalid file");
             }
 
-            int faiteExp = Convert.ToInt32( Math.Round((double)axes[0].Header.GetDoubleValue("EXPOSURE")*1000,0));
+            int faiteExp = Convert.ToInt32( Math.Round(axes[0].Header.GetDoubleValue("EXPOSURE")*1000,0));
 
             if (faiteExp != exposureTime)
             {
                 throw new Exception("Exposure times do not match. The dark frame exposure time is " + faiteExp.ToString() + " milisseconds");
             }
 
-            double faiteXps = Math.Round((double)axes[0].Header.GetDoubleValue("XPIXSZ"),1);
-            double faiteYps = Math.Round((double)axes[0].Header.GetDoubleValue("YPIXSZ"),1);
+            double faiteXps = Math.Round(axes[0].Header.GetDoubleValue("XPIXSZ"),1);
+            double faiteYps = Math.Round(axes[0].Header.GetDoubleValue("YPIXSZ"),1);
 
             pxSizeX = Math.Round(pxSizeX, 1);
             pxSizeY = Math.Round(pxSizeY, 1);
