@@ -138,9 +138,7 @@ namespace CALDAFEN.Rotator
             xmlReader.DtdProcessing = DtdProcessing.Prohibit;
             xmlReader.XmlResolver = null;
             // Deserialize the XML to a new message.
-            object obj = xmlSerializer.Deserialize(xmlReader);
-            AORotatorMessage m = (AORotatorMessage)obj;
-            return m;
+            return (AORotatorMessage)xmlSerializer.Deserialize(xmlReader);
         }
 
         /// <summary>

@@ -282,8 +282,7 @@ namespace CALDAFEN.Utils
 
             byte[] buffer = Encoding.UTF8.GetBytes(message);
            
-            MemoryStream ms = new MemoryStream(buffer);
-            return ms;
+            return new MemoryStream(buffer);
 
         }
 
@@ -295,8 +294,7 @@ namespace CALDAFEN.Utils
             m.Flush();
             m.Position = 0;
             System.IO.StreamReader sr = new StreamReader(m, Encoding.UTF8);
-            string st = sr.ReadToEnd();
-            return st; 
+            return sr.ReadToEnd();
         
         }
 
