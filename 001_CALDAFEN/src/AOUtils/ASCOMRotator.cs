@@ -92,17 +92,17 @@ namespace AOUtils
                 }
                 // The two reverse flags act as an XOR: the rate sign and the user setting each
                 // flip the direction, and both together cancel out.
-                bool message = false;
+                bool reverse = false;
                 if (DerotationRateReverse == true)
                 {
-                    message = !message;
+                    reverse = !reverse;
                 }
                 if (IsDerotationReverse == true)
                 {
-                    message = !message;
+                    reverse = !reverse;
                 }
 
-                if (message == true)
+                if (reverse == true)
                 {
                     R.Move(R.StepSize);
                     NrBumps++;
