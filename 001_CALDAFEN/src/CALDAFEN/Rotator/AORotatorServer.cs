@@ -33,7 +33,7 @@ namespace CALDAFEN.Rotator
         public SECURITY_ATTRIBUTES SecAttrb2;
 
         public delegate void MessageReceivedDelegate(PipeSecureServer.Client client, AORotatorMessage message);
-        private MessageReceivedDelegate g;
+        private MessageReceivedDelegate messageReceived;
         /// <summary>
         /// An event for when one of the clients sends a message.
         /// </summary>
@@ -42,9 +42,9 @@ namespace CALDAFEN.Rotator
             // Add and remove lock the instance, so concurrent subscribers cannot overwrite each
             // other's change to the delegate.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { g += value; }
+            add { messageReceived += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { g -= value; }
+            remove { messageReceived -= value; }
         }
 
         /// <summary>
@@ -102,8 +102,8 @@ namespace CALDAFEN.Rotator
             }
             System.Diagnostics.Trace.WriteLine("Message: " + m.MessageType + " Time: " + System.DateTime.Now.TimeOfDay.TotalSeconds);
             // With no subscribers, a valid message is only traced.
-            if (g != null)
-                g(client, m);
+            if (messageReceived != null)
+                messageReceived(client, m);
         }
         
         /// <summary>
