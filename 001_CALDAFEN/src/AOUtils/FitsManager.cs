@@ -66,42 +66,42 @@ namespace AOUtils
         {
             Fits f = new Fits(path);
             
-            BasicHDU[] axes= f.Read();
+            BasicHDU[] hdus= f.Read();
 
             if (f.NumberOfHDUs==0)
             {
                 throw new Exception("Invalid file");
             }
 
-            int faiteExp = Convert.ToInt32( Math.Round(axes[0].Header.GetDoubleValue("EXPOSURE")*1000,0));
+            int fitsExp = Convert.ToInt32( Math.Round(hdus[0].Header.GetDoubleValue("EXPOSURE")*1000,0));
 
-            if (faiteExp != exposureTime)
+            if (fitsExp != exposureTime)
             {
-                throw new Exception("Exposure times do not match. The dark frame exposure time is " + faiteExp.ToString() + " milisseconds");
+                throw new Exception("Exposure times do not match. The dark frame exposure time is " + fitsExp.ToString() + " milisseconds");
             }
 
-            double faiteXps = Math.Round(axes[0].Header.GetDoubleValue("XPIXSZ"),1);
-            double faiteYps = Math.Round(axes[0].Header.GetDoubleValue("YPIXSZ"),1);
+            double fitsXps = Math.Round(hdus[0].Header.GetDoubleValue("XPIXSZ"),1);
+            double fitsYps = Math.Round(hdus[0].Header.GetDoubleValue("YPIXSZ"),1);
 
             pxSizeX = Math.Round(pxSizeX, 1);
             pxSizeY = Math.Round(pxSizeY, 1);
 
-            if (faiteXps != pxSizeX || faiteYps != pxSizeY)
+            if (fitsXps != pxSizeX || fitsYps != pxSizeY)
             {
                 throw new Exception("Pixel size mismatch");
             }
-            if (axes[0].Header.GetDoubleValue("XBINNING") != binX || axes[0].Header.GetDoubleValue("YBINNING") != binY)
+            if (hdus[0].Header.GetDoubleValue("XBINNING") != binX || hdus[0].Header.GetDoubleValue("YBINNING") != binY)
             {
                 throw new Exception("Binning mismatch");
             }
 
-            if (axes[0].Header.GetStringValue("INSTRUME") != cameraType)
+            if (hdus[0].Header.GetStringValue("INSTRUME") != cameraType)
             { 
             
                 throw new Exception("Camera is not the same");
             }
 
-            Array imageArray = (Array[])axes[0].Data.DataArray;
+            Array imageArray = (Array[])hdus[0].Data.DataArray;
 
             Array flatArray;
 
