@@ -1,7 +1,7 @@
-// The functions that Module1 calls and that Module1.cs and Module1.2.cs do not define: the C
-// runtime, COM and Win32 calls, the vector storage, the helpers that the decompiler left unnamed,
-// and the device SDK calls, which go to the simulated hardware (stubs/Devices). They keep
-// Module1's 32-bit layouts; nothing reaches this code (DESIGN, "64-bit Mono").
+// The functions that Module1 calls and that its other files do not define: the C runtime, COM
+// and Win32 calls, the vector storage, the helpers that the decompiler left unnamed, and the
+// device SDK calls, which go to the simulated hardware (stubs/Devices). They keep Module1's
+// 32-bit layouts; nothing reaches this code.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;

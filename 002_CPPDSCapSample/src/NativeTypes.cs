@@ -1,5 +1,5 @@
 // The project's native types that only Module1 names. Module1 reaches them through pointers and
-// raw offsets, and none of that code runs (DESIGN, "64-bit Mono"), so they are placeholders.
+// raw offsets with 32-bit layouts, and none of that code runs, so they are placeholders.
 
 /// <summary>The native capture callback object.</summary>
 internal struct CaptureInterface { }
