@@ -100,7 +100,7 @@ internal unsafe partial class Module1
     /// allowed. It returns the end of the target range. For example, 3 pointers copied to _Dest
     /// return _Dest + 12 bytes.
     /// </summary>
-    internal static unsafe char** CopyPointerRange(char** _First, char** _Last, char** _Dest, std.NativeRefToken* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe char** CopyPointerRange(char** _First, char** _Last, char** _Dest, NativeRefToken* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         // The byte distance is divided by 4 to give an element count. An empty or reversed range
         // gives 0 or a wrapped value, and only a count of 0 skips the copy.

@@ -789,12 +789,12 @@ internal unsafe partial class Module1
         Module1.InitIterator(iterator, ptr, container);
     }
 
-    internal static void InitElementIterator(CharPointerIterator* iterator, char** ptr, std._Container_base_aux* container)
+    internal static void InitElementIterator(std.CharPointerIterator* iterator, char** ptr, std._Container_base_aux* container)
     {
         Module1.InitIterator(iterator, ptr, container);
     }
 
-    internal static void InitBstrIterator(BstrIterator* iterator, _bstr_t* ptr, std._Container_base_aux* container)
+    internal static void InitBstrIterator(std.BstrIterator* iterator, _bstr_t* ptr, std._Container_base_aux* container)
     {
         Module1.InitIterator(iterator, ptr, container);
     }

@@ -1202,7 +1202,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe global::CharPointerIterator* ElementBegin(global::ElementVector* _this, global::CharPointerIterator* iterator)
+    internal static unsafe global::std.CharPointerIterator* ElementBegin(global::ElementVector* _this, global::std.CharPointerIterator* iterator)
     {
         Module1.InitElementIterator(iterator, *(char***)((nint)_this + 12), (global::std._Container_base_aux*)_this);
         return iterator;
@@ -1214,7 +1214,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe global::CharPointerIterator* ElementEnd(global::ElementVector* _this, global::CharPointerIterator* iterator)
+    internal static unsafe global::std.CharPointerIterator* ElementEnd(global::ElementVector* _this, global::std.CharPointerIterator* iterator)
     {
         Module1.InitElementIterator(iterator, *(char***)((nint)_this + 16), (global::std._Container_base_aux*)_this);
         return iterator;
@@ -1299,7 +1299,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe global::BstrIterator* BstrBegin(global::BstrVector* _this, global::BstrIterator* iterator)
+    internal static unsafe global::std.BstrIterator* BstrBegin(global::BstrVector* _this, global::std.BstrIterator* iterator)
     {
         Module1.InitBstrIterator(iterator, *(global::_bstr_t**)((nint)_this + 12), (global::std._Container_base_aux*)_this);
         return iterator;
@@ -1311,7 +1311,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe global::BstrIterator* BstrEnd(global::BstrVector* _this, global::BstrIterator* iterator)
+    internal static unsafe global::std.BstrIterator* BstrEnd(global::BstrVector* _this, global::std.BstrIterator* iterator)
     {
         Module1.InitBstrIterator(iterator, *(global::_bstr_t**)((nint)_this + 16), (global::std._Container_base_aux*)_this);
         return iterator;

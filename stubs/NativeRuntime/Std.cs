@@ -28,16 +28,9 @@ namespace std
     public struct CameraIterator { }
     public struct CharPointerConstIterator { }
     public struct BstrConstIterator { }
-
-    // Module1.2.cs spells these three with std., Module1.cs without.
     public struct BstrIterator { }
     public struct CharPointerIterator { }
-    public struct NativeRefToken { }
 }
-
-public struct BstrIterator { }
-public struct CharPointerIterator { }
-public struct NativeRefToken { }
 
 /// <summary>A slot holding a GC handle as a 32-bit value (gcroot).</summary>
 public struct HandleSlot
@@ -51,6 +44,7 @@ public struct NativeRefHandle { }
 public struct NativeRefRecord { }
 public struct NativeRefCell { }
 public struct NativeRefGuard { }
+public struct NativeRefToken { }
 
 // Vectors of capture modes, cameras, wide-string pointers and _bstr_t values.
 public struct CameraCapVector { }
