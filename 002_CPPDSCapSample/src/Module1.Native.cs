@@ -350,7 +350,7 @@ internal unsafe partial class Module1
     /// The device is looked up through the system device enumerator, a COM class that is not
     /// registered here: the result code becomes REGDB_E_CLASSNOTREG and nothing is opened.
     /// </summary>
-    internal static bool OpenDevice(BShow.PrinerexShow* show, char* deviceName)
+    internal static bool OpenDevice(DShow.GraphHelper* show, char* deviceName)
     {
         *(int*)show = -2147221164;
         return false;

@@ -805,10 +805,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The element list of the show object is kept at byte offset 280 and is the only member
+    /// The element list of the helper is kept at byte offset 280 and is the only member
     /// released here.
     /// </summary>
-    internal static unsafe void DisposePrinerexShow(global::BShow.PrinerexShow* show)
+    internal static unsafe void DisposeGraphHelper(global::DShow.GraphHelper* show)
     {
         Module1.DestroyElementVector((global::ElementVector*)((nint)show + 280));
     }
@@ -817,7 +817,7 @@ internal partial class Module1
     /// Keeps the CoInitialize result in the object's first field as its last result code and also
     /// returns it.
     /// </summary>
-    internal static unsafe int InitializeCom(global::BShow.PrinerexShow* show)
+    internal static unsafe int InitializeCom(global::DShow.GraphHelper* show)
     {
         *(int*)show = Module1.CoInitialize(null);
         return *(int*)show;
@@ -826,20 +826,20 @@ internal partial class Module1
     /// <summary>
     /// Clears both the argument count and the stored result code.
     /// </summary>
-    internal static unsafe int ResetPrinerexShow(global::BShow.PrinerexShow* show)
+    internal static unsafe int ResetGraphHelper(global::DShow.GraphHelper* show)
     {
         *(int*)((nint)show + 40) = 0;
         *(int*)show = 0;
         return *(int*)show;
     }
 
-    internal static unsafe int ClearResult(global::BShow.PrinerexShow* show)
+    internal static unsafe int ClearResult(global::DShow.GraphHelper* show)
     {
         *(int*)show = 0;
         return *(int*)show;
     }
 
-    internal static unsafe int ClearArgumentCount(global::BShow.PrinerexShow* show)
+    internal static unsafe int ClearArgumentCount(global::DShow.GraphHelper* show)
     {
         *(int*)((nint)show + 40) = 0;
         return *(int*)show;
@@ -850,7 +850,7 @@ internal partial class Module1
     /// clock counts milliseconds; the thread stays busy for the whole wait, and a zero or negative
     /// sec returns at once.
     /// </summary>
-    internal static unsafe void WaitSeconds(global::BShow.PrinerexShow* show, float sec)
+    internal static unsafe void WaitSeconds(global::DShow.GraphHelper* show, float sec)
     {
         var t = Module1.clock();
         while ((float)(Module1.clock() - t) < (sec * 1000d))
@@ -862,7 +862,7 @@ internal partial class Module1
     /// Always reports true; the result of opening the device is not checked here.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool SelectDevice(global::BShow.PrinerexShow* show, char* deviceName)
+    internal static unsafe bool SelectDevice(global::DShow.GraphHelper* show, char* deviceName)
     {
         Module1.OpenDevice(show, deviceName);
         var result = true;

@@ -39,10 +39,10 @@ namespace AO
     internal struct StepsPerPixel { }
 }
 
-namespace BShow
+namespace DShow
 {
     /// <summary>The DirectShow graph helper of the video capture code.</summary>
-    internal struct PrinerexShow { }
+    internal struct GraphHelper { }
 }
 
 namespace ZENMETIXVideoCapture
