@@ -10,14 +10,12 @@ internal unsafe partial class Module1
 {
     internal static unsafe _bstr_t* ToBstrPointer(std.BstrIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
     {
-        _bstr_t* __returnValue = GetBstrPointer(_It);
-        return __returnValue;
+        return GetBstrPointer(_It);
     }
 
     internal static unsafe std.random_access_iterator_tag* PassThroughIterator(std.random_access_iterator_tag* _It, char*** __unnamed001)
     {
-        std.random_access_iterator_tag* __returnValue = _It;
-        return __returnValue;
+        return _It;
     }
 
     /// <summary>
@@ -27,16 +25,15 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe ZENMETIXVideoCapture.Camera* MoveBackwardCameras(ZENMETIXVideoCapture.Camera* _First, ZENMETIXVideoCapture.Camera* _Last, ZENMETIXVideoCapture.Camera* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        while ((IntPtr)_First != (IntPtr)_Last)
+        while (_First != _Last)
         {
             // Each camera element occupies 32 bytes, so both pointers step back by one element. An
             // empty range returns _Dest unchanged.
-            _Last = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Last + (-(1) * 32));
-            _Dest = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Dest + (-(1) * 32));
+            _Last = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Last - 32);
+            _Dest = (ZENMETIXVideoCapture.Camera*)((IntPtr)_Dest - 32);
             AssignCamera(_Dest, _Last);
         }
-        ZENMETIXVideoCapture.Camera* __returnValue = _Dest;
-        return __returnValue;
+        return _Dest;
     }
 
     /// <summary>
@@ -45,40 +42,35 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe _bstr_t* MoveBackwardBstrs(_bstr_t* _First, _bstr_t* _Last, _bstr_t* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        while ((IntPtr)_First != (IntPtr)_Last)
+        while (_First != _Last)
         {
-            _Last = (_bstr_t*)((IntPtr)_Last + (-(1) * 4));
-            _Dest = (_bstr_t*)((IntPtr)_Dest + (-(1) * 4));
+            _Last = (_bstr_t*)((IntPtr)_Last - 4);
+            _Dest = (_bstr_t*)((IntPtr)_Dest - 4);
             AssignBstr(_Dest, _Last);
         }
-        _bstr_t* __returnValue = _Dest;
-        return __returnValue;
+        return _Dest;
     }
 
     internal static unsafe ZENMETIXVideoCapture.CameraCap* GetCameraCapFromIterator(std.CameraCapIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
     {
-        ZENMETIXVideoCapture.CameraCap* __returnValue = GetCameraCap(_It);
-        return __returnValue;
+        return GetCameraCap(_It);
     }
 
     internal static unsafe ZENMETIXVideoCapture.CameraCap* GetCameraCap(std.CameraCapIterator* This)
     {
         // The wrapped pointer lives in the second 4-byte field of the iterator object, at offset
         // 4.
-        ZENMETIXVideoCapture.CameraCap* __returnValue = (ZENMETIXVideoCapture.CameraCap*)*(int*)((IntPtr)This + 4);
-        return __returnValue;
+        return (ZENMETIXVideoCapture.CameraCap*)*(int*)((IntPtr)This + 4);
     }
 
     internal static unsafe char** GetCharPointerPointer(std.CharPointerIterator* This)
     {
-        char** __returnValue = (char**)*(int*)((IntPtr)This + 4);
-        return __returnValue;
+        return (char**)*(int*)((IntPtr)This + 4);
     }
 
     internal static unsafe _bstr_t* GetBstrPointer(std.BstrIterator* This)
     {
-        _bstr_t* __returnValue = (_bstr_t*)*(int*)((IntPtr)This + 4);
-        return __returnValue;
+        return (_bstr_t*)*(int*)((IntPtr)This + 4);
     }
 
     /// <summary>
@@ -90,7 +82,7 @@ internal unsafe partial class Module1
         while (0U < _Count)
         {
             *(int*)_First = *(int*)_Val;
-            _Count = (uint)((uint)_Count - 1U);
+            _Count--;
             _First = (char**)((IntPtr)_First + 4);
         }
     }
@@ -105,10 +97,10 @@ internal unsafe partial class Module1
         // The byte distance is divided by 4 to give an element count. An empty or reversed range
         // gives 0 or a wrapped value, and only a count of 0 skips the copy.
         uint _Count = (uint)((int)((byte*)_Last - (byte*)_First >> 2));
-        char** __returnValue = (char**)((IntPtr)_Dest + (int)((uint)_Count * 4U));
+        char** end = (char**)((IntPtr)_Dest + (int)(_Count * 4U));
         if (_Count > 0)
             memmove_s((void*)(_Dest), _Count * 4, (void*)(_First), _Count * 4);
-        return __returnValue;
+        return end;
     }
 
     /* managed-unmanged callbacks
@@ -128,8 +120,7 @@ internal unsafe partial class Module1
     {
         // Each callback below reads the managed handle slot at offset 4 of the native object. The
         // managed target must have been set before any capture event arrives.
-        bool __returnValue = GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).NewBuffer();
-        return __returnValue;
+        return GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).NewBuffer();
     }
 
     internal static unsafe void HandleCalibrationFinished(CaptureInterface2* This)
@@ -149,8 +140,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool HandleStop(CaptureInterface2* This)
     {
-        bool __returnValue = GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).Stop();
-        return __returnValue;
+        return GetManagedTarget((NativeValueSlot*)((IntPtr)This + 4)).Stop();
     }
 
     internal static unsafe void HandleTrackingStatusChanged(CaptureInterface2* This, int type, int step, int maxStep, sbyte* extraInformation)
@@ -182,14 +172,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe NativeValueSlot* SetManagedTarget(NativeValueSlot* This, NativeValueSlot* p)
     {
-        ManagedUnmanaged.ManagedUnmanagedInterface obj = null;
-        obj = ResolveManagedTarget(p);
-        NativeValueSlot* __returnValue;
+        ManagedUnmanaged.ManagedUnmanagedInterface obj = ResolveManagedTarget(p);
         IntPtr pHandle = new IntPtr(*(int*)(This));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pHandle;
         handle.Target = obj;
-        __returnValue = This;
-        return __returnValue;
+        return This;
     }
 
     /// <summary>
@@ -198,26 +185,21 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe ManagedUnmanaged.ManagedUnmanagedInterface GetManagedTarget(NativeValueSlot* This)
     {
-        ManagedUnmanaged.ManagedUnmanagedInterface __returnValue;
         IntPtr p = new IntPtr(*(int*)This);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)p;
-        __returnValue = (ManagedUnmanaged.ManagedUnmanagedInterface)handle.Target;
-        return __returnValue;
+        return (ManagedUnmanaged.ManagedUnmanagedInterface)handle.Target;
     }
 
     internal static unsafe ManagedUnmanaged.ManagedUnmanagedInterface ResolveManagedTarget(NativeValueSlot* This)
     {
-        ManagedUnmanaged.ManagedUnmanagedInterface __returnValue;
         IntPtr p = new IntPtr(*(int*)(This));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)p;
-        __returnValue = (ManagedUnmanaged.ManagedUnmanagedInterface)handle.Target;
-        return __returnValue;
+        return (ManagedUnmanaged.ManagedUnmanagedInterface)handle.Target;
     }
 
     internal static unsafe bool IsWrapperReady(CaptureInterfaceWrapper* This)
     {
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     internal static unsafe void ReleaseWrapper(CaptureInterfaceWrapper* This)
@@ -234,14 +216,12 @@ internal unsafe partial class Module1
 
     internal static float floorf(float _X)
     {
-        float __returnValue = (float)System.Math.Floor((double)_X);
-        return __returnValue;
+        return (float)System.Math.Floor((double)_X);
     }
 
     internal static float floor(float _X)
     {
-        float __returnValue = floorf(_X);
-        return __returnValue;
+        return floorf(_X);
     }
 
     /// <summary>
@@ -265,19 +245,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int HRESULT_FROM_WIN32(uint x)
     {
-        uint temporary_ifl_var0;
         if ((int)x <= 0)
         {
-            temporary_ifl_var0 = x;
+            return (int)x;
         }
         else
         {
             // 458752 is 7 << 16 and 2147483648 is the sign bit. Masking with 65535 drops anything
             // above the code's low word before those bits are OR'ed in.
-            temporary_ifl_var0 = unchecked((uint)((int)((uint)((uint)(x & 65535) | 458752) | 2147483648)));
+            return unchecked((int)((x & 65535) | 458752 | 2147483648));
         }
-        int __returnValue = (int)temporary_ifl_var0;
-        return __returnValue;
     }
 
     /// <summary>
@@ -291,8 +268,7 @@ internal unsafe partial class Module1
             *(int*)(_Ptr) = (int)_Marker;
             _Ptr = (void*)((IntPtr)_Ptr + 8);
         }
-        void* __returnValue = _Ptr;
-        return __returnValue;
+        return _Ptr;
     }
 
     /// <summary>
@@ -317,8 +293,7 @@ internal unsafe partial class Module1
     internal static unsafe char** GetBstrData(_bstr_t* This)
     {
         AttachBstr(This, 0);
-        char** __returnValue = GetDataWideStringSlot((_bstr_t.Data_t*)*(int*)This);
-        return __returnValue;
+        return GetDataWideStringSlot((_bstr_t.Data_t*)*(int*)This);
     }
 
     /// <summary>
@@ -354,8 +329,7 @@ internal unsafe partial class Module1
         {
             *(int*)(This) = (int)bstr;
         }
-        _bstr_t.Data_t* __returnValue = This;
-        return __returnValue;
+        return This;
     }
 
     internal static unsafe _variant_t* InitVariant(_variant_t* This)
@@ -388,8 +362,7 @@ internal unsafe partial class Module1
     internal static unsafe _variant_t* CopyVariant(_variant_t* This, _variant_t* varSrc)
     {
         CheckHResult(VariantCopy((tagVARIANT*)This, (tagVARIANT*)varSrc));
-        _variant_t* __returnValue = This;
-        return __returnValue;
+        return This;
     }
 
     internal static unsafe void ClearVariant(_variant_t* This)
@@ -399,74 +372,62 @@ internal unsafe partial class Module1
 
     internal static unsafe bool IsCameraConnected(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool IsCameraExposing(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool WaitForCameraReady(AOCameraDrivers.CameraDriver* This, int millisecconds)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool SetCameraGain(AOCameraDrivers.CameraDriver* This, int gain)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool IsCameraBusy(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool CanCameraAbort(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool CanCameraStop(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool SetCameraSubframe(AOCameraDrivers.CameraDriver* This, int left, int top, int right, int bottom)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe bool HasCameraSubframe(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     internal static unsafe bool CanSetCameraGain(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     internal static unsafe bool CanSetCameraOffset(AOCameraDrivers.CameraDriver* This)
     {
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     internal static unsafe bool SetCameraBinning(AOCameraDrivers.CameraDriver* This, int x, int y)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe void GetDriverName(AOCameraDrivers.CameraDriver* This, sbyte** name)
@@ -475,8 +436,7 @@ internal unsafe partial class Module1
 
     internal static unsafe int GetMaxCameraGain(AOCameraDrivers.CameraDriver* This)
     {
-        int __returnValue = 0;
-        return __returnValue;
+        return 0;
     }
 
     internal static unsafe void ResetCameraDriver(AOCameraDrivers.CameraDriver* This)
@@ -485,8 +445,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool SetAscomGain(AOCameraDrivers.ASCOMCameraDriver* This, int gain)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe ChooserHandle* InitChooser(ChooserHandle* This)
@@ -504,8 +463,7 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        ChooserHandle* __returnValue = InitChooserWith(This, 0);
-        return __returnValue;
+        return InitChooserWith(This, 0);
     }
 
     internal static unsafe void ReleaseChooser(ChooserHandle* This)
@@ -522,8 +480,7 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        DriverHelper._Chooser* __returnValue = (DriverHelper._Chooser*)*(int*)This;
-        return __returnValue;
+        return (DriverHelper._Chooser*)*(int*)This;
     }
 
     internal static unsafe CameraInterfaceHandle* InitCameraInterface(CameraInterfaceHandle* This)
@@ -538,8 +495,7 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        CameraInterfaceHandle* __returnValue = InitCameraInterfaceWith(This, 0);
-        return __returnValue;
+        return InitCameraInterfaceWith(This, 0);
     }
 
     internal static unsafe void ReleaseCameraInterface(CameraInterfaceHandle* This)
@@ -549,8 +505,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AscomInterfacesLib.ICamera* GetCameraInterface(CameraInterfaceHandle* This)
     {
-        AscomInterfacesLib.ICamera* __returnValue = (AscomInterfacesLib.ICamera*)*(int*)This;
-        return __returnValue;
+        return (AscomInterfacesLib.ICamera*)*(int*)This;
     }
 
     /// <summary>
@@ -562,8 +517,7 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        AscomInterfacesLib.ICamera* __returnValue = (AscomInterfacesLib.ICamera*)*(int*)This;
-        return __returnValue;
+        return (AscomInterfacesLib.ICamera*)*(int*)This;
     }
 
     /// <summary>
@@ -576,50 +530,27 @@ internal unsafe partial class Module1
         {
             _com_issue_error(-2147467261);
         }
-        int temporary_ifl_var0;
-        if (*(int*)This == 0)
-        {
-            temporary_ifl_var0 = 1;
-        }
-        else
-        {
-            temporary_ifl_var0 = 0;
-        }
-        bool __returnValue = temporary_ifl_var0 != 0;
-        return __returnValue;
+        return *(int*)This == 0;
     }
 
     internal static unsafe bool IsCameraInterfaceSet(CameraInterfaceHandle* This, int @null)
     {
-        int temporary_ifl_var0;
-        if (!IsCameraInterfaceNull(This, @null))
-        {
-            temporary_ifl_var0 = 1;
-        }
-        else
-        {
-            temporary_ifl_var0 = 0;
-        }
-        bool __returnValue = temporary_ifl_var0 != 0;
-        return __returnValue;
+        return !IsCameraInterfaceNull(This, @null);
     }
 
     internal static unsafe _GUID* GetDriverClsid()
     {
-        _GUID* __returnValue = ChooserClassId();
-        return __returnValue;
+        return ChooserClassId();
     }
 
     internal static unsafe _GUID* GetDriverIid()
     {
-        _GUID* __returnValue = CameraInterfaceId();
-        return __returnValue;
+        return CameraInterfaceId();
     }
 
     internal static unsafe bool IsLodeStarConnected(AOCameraDrivers.LodeStarDriver* This)
     {
-        bool __returnValue = *(Byte *)((IntPtr)This + 108) != 0;
-        return __returnValue;
+        return *(Byte *)((IntPtr)This + 108) != 0;
     }
 
     /// <summary>
@@ -628,24 +559,21 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe bool CloseLodeStarPort(AOCameraDrivers.LodeStarDriver* This)
     {
-        bool __returnValue;
         if (*(int*)((IntPtr)This + 196) == 0)
         {
-            __returnValue = false;
+            return false;
         }
         else
         {
             sxClose((void*)*(int*)((IntPtr)This + 196));
             *(int*)((IntPtr)This + 196) = 0;
-            __returnValue = true;
+            return true;
         }
-        return __returnValue;
     }
 
     internal static unsafe bool IsLodeStarReady(AOCameraDrivers.LodeStarDriver* This)
     {
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     /// <summary>
@@ -655,8 +583,7 @@ internal unsafe partial class Module1
     {
         *(int*)((IntPtr)This + 72) = millisecconds;
         sxSetTimer((void*)*(int*)((IntPtr)This + 196), (uint)(*(int*)((IntPtr)This + 72)));
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     internal static unsafe void ResetLodeStarTimer(AOCameraDrivers.LodeStarDriver* This)
@@ -671,39 +598,33 @@ internal unsafe partial class Module1
     internal static unsafe bool OpenSsagDevice(AOCameraDrivers.SSAGDriver* This)
     {
         *(sbyte *)((IntPtr)This + 92) = 0;
-        bool __returnValue;
-        int temporary_ifl_var0 = (int)_SSAG_openUSB();
-        if (temporary_ifl_var0 == 0)
+        if (_SSAG_openUSB() == 0)
         {
-            __returnValue = false;
+            return false;
         }
         else
         {
             _SSAG_SETBUFFERMODE(0U);
             *(sbyte *)((IntPtr)This + 92) = 1;
             *(sbyte *)((IntPtr)This + 100) = 0;
-            __returnValue = true;
+            return true;
         }
-        return __returnValue;
     }
 
     internal static unsafe bool CloseSsagDevice(AOCameraDrivers.SSAGDriver* This)
     {
         _SSAG_closeUSB();
-        bool __returnValue = true;
-        return __returnValue;
+        return true;
     }
 
     internal static unsafe bool SetSsagPosition(AOCameraDrivers.SSAGDriver* This, int x, int y)
     {
-        bool __returnValue = false;
-        return __returnValue;
+        return false;
     }
 
     internal static unsafe int CheckSsagDevice(AOCameraDrivers.SSAGDriver* This)
     {
-        int __returnValue = _SSAG_checkdevice();
-        return __returnValue;
+        return _SSAG_checkdevice();
     }
 
     internal static unsafe void ResetSsagCamera(AOCameraDrivers.SSAGDriver* This)
@@ -713,14 +634,12 @@ internal unsafe partial class Module1
 
     internal static unsafe int SendMessage(HWND__* hWnd, uint Msg, uint wParam, Int32 lParam)
     {
-        int __returnValue = SendMessageW(hWnd, Msg, wParam, lParam);
-        return __returnValue;
+        return SendMessageW(hWnd, Msg, wParam, lParam);
     }
 
     internal static unsafe uint sxSetSerialPort(void* sxHandle, ushort portIndex, ushort property, uint value)
     {
-        uint __returnValue = 1U;
-        return __returnValue;
+        return 1U;
     }
 
     internal static unsafe void sxClose(void* sxHandle)
@@ -734,32 +653,27 @@ internal unsafe partial class Module1
     internal static unsafe int DllEntryPoint(HINSTANCE__* dllInst, uint reason, void* i)
     {
         ts = dllInst;
-        int __returnValue = (int)1;
-        return __returnValue;
+        return 1;
     }
 
     internal static float PowSingle(float _X, float _Y)
     {
-        float __returnValue = (float)System.Math.Pow((double)_X, (double)_Y);
-        return __returnValue;
+        return (float)System.Math.Pow((double)_X, (double)_Y);
     }
 
     internal static float SqrtSingle(float _X)
     {
-        float __returnValue = (float)System.Math.Sqrt((double)_X);
-        return __returnValue;
+        return (float)System.Math.Sqrt((double)_X);
     }
 
     internal static float PowFloatInt(float _X, int _Y)
     {
-        float __returnValue = PowFloatIntExponent(_X, _Y);
-        return __returnValue;
+        return PowFloatIntExponent(_X, _Y);
     }
 
     internal static float SqrtFloat(float _X)
     {
-        float __returnValue = SqrtSingle(_X);
-        return __returnValue;
+        return SqrtSingle(_X);
     }
 
     /// <summary>
@@ -767,8 +681,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe float GetPointLength(AO.Point* This)
     {
-        float __returnValue = SqrtFloat((float)((double)(*(float*)This) * (double)(*(float*)This) + (double)(*(float*)((IntPtr)This + 4)) * (double)(*(float*)((IntPtr)This + 4))));
-        return __returnValue;
+        return SqrtFloat((float)((double)(*(float*)This) * (double)(*(float*)This) + (double)(*(float*)((IntPtr)This + 4)) * (double)(*(float*)((IntPtr)This + 4))));
     }
 
     internal static unsafe void OffsetPoint(AO.Point* This, float deltaX, float deltaY)
@@ -885,10 +798,10 @@ internal unsafe partial class Module1
             _N = (uint)_Y;
         else
             _N = (uint)(-_Y);
-        float __returnValue = 1;
+        float result = 1;
         while (true)
         {
-            if ((_N & 1) != 0) __returnValue = (float)((double)__returnValue * (double)_X);
+            if ((_N & 1) != 0) result = (float)((double)result * (double)_X);
             _N >>= 1;
             // The loop stops before squaring again once no exponent bits remain, which avoids one
             // needless multiply.
@@ -896,16 +809,14 @@ internal unsafe partial class Module1
                 break;
             _X = (float)((double)_X * (double)_X);
         }
-        float temporary_ifl_var0;
         if (_Y < 0)
         {
-            temporary_ifl_var0 = (float)(1 / (double)__returnValue);
+            return (float)(1 / (double)result);
         }
         else
         {
-            temporary_ifl_var0 = (float)(double)__returnValue;
+            return result;
         }
-        return temporary_ifl_var0;
     }
 
     /// <summary>
@@ -967,8 +878,7 @@ internal unsafe partial class Module1
 
     internal static unsafe float GetMatrixMedian(Matrix* This)
     {
-        float __returnValue = MedianOfSortedValues(This, SortMatrixValues(This));
-        return __returnValue;
+        return MedianOfSortedValues(This, SortMatrixValues(This));
     }
 
     /// <summary>
@@ -997,8 +907,7 @@ internal unsafe partial class Module1
 
     internal static unsafe Matrix* GetSubMatrix(Matrix* This, int x, int y, int height, int width)
     {
-        Matrix* __returnValue = ExtractSubMatrix(This, x, y, height, width, false);
-        return __returnValue;
+        return ExtractSubMatrix(This, x, y, height, width, false);
     }
 
     /// <summary>
@@ -1007,8 +916,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int GetMatrixIndex(Matrix* This, int x, int y)
     {
-        int __returnValue = y * *(int*)This + x;
-        return __returnValue;
+        return y * *(int*)This + x;
     }
 
     /// <summary>
@@ -1016,15 +924,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int cmpfun(float a, float b)
     {
-        int temporary_ifl_var0;
         if ((double)a > (double)b)
-        { temporary_ifl_var0 = 1; }
+        { return 1; }
         else if ((double)a < (double)b)
-        { temporary_ifl_var0 = -1; }
+        { return -1; }
         else
-        { temporary_ifl_var0 = 0; }
-        int __returnValue = temporary_ifl_var0;
-        return __returnValue;
+        { return 0; }
     }
 
     /// <summary>
@@ -1072,38 +977,32 @@ internal unsafe partial class Module1
 
     internal static float fabsf(float _X)
     {
-        float __returnValue = (float)System.Math.Abs(_X);
-        return __returnValue;
+        return System.Math.Abs(_X);
     }
 
     internal static float ceilf(float _X)
     {
-        float __returnValue = (float)System.Math.Ceiling((double)_X);
-        return __returnValue;
+        return (float)System.Math.Ceiling((double)_X);
     }
 
     internal static float ExpSingle(float _X)
     {
-        float __returnValue = (float)System.Math.Exp((double)_X);
-        return __returnValue;
+        return (float)System.Math.Exp((double)_X);
     }
 
     internal static float AbsFloat(float _X)
     {
-        float __returnValue = fabsf(_X);
-        return __returnValue;
+        return fabsf(_X);
     }
 
     internal static float CeilFloat(float _X)
     {
-        float __returnValue = ceilf(_X);
-        return __returnValue;
+        return ceilf(_X);
     }
 
     internal static float ExpFloat(float _X)
     {
-        float __returnValue = ExpSingle(_X);
-        return __returnValue;
+        return ExpSingle(_X);
     }
 
     /// <summary>
@@ -1133,8 +1032,7 @@ internal unsafe partial class Module1
     internal static unsafe AO.Point* ScalePoint(AO.Point* This, AO.Point* p, float x)
     {
         InitPoint((AO.Point*)p, (float)((double)(*(float*)This) * (double)x), (float)((double)(*(float*)((IntPtr)This + 4)) * (double)x));
-        AO.Point* __returnValue = p;
-        return __returnValue;
+        return p;
     }
 
     /// <summary>
@@ -1144,32 +1042,26 @@ internal unsafe partial class Module1
     internal static unsafe AO.Point* DividePoint(AO.Point* This, AO.Point* p, int x)
     {
         InitPoint((AO.Point*)p, (float)((double)(*(float*)This) / (double)(float)x), (float)((double)(*(float*)((IntPtr)This + 4)) / (double)(float)x));
-        AO.Point* __returnValue = p;
-        return __returnValue;
+        return p;
     }
 
     internal static int SignOf(int x)
     {
-        int temporary_ifl_var0;
         if (x == 0)
         {
-            temporary_ifl_var0 = 0;
+            return 0;
         }
         else
         {
-            int temporary_ifl_var1;
             if (x < 0)
             {
-                temporary_ifl_var1 = -1;
+                return -1;
             }
             else
             {
-                temporary_ifl_var1 = 1;
+                return 1;
             }
-            temporary_ifl_var0 = temporary_ifl_var1;
         }
-        int __returnValue = temporary_ifl_var0;
-        return __returnValue;
     }
 
     /// <summary>
@@ -1212,56 +1104,47 @@ internal unsafe partial class Module1
 
     internal static float atanf(float _X)
     {
-        float __returnValue = (float)System.Math.Atan((double)_X);
-        return __returnValue;
+        return (float)System.Math.Atan((double)_X);
     }
 
     internal static float atan2f(float _Y, float _X)
     {
-        float __returnValue = (float)System.Math.Atan2((double)_Y, (double)_X);
-        return __returnValue;
+        return (float)System.Math.Atan2((double)_Y, (double)_X);
     }
 
     internal static float CosSingle(float _X)
     {
-        float __returnValue = (float)System.Math.Cos((double)_X);
-        return __returnValue;
+        return (float)System.Math.Cos((double)_X);
     }
 
     internal static float SinSingle(float _X)
     {
-        float __returnValue = (float)System.Math.Sin((double)_X);
-        return __returnValue;
+        return (float)System.Math.Sin((double)_X);
     }
 
     internal static double AbsDouble(double _X)
     {
-        double __returnValue = fabs(_X);
-        return __returnValue;
+        return fabs(_X);
     }
 
     internal static float AtanFloat(float _X)
     {
-        float __returnValue = atanf(_X);
-        return __returnValue;
+        return atanf(_X);
     }
 
     internal static float atan2(float _Y, float _X)
     {
-        float __returnValue = atan2f(_Y, _X);
-        return __returnValue;
+        return atan2f(_Y, _X);
     }
 
     internal static float CosFloat(float _X)
     {
-        float __returnValue = CosSingle(_X);
-        return __returnValue;
+        return CosSingle(_X);
     }
 
     internal static float SinFloat(float _X)
     {
-        float __returnValue = SinSingle(_X);
-        return __returnValue;
+        return SinSingle(_X);
     }
 
     /// <summary>
@@ -1269,17 +1152,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe float GetPointAxis(AO.Point* This, int axis)
     {
-        float temporary_ifl_var0;
         if (axis == 0)
         {
-            temporary_ifl_var0 = *(float*)This;
+            return *(float*)This;
         }
         else
         {
-            temporary_ifl_var0 = *(float*)((IntPtr)This + 4);
+            return *(float*)((IntPtr)This + 4);
         }
-        float __returnValue = temporary_ifl_var0;
-        return __returnValue;
     }
 
     /// <summary>
@@ -1287,7 +1167,6 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe float GetPointAngle(AO.Point* This)
     {
-        float __returnValue = atan2(*(float*)((IntPtr)This + 4), *(float*)This);
-        return __returnValue;
+        return atan2(*(float*)((IntPtr)This + 4), *(float*)This);
     }
 } // end of unsafe class
