@@ -6,27 +6,23 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::std._Nonscalar_ptr_iterator_tag GetHandleSlotPtrCategory(global::HandleSlot** _It, global::HandleSlot** unused)
     {
-        var result = default(global::std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(global::std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe global::HotPixel* CheckedBaseHotPixel(global::HotPixel** _It)
     {
         var _It0 = default(global::std._Unchanged_checked_iterator_base_type_tag);
-        var result = Module1.CheckedBaseHotPixel(_It, _It0);
-        return result;
+        return Module1.CheckedBaseHotPixel(_It, _It0);
     }
 
     internal static unsafe global::std.random_access_iterator_tag* GetHotPixelIteratorCategory(global::std.random_access_iterator_tag* category, global::HotPixel** first, global::HotPixel** last)
     {
-        var result = category;
-        return result;
+        return category;
     }
 
     internal static unsafe global::std._Nonscalar_ptr_iterator_tag GetHotPixelPtrCategory(global::HotPixel** it, global::HotPixel** unused)
     {
-        var result = default(global::std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(global::std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe void DestroyHandleSlotRange(global::HandleSlot* _First, global::HandleSlot* _Last, global::NativeRefBuffer* _Al, global::std._Nonscalar_ptr_iterator_tag pointerTag)
@@ -49,8 +45,7 @@ internal partial class Module1
 
     internal static unsafe global::std._Undefined_move_tag GetHandleSlotMoveCategory(global::HandleSlot** _It)
     {
-        var result = default(global::std._Undefined_move_tag);
-        return result;
+        return default(global::std._Undefined_move_tag);
     }
 
     internal static unsafe void DestroyHotPixelRange(global::HotPixel* _First, global::HotPixel* _Last, global::NativeRefHandle* _Al, global::std._Nonscalar_ptr_iterator_tag pointerTag)
@@ -64,8 +59,7 @@ internal partial class Module1
 
     internal static unsafe global::std._Undefined_move_tag GetHotPixelMoveCategory(global::HotPixel** _It)
     {
-        var result = default(global::std._Undefined_move_tag);
-        return result;
+        return default(global::std._Undefined_move_tag);
     }
 
     internal static unsafe void ConstructHandleSlotWithAllocator(global::NativeRefBuffer* _Al, global::HandleSlot* _Ptr, global::HandleSlot* _Val)
@@ -109,8 +103,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::HandleSlot* CheckedBaseHandleSlot(global::HandleSlot** _It, global::std._Unchanged_checked_iterator_base_type_tag baseTag)
     {
-        var result = (*_It);
-        return result;
+        return *_It;
     }
 
     /// <summary>
@@ -125,14 +118,12 @@ internal partial class Module1
             _Dest++;
             _First++;
         }
-        var result = _Dest;
-        return result;
+        return _Dest;
     }
 
     internal static unsafe global::HotPixel* CheckedBaseHotPixel(global::HotPixel** _It, global::std._Unchanged_checked_iterator_base_type_tag baseTag)
     {
-        var result = (*_It);
-        return result;
+        return *_It;
     }
 
     /// <summary>
@@ -140,14 +131,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::HandleSlot* MoveHandleSlots(global::HandleSlot* _First, global::HandleSlot* _Last, global::HandleSlot* _Dest, global::NativeRefBuffer* _Al, global::std._Undefined_move_tag moveTag, global::std._Range_checked_iterator_tag rangeTag)
     {
-        var result = Module1.CopyHandleSlotsWithAllocator(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.CopyHandleSlotsWithAllocator(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe global::HotPixel* MoveHotPixels(global::HotPixel* _First, global::HotPixel* _Last, global::HotPixel* _Dest, global::NativeRefHandle* _Al, global::std._Undefined_move_tag moveTag, global::std._Range_checked_iterator_tag rangeTag)
     {
-        var result = Module1.CopyHotPixelsWithAllocator(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.CopyHotPixelsWithAllocator(_First, _Last, _Dest, _Al);
     }
 
     /// <summary>
@@ -175,8 +164,7 @@ internal partial class Module1
             Module1.delete((void*)_Ptr);
         }
 
-        var result = (void*)_Ptr;
-        return result;
+        return (void*)_Ptr;
     }
 
     /// <summary>
@@ -192,8 +180,7 @@ internal partial class Module1
             _Dest--;
             Module1.AssignHandleSlot(_Dest, _Last);
         }
-        var result = _Dest;
-        return result;
+        return _Dest;
     }
 
     /// <summary>
@@ -353,21 +340,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::NativeRefRecord* CopyNativeRefRecord(global::NativeRefRecord* _Right)
     {
-        var result = _Right;
-        return result;
+        return _Right;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe global::NativeRefRecord* CopyNativeRefRecord(global::NativeRefRecord* _Left, global::NativeRefRecord* other)
     {
-        var result = _Left;
-        return result;
+        return _Left;
     }
 
     internal static unsafe uint CameraCapMaxSize(global::CameraCapVector* _Left)
     {
-        var result = Module1.NativeRefRecordMaxSize((global::NativeRefRecord*)((nint)_Left + 8));
-        return result;
+        return Module1.NativeRefRecordMaxSize((global::NativeRefRecord*)((nint)_Left + 8));
     }
 
     internal static unsafe void DestroyCameraCapElements(global::CameraCapVector* _Left, global::ZENMETIXVideoCapture.CameraCap* _First, global::ZENMETIXVideoCapture.CameraCap* _Last)
@@ -382,8 +366,7 @@ internal partial class Module1
 
     internal static unsafe global::ZENMETIXVideoCapture.CameraCap* AllocateCameraCaps(global::NativeRefRecord* allocator, uint _Count)
     {
-        var result = (global::ZENMETIXVideoCapture.CameraCap*)Module1.AllocateCameraCapArray(_Count, (global::ZENMETIXVideoCapture.CameraCap*)null);
-        return result;
+        return (global::ZENMETIXVideoCapture.CameraCap*)Module1.AllocateCameraCapArray(_Count, (global::ZENMETIXVideoCapture.CameraCap*)null);
     }
 
     /// <summary>
@@ -392,31 +375,28 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint NativeRefRecordMaxSize(global::NativeRefRecord* allocator)
     {
-        var maxCount = (uint)((uint)107374182);
+        var maxCount = 107374182u;
         var count = default(uint);
-        if (maxCount < ((uint)1))
+        if (maxCount < 1u)
         {
-            count = (uint)((uint)1);
+            count = 1u;
         }
         else
         {
-            count = (uint)maxCount;
+            count = maxCount;
         }
 
-        var result = (uint)count;
-        return result;
+        return count;
     }
 
     internal static unsafe global::std.CameraCapSlot* PassCameraCapSlot(global::std.CameraCapSlot* _Pdest, global::NativeRefRecord* _Al)
     {
-        var result = _Pdest;
-        return result;
+        return _Pdest;
     }
 
     internal static unsafe global::std._Nonscalar_ptr_iterator_tag GetCameraCapPtrCategory(global::ZENMETIXVideoCapture.CameraCap** it, global::ZENMETIXVideoCapture.CameraCap** unused)
     {
-        var result = default(global::std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(global::std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe void DestroyCameraCapRange(global::ZENMETIXVideoCapture.CameraCap* _First, global::ZENMETIXVideoCapture.CameraCap* _Last, global::NativeRefRecord* _Al, global::std._Nonscalar_ptr_iterator_tag pointerTag)
@@ -450,8 +430,7 @@ internal partial class Module1
             Module1.delete((void*)_Ptr);
         }
 
-        var result = (void*)_Ptr;
-        return result;
+        return (void*)_Ptr;
     }
 
     internal static unsafe void DisposeCameraCap(global::ZENMETIXVideoCapture.CameraCap* _Ptr)
@@ -550,15 +529,13 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool BstrEquals(global::_bstr_t* _this, global::_bstr_t* str)
     {
-        var result = Module1.CompareBstr(_this, str) == 0;
-        return result;
+        return Module1.CompareBstr(_this, str) == 0;
     }
 
     internal static unsafe uint GetBstrLength(global::_bstr_t* _this)
     {
         var data = *(global::_bstr_t.Data_t**)_this;
-        var result = (data == null) ? 0u : Module1.GetDataLength(data);
-        return result;
+        return (data == null) ? 0u : Module1.GetDataLength(data);
     }
 
     /// <summary>
@@ -660,8 +637,7 @@ internal partial class Module1
     internal static unsafe uint DataAddRef(global::_bstr_t.Data_t* _this)
     {
         Module1.InterlockedIncrement((int*)((nint)_this + 8));
-        var result = (uint)(*(int*)((nint)_this + 8));
-        return result;
+        return (uint)(*(int*)((nint)_this + 8));
     }
 
     /// <summary>
@@ -679,8 +655,7 @@ internal partial class Module1
             }
         }
 
-        var result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe void* DataScalarDelete(global::_bstr_t.Data_t* data, uint flags)
@@ -691,14 +666,12 @@ internal partial class Module1
             Module1.delete((void*)data);
         }
 
-        var result = (void*)data;
-        return result;
+        return (void*)data;
     }
 
     internal static unsafe char** GetDataWideStringSlot(global::_bstr_t.Data_t* _this)
     {
-        var result = (char**)((nint)_this);
-        return result;
+        return (char**)((nint)_this);
     }
 
     /// <summary>
@@ -730,8 +703,7 @@ internal partial class Module1
     internal static unsafe uint GetDataLength(global::_bstr_t.Data_t* _this)
     {
         var wide = *(char**)_this;
-        var result = (wide == null) ? 0u : Module1.SysStringLen(wide);
-        return result;
+        return (wide == null) ? 0u : Module1.SysStringLen(wide);
     }
 
     /// <summary>
@@ -778,8 +750,7 @@ internal partial class Module1
 
     internal static unsafe void* AllocateData(uint sz)
     {
-        var result = (void*)Module1.@new(sz);
-        return result;
+        return (void*)Module1.@new(sz);
     }
 
     internal static unsafe void DestroyData(global::_bstr_t.Data_t* data)
@@ -865,8 +836,7 @@ internal partial class Module1
     internal static unsafe bool SelectDevice(global::DShow.GraphHelper* show, char* deviceName)
     {
         Module1.OpenDevice(show, deviceName);
-        var result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe void ReleaseDeviceEnumPtr(global::ATL.DeviceEnumPtr* _this)
@@ -886,14 +856,12 @@ internal partial class Module1
 
     internal static unsafe uint AddRefSampleGrabber(global::ZENMETIXVideoCapture.SampleGrabberCallback* callback)
     {
-        var result = (uint)+ 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe uint ReleaseSampleGrabber(global::ZENMETIXVideoCapture.SampleGrabberCallback* callback)
     {
-        var result = (uint)+ 2;
-        return result;
+        return 2;
     }
 
     /// <summary>
@@ -902,8 +870,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SampleGrabberBufferCallback(global::ZENMETIXVideoCapture.SampleGrabberCallback* callback, double Time, byte* pBuffer, int BufferLen)
     {
-        var result = -2147467263;
-        return result;
+        return -2147467263;
     }
 
     /// <summary>
@@ -913,14 +880,12 @@ internal partial class Module1
     internal static unsafe global::ISampleGrabberCB* PassSampleGrabberCallback(global::ISampleGrabberCB* _p)
     {
         Module1.AsUnknown((global::IUnknown*)((nint)_p));
-        var result = _p;
-        return result;
+        return _p;
     }
 
     internal static unsafe global::IUnknown* AsUnknown(global::IUnknown* _p)
     {
-        var result = _p;
-        return result;
+        return _p;
     }
 
     internal static unsafe void DisposeCapture(global::ZENMETIXVideoCapture.Capture* capture)
@@ -955,8 +920,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint ElementVectorSize(global::ElementVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) >> 2);
-        return result;
+        return (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) >> 2);
     }
 
     /// <summary>
@@ -971,8 +935,7 @@ internal partial class Module1
         }
 
         // Each element is a 4-byte pointer, so element 2 sits 8 bytes after first.
-        var result = (char**)((nint)(*(char***)((nint)_this + 12)) + (int)(_Pos * 4u));
-        return result;
+        return (char**)((nint)(*(char***)((nint)_this + 12)) + (int)(_Pos * 4u));
     }
 
     internal static unsafe global::_bstr_t* BstrAt(global::BstrVector* _this, uint _Pos)
@@ -983,8 +946,7 @@ internal partial class Module1
         }
 
         // Each entry holds only the 4-byte data pointer, which is why the stride is 4.
-        var result = (global::_bstr_t*)((nint)(*(global::_bstr_t**)((nint)_this + 12)) + (int)(_Pos * 4u));
-        return result;
+        return (global::_bstr_t*)((nint)(*(global::_bstr_t**)((nint)_this + 12)) + (int)(_Pos * 4u));
     }
 
     internal static unsafe global::ATL.DeviceEnumPtr* InitDeviceEnumPtr(global::ATL.DeviceEnumPtr* _this)
@@ -999,15 +961,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::ATL.DeviceEnumNoRef* DeviceEnumArrow(global::ATL.DeviceEnumPtrBase* _this)
     {
-        var result = *(global::ATL.DeviceEnumNoRef**)_this;
-        return result;
+        return *(global::ATL.DeviceEnumNoRef**)_this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsDeviceEnumNull(global::ATL.DeviceEnumPtrBase* _this)
     {
-        var result = *(void**)_this == null;
-        return result;
+        return *(void**)_this == null;
     }
 
     internal static unsafe global::ATL.EnumMonikerPtr* InitEnumMonikerPtr(global::ATL.EnumMonikerPtr* _this)
@@ -1022,21 +982,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::IEnumMoniker** EnumMonikerAddress(global::ATL.EnumMonikerPtrBase* _this)
     {
-        var result = (global::IEnumMoniker**)((nint)_this);
-        return result;
+        return (global::IEnumMoniker**)((nint)_this);
     }
 
     internal static unsafe global::ATL.EnumMonikerNoRef* EnumMonikerArrow(global::ATL.EnumMonikerPtrBase* _this)
     {
-        var result = *(global::ATL.EnumMonikerNoRef**)_this;
-        return result;
+        return *(global::ATL.EnumMonikerNoRef**)_this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEnumMonikerNull(global::ATL.EnumMonikerPtrBase* _this)
     {
-        var result = *(void**)_this == null;
-        return result;
+        return *(void**)_this == null;
     }
 
     internal static unsafe global::ATL.MonikerPtr* InitMonikerPtr(global::ATL.MonikerPtr* _this)
@@ -1047,14 +1004,12 @@ internal partial class Module1
 
     internal static unsafe global::IMoniker** MonikerAddress(global::ATL.MonikerPtrBase* _this)
     {
-        var result = (global::IMoniker**)((nint)_this);
-        return result;
+        return (global::IMoniker**)((nint)_this);
     }
 
     internal static unsafe global::ATL.MonikerNoRef* MonikerArrow(global::ATL.MonikerPtrBase* _this)
     {
-        var result = *(global::ATL.MonikerNoRef**)_this;
-        return result;
+        return *(global::ATL.MonikerNoRef**)_this;
     }
 
     internal static unsafe void DestroySequenceStorage(global::std.SequenceStorage* _this)
@@ -1078,8 +1033,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint CameraCapCapacity(global::CameraCapVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) / 40));
-        return result;
+        return (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) / 40));
     }
 
     internal static unsafe global::std.CameraCapIterator* CameraCapEnd(global::CameraCapVector* _this, global::std.CameraCapIterator* iterator)
@@ -1095,15 +1049,13 @@ internal partial class Module1
     internal static unsafe global::ZENMETIXVideoCapture.CameraCap* UninitFillCameraCaps(global::CameraCapVector* _this, global::ZENMETIXVideoCapture.CameraCap* _Ptr, uint _Count, global::ZENMETIXVideoCapture.CameraCap* _Val)
     {
         Module1.FillCameraCapsUninitialized(_Ptr, _Count, _Val, (global::NativeRefRecord*)((nint)_this + 8));
-        var result = (global::ZENMETIXVideoCapture.CameraCap*)((nint)_Ptr + (int)(_Count * 40u));
-        return result;
+        return (global::ZENMETIXVideoCapture.CameraCap*)((nint)_Ptr + (int)(_Count * 40u));
     }
 
     internal static unsafe uint CameraCapacity(global::CameraVector* _this)
     {
         // Camera records are 32 bytes each, hence the shift by 5.
-        var result = (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) >> 5));
-        return result;
+        return (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) >> 5));
     }
 
     internal static unsafe global::std.CameraIterator* CameraEnd(global::CameraVector* _this, global::std.CameraIterator* iterator)
@@ -1173,27 +1125,23 @@ internal partial class Module1
     internal static unsafe global::ZENMETIXVideoCapture.Camera* UninitFillCameras(global::CameraVector* _this, global::ZENMETIXVideoCapture.Camera* _Ptr, uint _Count, global::ZENMETIXVideoCapture.Camera* _Val)
     {
         Module1.FillCamerasUninitialized(_Ptr, _Count, _Val, (global::NativeRefCell*)((nint)_this + 8));
-        var result = (global::ZENMETIXVideoCapture.Camera*)((nint)_Ptr + (int)(_Count * 32u));
-        return result;
+        return (global::ZENMETIXVideoCapture.Camera*)((nint)_Ptr + (int)(_Count * 32u));
     }
 
     internal static unsafe global::NativeRefCell* CopyNativeRefCell(global::NativeRefCell* _Right)
     {
-        var result = _Right;
-        return result;
+        return _Right;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe global::NativeRefCell* CopyNativeRefCell(global::NativeRefCell* _Left, global::NativeRefCell* other)
     {
-        var result = _Left;
-        return result;
+        return _Left;
     }
 
     internal static unsafe uint ElementCapacity(global::ElementVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) >> 2));
-        return result;
+        return (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) >> 2));
     }
 
     internal static unsafe global::std.CharPointerConstIterator* ElementBegin(global::ElementVector* _this, global::std.CharPointerConstIterator* iterator)
@@ -1276,27 +1224,23 @@ internal partial class Module1
     internal static unsafe char** UninitFillElements(global::ElementVector* _this, char** _Ptr, uint _Count, char** _Val)
     {
         Module1.FillElementsUninitialized(_Ptr, _Count, _Val, (global::NativeRefToken*)((nint)_this + 8));
-        var result = (char**)((nint)_Ptr + (int)(_Count * 4u));
-        return result;
+        return (char**)((nint)_Ptr + (int)(_Count * 4u));
     }
 
     internal static unsafe global::NativeRefToken* CopyNativeRefToken(global::NativeRefToken* _Right)
     {
-        var result = _Right;
-        return result;
+        return _Right;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe global::NativeRefToken* CopyNativeRefToken(global::NativeRefToken* _Left, global::NativeRefToken* other)
     {
-        var result = _Left;
-        return result;
+        return _Left;
     }
 
     internal static unsafe uint BstrCapacity(global::BstrVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) >> 2));
-        return result;
+        return (uint)((*(int*)((nint)_this + 12) == 0) ? 0 : ((*(int*)((nint)_this + 20) - *(int*)((nint)_this + 12)) >> 2));
     }
 
     internal static unsafe global::std.BstrIterator* BstrBegin(global::BstrVector* _this, global::std.BstrIterator* iterator)
@@ -1319,8 +1263,7 @@ internal partial class Module1
 
     internal static unsafe uint BstrVectorSize(global::BstrVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) >> 2);
-        return result;
+        return (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) >> 2);
     }
 
     /// <summary>
@@ -1383,20 +1326,17 @@ internal partial class Module1
     internal static unsafe global::_bstr_t* UninitFillBstrs(global::BstrVector* _this, global::_bstr_t* _Ptr, uint _Count, global::_bstr_t* _Val)
     {
         Module1.FillBstrsUninitialized(_Ptr, _Count, _Val, (global::NativeRefGuard*)((nint)_this + 8));
-        var result = (global::_bstr_t*)((nint)_Ptr + (int)(_Count * 4u));
-        return result;
+        return (global::_bstr_t*)((nint)_Ptr + (int)(_Count * 4u));
     }
 
     internal static unsafe global::NativeRefGuard* CopyNativeRefGuard(global::NativeRefGuard* _Right)
     {
-        var result = _Right;
-        return result;
+        return _Right;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe global::NativeRefGuard* CopyNativeRefGuard(global::NativeRefGuard* _Left, global::NativeRefGuard* other)
     {
-        var result = _Left;
-        return result;
+        return _Left;
     }
 }
