@@ -11,8 +11,7 @@ internal partial class Module1
 
     internal static unsafe global::HotPixel* CheckedBaseHotPixel(global::HotPixel** _It)
     {
-        var _It0 = default(global::std._Unchanged_checked_iterator_base_type_tag);
-        return Module1.CheckedBaseHotPixel(_It, _It0);
+        return Module1.CheckedBaseHotPixel(_It, default(global::std._Unchanged_checked_iterator_base_type_tag));
     }
 
     internal static unsafe global::std.random_access_iterator_tag* GetHotPixelIteratorCategory(global::std.random_access_iterator_tag* category, global::HotPixel** first, global::HotPixel** last)
@@ -83,7 +82,7 @@ internal partial class Module1
         // The slot's first 32-bit word is read as the handle value, so this layout assumes 32-bit
         // pointers.
         var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)_Ptr);
-        handle.Target = (object)target;
+        handle.Target = target;
         return _Ptr;
     }
 
