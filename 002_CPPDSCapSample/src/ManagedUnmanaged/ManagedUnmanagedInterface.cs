@@ -62,20 +62,14 @@ namespace ManagedUnmanaged
             
             if (extraInformation == null)
             {
-                int maxStep_local = maxStep;
-                int step_local = step;
-                int type_local = type;
-                pipeServer.SendMessage("StatusMessage" + ";" + type_local.ToString() + ";" + step_local.ToString() + ";" + maxStep_local.ToString() + MessageSeparator);
+                pipeServer.SendMessage("StatusMessage" + ";" + type.ToString() + ";" + step.ToString() + ";" + maxStep.ToString() + MessageSeparator);
 
             }
             else
             {
-                int maxStep_local = maxStep;
-                int step_local = step;
-                int type_local = type;
                 // Fields are joined with ';' ahead of the separator, e.g. type 2, step 3, maxStep
                 // 10, text "ok" gives "StatusMessage;2;3;10;ok$".
-                pipeServer.SendMessage("StatusMessage" + ";" + type_local.ToString() + ";" + step_local.ToString() + ";" + maxStep_local.ToString() + ";" + new string(extraInformation) + MessageSeparator);
+                pipeServer.SendMessage("StatusMessage" + ";" + type.ToString() + ";" + step.ToString() + ";" + maxStep.ToString() + ";" + new string(extraInformation) + MessageSeparator);
                 // The caller's buffer is released here once its text has been copied into the
                 // message, so it is only freed when non-null.
                 Module1.delete(extraInformation);
@@ -85,11 +79,9 @@ namespace ManagedUnmanaged
 
         public void ASCOMGuidePulseRequired(int direction, int duration)
         {
-            int duration_local = duration;
-            int direction_local = direction;
             // Direction and duration are sent as plain integers in that order, e.g.
             // "ASCOMPulse;1;250$".
-            pipeServer.SendMessage("ASCOMPulse" + ";" + direction_local.ToString() + ";" + duration_local.ToString() + MessageSeparator);
+            pipeServer.SendMessage("ASCOMPulse" + ";" + direction.ToString() + ";" + duration.ToString() + MessageSeparator);
         }
         
 
@@ -97,10 +89,8 @@ namespace ManagedUnmanaged
 
         protected void raise_OnNewBufferReceived()
         {
-            NewBufferReceived handler = null;
-
             // Event will be null if there are no subscribers
-            handler = OnNewBufferReceived;
+            NewBufferReceived handler = OnNewBufferReceived;
             if (handler != null)
             {
                 handler();
