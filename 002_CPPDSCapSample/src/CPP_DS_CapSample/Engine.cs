@@ -1004,66 +1004,66 @@ namespace CPP_DS_CapSample
 				
 				parms = new AOGuidingParameters();
 				
-				parms.CurrentDitherX = (float)ptr->CurrentDitherX;
-				parms.CurrentDitherY = (float)ptr->CurrentDitherY;
-				parms.DitherSize = (int)ptr->DitherSize;
+				parms.CurrentDitherX = ptr->CurrentDitherX;
+				parms.CurrentDitherY = ptr->CurrentDitherY;
+				parms.DitherSize = ptr->DitherSize;
 				
-				parms.Angle = (float)ptr->Angle;
+				parms.Angle = ptr->Angle;
 				
-				parms.GainX = (float)ptr->GainX;
-				parms.GainY = (float)ptr->GainY;
+				parms.GainX = ptr->GainX;
+				parms.GainY = ptr->GainY;
 				
-				parms.MinimumCorrenction = (float)ptr->MinimumCorrenction;
+				parms.MinimumCorrenction = ptr->MinimumCorrenction;
 
-				parms.StepsPerPixel_XImageToSteps_X = (float)ptr->StepsPerPixel_XImageToSteps_X;
-				parms.StepsPerPixel_XImageToSteps_Y = (float)ptr->StepsPerPixel_XImageToSteps_Y;
+				parms.StepsPerPixel_XImageToSteps_X = ptr->StepsPerPixel_XImageToSteps_X;
+				parms.StepsPerPixel_XImageToSteps_Y = ptr->StepsPerPixel_XImageToSteps_Y;
 
-				parms.StepsPerPixel_YImageToSteps_X = (float)ptr->StepsPerPixel_YImageToSteps_X;
-				parms.StepsPerPixel_YImageToSteps_Y = (float)ptr->StepsPerPixel_YImageToSteps_Y;
+				parms.StepsPerPixel_YImageToSteps_X = ptr->StepsPerPixel_YImageToSteps_X;
+				parms.StepsPerPixel_YImageToSteps_Y = ptr->StepsPerPixel_YImageToSteps_Y;
 
-				parms.BinX = (int)ptr->BinX;
-				parms.BinY = (int)ptr->BinY;
-				parms.MotorSpeed = (int)ptr->MotorSpeed;
-				parms.Delay = (int)ptr->Delay;
-				parms.Feedback = (int)ptr->Feedback;
-				parms.FramesToSkip = (int)ptr->FramesToSkip;
+				parms.BinX = ptr->BinX;
+				parms.BinY = ptr->BinY;
+				parms.MotorSpeed = ptr->MotorSpeed;
+				parms.Delay = ptr->Delay;
+				parms.Feedback = ptr->Feedback;
+				parms.FramesToSkip = ptr->FramesToSkip;
 
 				parms.IsAOCalibrated = ptr->IsAOCalibrated ? true : false;
 				parms.IsST4Valid = ptr->IsST4Valid ? true : false;
 				
 				
-				parms.ST4.DECFromNegativeBumpDuration = (int)ptr->DECFromNegativeBumpDuration;
-				parms.ST4.DECFromPositiveBumpDuration = (int)ptr->DECFromPositiveBumpDuration;
-				parms.ST4.DECNegativeBacklashBumpDuration = (int)ptr->DECNegativeBacklashBumpDuration;
-				parms.ST4.DECNegativeLimitX = (float)ptr->DECNegativeLimitX;
-				parms.ST4.DECNegativeLimitY = (float)ptr->DECNegativeLimitY;
-				parms.ST4.DECNegativePixelsPerSecondX = (float)ptr->DECNegativePixelsPerSecondX;
-				parms.ST4.DECNegativePixelsPerSecondY = (float)ptr->DECNegativePixelsPerSecondY;
-				parms.ST4.DECPositiveBacklashBumpDuration = (int)ptr->DECPositiveBacklashBumpDuration;
-				parms.ST4.DECPositiveLimitX = (float)ptr->DECPositiveLimitX;
-				parms.ST4.DECPositiveLimitY = (float)ptr->DECPositiveLimitY;
-				parms.ST4.DECPositivePixelsPerSecondX = (float)ptr->DECPositivePixelsPerSecondX;
-				parms.ST4.DECPositivePixelsPerSecondY = (float)ptr->DECPositivePixelsPerSecondY;
-				parms.ST4.RAFromNegativeBumpDuration = (int)ptr->RAFromNegativeBumpDuration;
-				parms.ST4.RAFromPositiveBumpDuration = (int)ptr->RAFromPositiveBumpDuration;
-				parms.ST4.RANegativeBacklashBumpDuration = (int)ptr->RANegativeBacklashBumpDuration;
-				parms.ST4.RANegativeLimitX = (float)ptr->RANegativeLimitX;
-				parms.ST4.RANegativeLimitY = (float)ptr->RANegativeLimitY;
-				parms.ST4.RANegativePixelsPerSecondX = (float)ptr->RANegativePixelsPerSecondX;
-				parms.ST4.RANegativePixelsPerSecondY = (float)ptr->RANegativePixelsPerSecondY;
-				parms.ST4.RAPositiveBacklashBumpDuration = (int)ptr->RAPositiveBacklashBumpDuration;
-				parms.ST4.RAPositiveLimitX = (float)ptr->RAPositiveLimitX;
-				parms.ST4.RAPositiveLimitY = (float)ptr->RAPositiveLimitY;
-				parms.ST4.RAPositivePixelsPerSecondX = (float)ptr->RAPositivePixelsPerSecondX;
-				parms.ST4.RAPositivePixelsPerSecondY = (float)ptr->RAPositivePixelsPerSecondY;
-				parms.ST4.Declination = (float)ptr->Declination;
-				parms.ST4.RotatorAngle = (float)ptr->RotatorAngle;
-				parms.ST4.PierSide = (int)ptr->PierSide;
-				parms.ST4.MountGuideType = (int)ptr->MountGuideType;
-				parms.ST4.ParallelError = (float)ptr->ParallelError;
-				parms.ST4.OrthogonalError = (float)ptr->OrthogonalError;
-				parms.XAxisBacklash = (float)ptr->XAxisBacklash;
-				parms.YAxisBacklash = (float)ptr->YAxisBacklash;
+				parms.ST4.DECFromNegativeBumpDuration = ptr->DECFromNegativeBumpDuration;
+				parms.ST4.DECFromPositiveBumpDuration = ptr->DECFromPositiveBumpDuration;
+				parms.ST4.DECNegativeBacklashBumpDuration = ptr->DECNegativeBacklashBumpDuration;
+				parms.ST4.DECNegativeLimitX = ptr->DECNegativeLimitX;
+				parms.ST4.DECNegativeLimitY = ptr->DECNegativeLimitY;
+				parms.ST4.DECNegativePixelsPerSecondX = ptr->DECNegativePixelsPerSecondX;
+				parms.ST4.DECNegativePixelsPerSecondY = ptr->DECNegativePixelsPerSecondY;
+				parms.ST4.DECPositiveBacklashBumpDuration = ptr->DECPositiveBacklashBumpDuration;
+				parms.ST4.DECPositiveLimitX = ptr->DECPositiveLimitX;
+				parms.ST4.DECPositiveLimitY = ptr->DECPositiveLimitY;
+				parms.ST4.DECPositivePixelsPerSecondX = ptr->DECPositivePixelsPerSecondX;
+				parms.ST4.DECPositivePixelsPerSecondY = ptr->DECPositivePixelsPerSecondY;
+				parms.ST4.RAFromNegativeBumpDuration = ptr->RAFromNegativeBumpDuration;
+				parms.ST4.RAFromPositiveBumpDuration = ptr->RAFromPositiveBumpDuration;
+				parms.ST4.RANegativeBacklashBumpDuration = ptr->RANegativeBacklashBumpDuration;
+				parms.ST4.RANegativeLimitX = ptr->RANegativeLimitX;
+				parms.ST4.RANegativeLimitY = ptr->RANegativeLimitY;
+				parms.ST4.RANegativePixelsPerSecondX = ptr->RANegativePixelsPerSecondX;
+				parms.ST4.RANegativePixelsPerSecondY = ptr->RANegativePixelsPerSecondY;
+				parms.ST4.RAPositiveBacklashBumpDuration = ptr->RAPositiveBacklashBumpDuration;
+				parms.ST4.RAPositiveLimitX = ptr->RAPositiveLimitX;
+				parms.ST4.RAPositiveLimitY = ptr->RAPositiveLimitY;
+				parms.ST4.RAPositivePixelsPerSecondX = ptr->RAPositivePixelsPerSecondX;
+				parms.ST4.RAPositivePixelsPerSecondY = ptr->RAPositivePixelsPerSecondY;
+				parms.ST4.Declination = ptr->Declination;
+				parms.ST4.RotatorAngle = ptr->RotatorAngle;
+				parms.ST4.PierSide = ptr->PierSide;
+				parms.ST4.MountGuideType = ptr->MountGuideType;
+				parms.ST4.ParallelError = ptr->ParallelError;
+				parms.ST4.OrthogonalError = ptr->OrthogonalError;
+				parms.XAxisBacklash = ptr->XAxisBacklash;
+				parms.YAxisBacklash = ptr->YAxisBacklash;
 
 				return parms;
 			}

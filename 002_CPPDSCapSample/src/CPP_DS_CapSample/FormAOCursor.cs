@@ -43,7 +43,7 @@ namespace CPP_DS_CapSample
 
             // Bump size is at least 2 by the control's minimum; down and left pass the same size
             // negated.
-            Module1.MotorBumpU((int) tracking->gco, 0, (int)numericBumpSize.Value);
+            Module1.MotorBumpU(tracking->gco, 0, (int)numericBumpSize.Value);
             UpdateLabels();
         }
 
@@ -55,7 +55,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorBumpU((int)tracking->gco, 0, -(int)numericBumpSize.Value);
+            Module1.MotorBumpU(tracking->gco, 0, -(int)numericBumpSize.Value);
             UpdateLabels();
         }
 
@@ -67,7 +67,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorBumpU((int)tracking->gco, -(int)numericBumpSize.Value, 0);
+            Module1.MotorBumpU(tracking->gco, -(int)numericBumpSize.Value, 0);
             UpdateLabels();
         }
 
@@ -79,7 +79,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorBumpU((int)tracking->gco, (int)numericBumpSize.Value, 0);
+            Module1.MotorBumpU(tracking->gco, (int)numericBumpSize.Value, 0);
             UpdateLabels();
         }
 
@@ -92,7 +92,7 @@ namespace CPP_DS_CapSample
                 return;
 
             // Moves along one axis only: up passes the bump size, down its negation.
-            Module1.MotorMoveAbsoluteScan((int)tracking->gco, (int)numericBumpSize.Value);
+            Module1.MotorMoveAbsoluteScan(tracking->gco, (int)numericBumpSize.Value);
             UpdateLabels();
         }
 
@@ -103,7 +103,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorMoveAbsoluteScan((int)tracking->gco, -(int)numericBumpSize.Value);
+            Module1.MotorMoveAbsoluteScan(tracking->gco, -(int)numericBumpSize.Value);
             UpdateLabels();
         }
 
@@ -120,7 +120,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            bool levelerr = Module1.MotorLevel((int)tracking->gco);
+            bool levelerr = Module1.MotorLevel(tracking->gco);
             // A false return from MotorLevel means levelling failed; the labels are still
             // refreshed afterwards.
             if (!levelerr)
@@ -139,7 +139,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorResetSoft((int) tracking->gco, false);
+            Module1.MotorResetSoft(tracking->gco, false);
         }
 
         private void hardResetToolStripMenuItem_Click(object sender, EventArgs e)
@@ -161,7 +161,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorZeroCounters((int) tracking->gco);
+            Module1.MotorZeroCounters(tracking->gco);
             UpdateLabels();
         }
 
@@ -173,7 +173,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorReadEOL((int) tracking->gco);
+            Module1.MotorReadEOL(tracking->gco);
         }
 
         private unsafe void resetMotorsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -184,7 +184,7 @@ namespace CPP_DS_CapSample
             if (tracking->gco == 0)
                 return;
 
-            Module1.MotorResetHard((int) tracking->gco);
+            Module1.MotorResetHard(tracking->gco);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace CPP_DS_CapSample
                 if (tracking->gco == 0) return;
                 // Direction codes used by this pad: 1 right, 2 up, 3 down, 4 left, shared by
                 // MotorST4Pulse and MountBump.
-                Module1.MotorST4Pulse((int)tracking->gco, 2, (int)duration.Value);
+                Module1.MotorST4Pulse(tracking->gco, 2, (int)duration.Value);
             }
             else
                 OnMountBump( 2, (int)duration.Value );
@@ -263,7 +263,7 @@ namespace CPP_DS_CapSample
             if (MountType == 0)
             {
                 if (tracking->gco == 0) return;
-                Module1.MotorST4Pulse((int)tracking->gco, 3, (int)duration.Value);
+                Module1.MotorST4Pulse(tracking->gco, 3, (int)duration.Value);
             }
             else
                 OnMountBump(3, (int)duration.Value);
@@ -278,7 +278,7 @@ namespace CPP_DS_CapSample
             if (MountType == 0)
             {
                 if (tracking->gco == 0) return;
-                Module1.MotorST4Pulse((int)tracking->gco, 1, (int)duration.Value);
+                Module1.MotorST4Pulse(tracking->gco, 1, (int)duration.Value);
             }
             else
                 OnMountBump(1, (int)duration.Value);
@@ -293,7 +293,7 @@ namespace CPP_DS_CapSample
             if (MountType == 0)
             {
                 if (tracking->gco == 0) return;
-                Module1.MotorST4Pulse((int)tracking->gco, 4, (int)duration.Value);
+                Module1.MotorST4Pulse(tracking->gco, 4, (int)duration.Value);
             }
             else
                 OnMountBump(4, (int)duration.Value);
@@ -311,9 +311,9 @@ namespace CPP_DS_CapSample
             // saving was on and is being turned off, which is why true is passed when the item is
             // unchecked.
             if (enablePowerManagementToolStripMenuItem.Checked)
-                Module1.MotorDisablePowerSaver((int)tracking->gco, false);
+                Module1.MotorDisablePowerSaver(tracking->gco, false);
             else
-                Module1.MotorDisablePowerSaver((int)tracking->gco, true);
+                Module1.MotorDisablePowerSaver(tracking->gco, true);
 
             enablePowerManagementToolStripMenuItem.Checked = !enablePowerManagementToolStripMenuItem.Checked;
         }
@@ -331,35 +331,35 @@ namespace CPP_DS_CapSample
             // and a final soft reset.
             int x = 94;
             int speed = 160;
-            Module1.MotorResetSoft((int)tracking->gco, false);
+            Module1.MotorResetSoft(tracking->gco, false);
             // The pauses block the UI thread, so the window does not repaint during the test: 20
             // rounds of 8 steps plus 5 other sleeps make about 165 sleeps, roughly 26 seconds.
             Module1.Sleep((uint)speed);
-            Module1.MotorBumpU((int)tracking->gco, x, 0);
+            Module1.MotorBumpU(tracking->gco, x, 0);
             Module1.Sleep((uint)speed);
-            Module1.MotorBumpU((int)tracking->gco, 0, x);
+            Module1.MotorBumpU(tracking->gco, 0, x);
             Module1.Sleep((uint)speed);
             for (int i = 0; i < 20; i++)
             {
-                Module1.MotorBumpU((int)tracking->gco, -x, 0);
+                Module1.MotorBumpU(tracking->gco, -x, 0);
                 Module1.Sleep((uint)speed);
-                Module1.MotorBumpU((int)tracking->gco, -x, 0);
+                Module1.MotorBumpU(tracking->gco, -x, 0);
                 Module1.Sleep((uint)speed);
-                Module1.MotorBumpU((int)tracking->gco, 0, -x);
+                Module1.MotorBumpU(tracking->gco, 0, -x);
                 Module1.Sleep((uint)speed);
-                Module1.MotorBumpU((int)tracking->gco, 0, -x);
+                Module1.MotorBumpU(tracking->gco, 0, -x);
                 Module1.Sleep((uint)speed);
 
-                Module1.MotorBumpU((int)tracking->gco, x, 0);
+                Module1.MotorBumpU(tracking->gco, x, 0);
                 Module1.Sleep((uint)speed);
-                Module1.MotorBumpU((int)tracking->gco, x, 0);
+                Module1.MotorBumpU(tracking->gco, x, 0);
                 Module1.Sleep((uint)speed);
-                Module1.MotorBumpU((int)tracking->gco, 0, x);
+                Module1.MotorBumpU(tracking->gco, 0, x);
                 Module1.Sleep((uint)speed);
-                Module1.MotorBumpU((int)tracking->gco, 0, x);
+                Module1.MotorBumpU(tracking->gco, 0, x);
                 Module1.Sleep((uint)speed);
             }
-            Module1.MotorResetSoft((int)tracking->gco, false);
+            Module1.MotorResetSoft(tracking->gco, false);
             Module1.Sleep((uint)speed);
         }
     }
