@@ -492,7 +492,7 @@ namespace CPP_DS_CapSample
                             raise_HotPixelMapUsageChanged(false, true);
 						else
 							raise_HotPixelMapUsageChanged(false, false);
-						raise_DarkFrameUsageChanged(true, tracking->IsDarkFrameValid?true:false);
+						raise_DarkFrameUsageChanged(true, tracking->IsDarkFrameValid);
 					}
 				}
                 else if (message == "HotPixelMapFinished")
@@ -501,7 +501,7 @@ namespace CPP_DS_CapSample
                     // reported as off. This mirrors UseHotPixelMap.
                     raise_NewHotPixelMapAvailable((int)Interop.GetNumOfHotPixels(tracking->HotPixelMap));
                     raise_HotPixelMapUsageChanged(true, true);
-                    raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid?true:false);
+                    raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid);
 				}
 				else if(message.StartsWith("ASCOMPulse"))
 				{
@@ -535,7 +535,7 @@ namespace CPP_DS_CapSample
 						tracking->AOCalibrating = false;
 						tracking->AOCalibrated = false;
 						CalibrationFinished = false;
-						CalibrationSuccessfull = tracking->IsCalibrationSuccessful ? true : false;
+						CalibrationSuccessfull = tracking->IsCalibrationSuccessful;
 						StopCalibration(CalibrationSuccessfull);
 					}
 					
@@ -746,7 +746,7 @@ namespace CPP_DS_CapSample
 			    tracking->IsDarkFrameValid = false;
 			    tracking->HotPixelMapUsed = false;
 				raise_HotPixelMapUsageChanged(false, false);
-				raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid?true:false);
+				raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid);
 
 				return ok;
 			}
@@ -766,7 +766,7 @@ namespace CPP_DS_CapSample
                     return false;
 
                 tracking->IsDarkFrameValid = false;
-                raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid?true:false);
+                raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid);
                 return Sample_Utils.CaptureVideoNoiseReduction(SSAGCamera, on);
 		    }
 
@@ -1028,8 +1028,8 @@ namespace CPP_DS_CapSample
 				parms.Feedback = ptr->Feedback;
 				parms.FramesToSkip = ptr->FramesToSkip;
 
-				parms.IsAOCalibrated = ptr->IsAOCalibrated ? true : false;
-				parms.IsST4Valid = ptr->IsST4Valid ? true : false;
+				parms.IsAOCalibrated = ptr->IsAOCalibrated;
+				parms.IsST4Valid = ptr->IsST4Valid;
 				
 				
 				parms.ST4.DECFromNegativeBumpDuration = ptr->DECFromNegativeBumpDuration;
@@ -1305,7 +1305,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float snr = (float)(tracking->SNR);
+				float snr = tracking->SNR;
 				return snr;
 			}
 
@@ -1314,7 +1314,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float fps = (float)(tracking->FPS);
+				float fps = tracking->FPS;
 				return fps;
 			}
 
@@ -1323,7 +1323,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float average = (float)(tracking->SNRAverage);
+				float average = tracking->SNRAverage;
 				return average;
 			}
 
@@ -1356,7 +1356,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float stdDevX = (float)(tracking->StdDevMainX);
+				float stdDevX = tracking->StdDevMainX;
 				return stdDevX;
 			}
 
@@ -1365,7 +1365,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float stdDevY = (float)(tracking->StdDevMainY);
+				float stdDevY = tracking->StdDevMainY;
 				return stdDevY;
 			}
 
@@ -1374,7 +1374,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float rmsX = (float)(tracking->RMSMainX);
+				float rmsX = tracking->RMSMainX;
 				return rmsX;
 			}
 
@@ -1383,7 +1383,7 @@ namespace CPP_DS_CapSample
 				if(tracking == null)
 					return 0;
 
-				float rmsY = (float)(tracking->RMSMainY);
+				float rmsY = tracking->RMSMainY;
 				return rmsY;
 			}
 
@@ -1512,7 +1512,7 @@ namespace CPP_DS_CapSample
 					return;
 				tracking->UseDarkFrame = use;
 				tracking->HotPixelMapUsed = false;
-				raise_DarkFrameUsageChanged(use, tracking->IsDarkFrameValid ? true : false);
+				raise_DarkFrameUsageChanged(use, tracking->IsDarkFrameValid);
 				if(Interop.GetNumOfHotPixels(tracking->HotPixelMap) > 0)
                 {
 					raise_HotPixelMapUsageChanged(false, true);
@@ -1532,7 +1532,7 @@ namespace CPP_DS_CapSample
 				tracking->HotPixelMapUsed = use;
 				tracking->UseDarkFrame = false;
 				raise_HotPixelMapUsageChanged(use, true);
-				raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid ? true : false);
+				raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid);
 			}
 
 			public unsafe float GetMinimumSNR()
@@ -1540,7 +1540,7 @@ namespace CPP_DS_CapSample
 				// -1 means there is no tracker.
 				if (tracking == null)
 					return -1;
-				float minSNR = (float)tracking->LocateMinSig;
+				float minSNR = tracking->LocateMinSig;
 				return minSNR;
 			}
 
@@ -1550,7 +1550,7 @@ namespace CPP_DS_CapSample
 				{
 					if (CameraDriverObj == null)
 						return false;
-					return (CameraDriverObj->CanBin ? true : false);
+					return CameraDriverObj->CanBin;
 				}
 				else
 					return false;
@@ -1582,7 +1582,7 @@ namespace CPP_DS_CapSample
 			{
 				if (tracking == null)
 					return false;
-                return (tracking->AutoCalculateGuideCenter ? true : false);
+                return tracking->AutoCalculateGuideCenter;
 			}
 
 			/// <summary>
