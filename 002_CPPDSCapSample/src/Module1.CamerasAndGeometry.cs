@@ -698,7 +698,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AO.Rectangle* SetRectangleAroundCenter(AO.Rectangle* This, AO.Point* center, int size)
     {
-        SetBoundsFromCenter((AO.RectBounds*)This, (AO.Point*)center, size);
+        SetBoundsFromCenter((AO.RectBounds*)This, center, size);
         return This;
     }
 
@@ -751,8 +751,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe AO.RectBounds* SetBoundsFromCenter(AO.RectBounds* This, AO.Point* center, int size)
     {
-        *(int*)(This) = (int)((double)GetPointAxis((AO.Point*)center, 0) - (double)(float)(size / 2));
-        *(int*)((IntPtr)This + 4) = (int)((double)GetPointAxis((AO.Point*)center, 1) - (double)(float)(size / 2));
+        *(int*)(This) = (int)((double)GetPointAxis(center, 0) - (double)(float)(size / 2));
+        *(int*)((IntPtr)This + 4) = (int)((double)GetPointAxis(center, 1) - (double)(float)(size / 2));
         *(int*)((IntPtr)This + 8) = size;
         *(int*)((IntPtr)This + 12) = size;
         return This;
@@ -1031,7 +1031,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AO.Point* ScalePoint(AO.Point* This, AO.Point* p, float x)
     {
-        InitPoint((AO.Point*)p, (float)((double)(*(float*)This) * (double)x), (float)((double)(*(float*)((IntPtr)This + 4)) * (double)x));
+        InitPoint(p, (float)((double)(*(float*)This) * (double)x), (float)((double)(*(float*)((IntPtr)This + 4)) * (double)x));
         return p;
     }
 
@@ -1041,7 +1041,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe AO.Point* DividePoint(AO.Point* This, AO.Point* p, int x)
     {
-        InitPoint((AO.Point*)p, (float)((double)(*(float*)This) / (double)(float)x), (float)((double)(*(float*)((IntPtr)This + 4)) / (double)(float)x));
+        InitPoint(p, (float)((double)(*(float*)This) / (double)(float)x), (float)((double)(*(float*)((IntPtr)This + 4)) / (double)(float)x));
         return p;
     }
 
@@ -1088,7 +1088,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void ResetPoint(AO.Point* This)
     {
-        InitPoint((AO.Point*)This, (float)0, (float)0);
+        InitPoint(This, (float)0, (float)0);
     }
 
     internal static unsafe AO.StepsPerPixel* InitStepsPerPixel(AO.StepsPerPixel* This)
