@@ -20,8 +20,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* @new(uint size)
     {
-        var result = (void*)Marshal.AllocHGlobal((nint)Math.Max(size, 1u));
-        return result;
+        return (void*)Marshal.AllocHGlobal((nint)Math.Max(size, 1u));
     }
 
     internal static void delete(void* p)
@@ -142,8 +141,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int clock()
     {
-        var result = (int)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalMilliseconds;
-        return result;
+        return (int)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalMilliseconds;
     }
 
     internal static double fabs(double _X)
@@ -181,8 +179,7 @@ internal unsafe partial class Module1
 
     internal static char* SysAllocString(char* s)
     {
-        var result = (s == null) ? null : (char*)Marshal.StringToBSTR(new string(s));
-        return result;
+        return (s == null) ? null : (char*)Marshal.StringToBSTR(new string(s));
     }
 
     /// <summary>
@@ -204,14 +201,12 @@ internal unsafe partial class Module1
 
     internal static uint SysStringByteLen(char* bstr)
     {
-        var result = (bstr == null) ? 0u : *(uint*)((byte*)bstr - 4);
-        return result;
+        return (bstr == null) ? 0u : *(uint*)((byte*)bstr - 4);
     }
 
     internal static uint SysStringLen(char* bstr)
     {
-        var result = Module1.SysStringByteLen(bstr) / 2;
-        return result;
+        return Module1.SysStringByteLen(bstr) / 2;
     }
 
     internal static void SysFreeString(char* bstr)
@@ -227,8 +222,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static char* ConvertStringToBstr(sbyte* s)
     {
-        var result = (s == null) ? null : (char*)Marshal.StringToBSTR(Marshal.PtrToStringAnsi((IntPtr)s));
-        return result;
+        return (s == null) ? null : (char*)Marshal.StringToBSTR(Marshal.PtrToStringAnsi((IntPtr)s));
     }
 
     /// <summary>
@@ -334,8 +328,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int CloseHandle(void* hObject)
     {
-        var result = Devices.SX.sxClose((nint)hObject) ? 1 : 0;
-        return result;
+        return Devices.SX.sxClose((nint)hObject) ? 1 : 0;
     }
 
     /// <summary>
@@ -651,8 +644,7 @@ internal unsafe partial class Module1
 
     internal static uint CameraCapCount(CameraCapVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) / 40);
-        return result;
+        return (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) / 40);
     }
 
     internal static ZENMETIXVideoCapture.CameraCap* CameraCapAt(CameraCapVector* _this, uint _Pos)
@@ -662,8 +654,7 @@ internal unsafe partial class Module1
             Module1._invalid_parameter_noinfo();
         }
 
-        var result = (ZENMETIXVideoCapture.CameraCap*)((nint)(*(ZENMETIXVideoCapture.CameraCap**)((nint)_this + 12)) + (int)(_Pos * 40u));
-        return result;
+        return (ZENMETIXVideoCapture.CameraCap*)((nint)(*(ZENMETIXVideoCapture.CameraCap**)((nint)_this + 12)) + (int)(_Pos * 40u));
     }
 
     internal static void DestroyCameraCapVector(CameraCapVector* _this)
