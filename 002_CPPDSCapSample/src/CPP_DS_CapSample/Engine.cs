@@ -1296,7 +1296,7 @@ namespace CPP_DS_CapSample
 
 			public int GetMaxAOSteps()
 			{
-				 int maxSteps = 94;
+				 int maxSteps = Sample_Utils.MaxAOSteps;
 				return maxSteps;
 			}
 
