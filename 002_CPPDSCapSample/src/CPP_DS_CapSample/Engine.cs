@@ -499,7 +499,7 @@ namespace CPP_DS_CapSample
 				{
                     // When a map finishes it becomes the active correction, and the dark frame is
                     // reported as off. This mirrors UseHotPixelMap.
-                    raise_NewHotPixelMapAvailable((int)Interop.GetNumOfHotPixels(tracking->HotPixelMap));
+                    raise_NewHotPixelMapAvailable(Interop.GetNumOfHotPixels(tracking->HotPixelMap));
                     raise_HotPixelMapUsageChanged(true, true);
                     raise_DarkFrameUsageChanged(false, tracking->IsDarkFrameValid);
 				}
