@@ -8,12 +8,12 @@ using ASCOM.DriverAccess;
 
 internal unsafe partial class Module1
 {
-    internal static unsafe _bstr_t* ToBstrPointer(std.BstrIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    internal static unsafe _bstr_t* ToBstrPointer(std.BstrIterator* _It, std._Different_checked_iterator_base_type_tag baseTag)
     {
         return GetBstrPointer(_It);
     }
 
-    internal static unsafe std.random_access_iterator_tag* PassThroughIterator(std.random_access_iterator_tag* _It, char*** __unnamed001)
+    internal static unsafe std.random_access_iterator_tag* PassThroughIterator(std.random_access_iterator_tag* _It, char*** unused)
     {
         return _It;
     }
@@ -23,7 +23,7 @@ internal unsafe partial class Module1
     /// of the target range. The result is the new start of the target. Walking backward lets the
     /// ranges overlap when the target lies after the source.
     /// </summary>
-    internal static unsafe ZENMETIXVideoCapture.Camera* MoveBackwardCameras(ZENMETIXVideoCapture.Camera* _First, ZENMETIXVideoCapture.Camera* _Last, ZENMETIXVideoCapture.Camera* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe ZENMETIXVideoCapture.Camera* MoveBackwardCameras(ZENMETIXVideoCapture.Camera* _First, ZENMETIXVideoCapture.Camera* _Last, ZENMETIXVideoCapture.Camera* _Dest, std.forward_iterator_tag iteratorTag, std._Nonscalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
         while (_First != _Last)
         {
@@ -40,7 +40,7 @@ internal unsafe partial class Module1
     /// Same backward move as for cameras, but over 4-byte _bstr_t elements, with amp doing each
     /// element transfer.
     /// </summary>
-    internal static unsafe _bstr_t* MoveBackwardBstrs(_bstr_t* _First, _bstr_t* _Last, _bstr_t* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe _bstr_t* MoveBackwardBstrs(_bstr_t* _First, _bstr_t* _Last, _bstr_t* _Dest, std.forward_iterator_tag iteratorTag, std._Nonscalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
         while (_First != _Last)
         {
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static unsafe ZENMETIXVideoCapture.CameraCap* GetCameraCapFromIterator(std.CameraCapIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    internal static unsafe ZENMETIXVideoCapture.CameraCap* GetCameraCapFromIterator(std.CameraCapIterator* _It, std._Different_checked_iterator_base_type_tag baseTag)
     {
         return GetCameraCap(_It);
     }
@@ -77,7 +77,7 @@ internal unsafe partial class Module1
     /// Stores the same pointer value into _Count consecutive 4-byte slots. A count of 0 writes
     /// nothing.
     /// </summary>
-    internal static unsafe void FillPointerRange(char** _First, uint _Count, char** _Val, std._Range_checked_iterator_tag __unnamed003)
+    internal static unsafe void FillPointerRange(char** _First, uint _Count, char** _Val, std._Range_checked_iterator_tag rangeTag)
     {
         while (0U < _Count)
         {
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
     /// allowed. It returns the end of the target range. For example, 3 pointers copied to _Dest
     /// return _Dest + 12 bytes.
     /// </summary>
-    internal static unsafe char** CopyPointerRange(char** _First, char** _Last, char** _Dest, NativeRefToken* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe char** CopyPointerRange(char** _First, char** _Last, char** _Dest, NativeRefToken* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
         // The byte distance is divided by 4 to give an element count. An empty or reversed range
         // gives 0 or a wrapped value, and only a count of 0 skips the copy.
