@@ -37,7 +37,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same backward move as for cameras, but over 4-byte _bstr_t elements, with amp doing each
+    /// Same backward move as for cameras, but over 4-byte _bstr_t elements, with AssignBstr doing each
     /// element transfer.
     /// </summary>
     internal static unsafe _bstr_t* MoveBackwardBstrs(_bstr_t* _First, _bstr_t* _Last, _bstr_t* _Dest, std.forward_iterator_tag iteratorTag, std._Nonscalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// The handle at offset 0 is released and zeroed only when it is set, so a repeat call skips
-    /// it; bct always runs.
+    /// it; DestroyImgBufferMembers always runs.
     /// </summary>
     internal static unsafe void ReleaseImgBuffer(ZENMETIXVideoCapture.ZENMETIXImgBuffer* This)
     {
@@ -347,7 +347,7 @@ internal unsafe partial class Module1
         if (fCopy)
         {
             VariantInit((tagVARIANT*)This);
-            // VariantCopy's HRESULT goes to amm; the target is initialised first so VariantCopy
+            // VariantCopy's HRESULT goes to CheckHResult; the target is initialised first so VariantCopy
             // sees an empty destination.
             CheckHResult(VariantCopy((tagVARIANT*)This, varSrc));
         }
