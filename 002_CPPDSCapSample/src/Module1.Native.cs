@@ -1,7 +1,7 @@
-// The functions that Module1 calls and that Module1.cs and Module1.2.cs do not define: the C
-// runtime, COM and Win32 calls, the vector storage, the helpers that the decompiler left unnamed,
-// and the device SDK calls, which go to the simulated hardware (stubs/Devices). They keep
-// Module1's 32-bit layouts; nothing reaches this code (DESIGN, "64-bit Mono").
+// The functions that Module1 calls and that its other files do not define: the C runtime, COM
+// and Win32 calls, the vector storage, the helpers that the decompiler left unnamed, and the
+// device SDK calls, which go to the simulated hardware (stubs/Devices). They keep Module1's
+// 32-bit layouts; nothing reaches this code.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -20,8 +20,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* @new(uint size)
     {
-        var result = (void*)Marshal.AllocHGlobal((nint)Math.Max(size, 1u));
-        return result;
+        return (void*)Marshal.AllocHGlobal((nint)Math.Max(size, 1u));
     }
 
     internal static void delete(void* p)
@@ -142,8 +141,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int clock()
     {
-        var result = (int)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalMilliseconds;
-        return result;
+        return (int)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalMilliseconds;
     }
 
     internal static double fabs(double _X)
@@ -181,8 +179,7 @@ internal unsafe partial class Module1
 
     internal static char* SysAllocString(char* s)
     {
-        var result = (s == null) ? null : (char*)Marshal.StringToBSTR(new string(s));
-        return result;
+        return (s == null) ? null : (char*)Marshal.StringToBSTR(new string(s));
     }
 
     /// <summary>
@@ -204,14 +201,12 @@ internal unsafe partial class Module1
 
     internal static uint SysStringByteLen(char* bstr)
     {
-        var result = (bstr == null) ? 0u : *(uint*)((byte*)bstr - 4);
-        return result;
+        return (bstr == null) ? 0u : *(uint*)((byte*)bstr - 4);
     }
 
     internal static uint SysStringLen(char* bstr)
     {
-        var result = Module1.SysStringByteLen(bstr) / 2;
-        return result;
+        return Module1.SysStringByteLen(bstr) / 2;
     }
 
     internal static void SysFreeString(char* bstr)
@@ -227,8 +222,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static char* ConvertStringToBstr(sbyte* s)
     {
-        var result = (s == null) ? null : (char*)Marshal.StringToBSTR(Marshal.PtrToStringAnsi((IntPtr)s));
-        return result;
+        return (s == null) ? null : (char*)Marshal.StringToBSTR(Marshal.PtrToStringAnsi((IntPtr)s));
     }
 
     /// <summary>
@@ -334,8 +328,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int CloseHandle(void* hObject)
     {
-        var result = Devices.SX.sxClose((nint)hObject) ? 1 : 0;
-        return result;
+        return Devices.SX.sxClose((nint)hObject) ? 1 : 0;
     }
 
     /// <summary>
@@ -350,7 +343,7 @@ internal unsafe partial class Module1
     /// The device is looked up through the system device enumerator, a COM class that is not
     /// registered here: the result code becomes REGDB_E_CLASSNOTREG and nothing is opened.
     /// </summary>
-    internal static bool OpenDevice(BShow.PrinerexShow* show, char* deviceName)
+    internal static bool OpenDevice(DShow.GraphHelper* show, char* deviceName)
     {
         *(int*)show = -2147221164;
         return false;
@@ -651,8 +644,7 @@ internal unsafe partial class Module1
 
     internal static uint CameraCapCount(CameraCapVector* _this)
     {
-        var result = (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) / 40);
-        return result;
+        return (uint)((*(int*)((nint)_this + 16) - *(int*)((nint)_this + 12)) / 40);
     }
 
     internal static ZENMETIXVideoCapture.CameraCap* CameraCapAt(CameraCapVector* _this, uint _Pos)
@@ -662,8 +654,7 @@ internal unsafe partial class Module1
             Module1._invalid_parameter_noinfo();
         }
 
-        var result = (ZENMETIXVideoCapture.CameraCap*)((nint)(*(ZENMETIXVideoCapture.CameraCap**)((nint)_this + 12)) + (int)(_Pos * 40u));
-        return result;
+        return (ZENMETIXVideoCapture.CameraCap*)((nint)(*(ZENMETIXVideoCapture.CameraCap**)((nint)_this + 12)) + (int)(_Pos * 40u));
     }
 
     internal static void DestroyCameraCapVector(CameraCapVector* _this)
@@ -789,12 +780,12 @@ internal unsafe partial class Module1
         Module1.InitIterator(iterator, ptr, container);
     }
 
-    internal static void InitElementIterator(CharPointerIterator* iterator, char** ptr, std._Container_base_aux* container)
+    internal static void InitElementIterator(std.CharPointerIterator* iterator, char** ptr, std._Container_base_aux* container)
     {
         Module1.InitIterator(iterator, ptr, container);
     }
 
-    internal static void InitBstrIterator(BstrIterator* iterator, _bstr_t* ptr, std._Container_base_aux* container)
+    internal static void InitBstrIterator(std.BstrIterator* iterator, _bstr_t* ptr, std._Container_base_aux* container)
     {
         Module1.InitIterator(iterator, ptr, container);
     }
