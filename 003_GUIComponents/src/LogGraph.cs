@@ -78,20 +78,20 @@ namespace GUIComponents
             labelAverageY.Text = Convert.ToString(Math.Round(averageY, 2));
             // TickCount is in milliseconds, so 45,500 ms after tickStart plots at 45.5 s.
             // tickStart is set only by ClearGraph; before that the time base is system start.
-            double num = (Environment.TickCount - this.tickStart) / 1000.0;
-            this.XErrorList.Add(num, (double)x);
-            this.YErrorList.Add(num, (double)y);
-            this.XAverageList.Add(num, (double)stdDevX);
-            this.YAverageList.Add(num, (double)stdDevY);
+            double seconds = (Environment.TickCount - this.tickStart) / 1000.0;
+            this.XErrorList.Add(seconds, x);
+            this.YErrorList.Add(seconds, y);
+            this.XAverageList.Add(seconds, stdDevX);
+            this.YAverageList.Add(seconds, stdDevY);
             // Points are stored even with drawing off; only the scroll and repaint are skipped.
             if(this.DrawGraph){
 	            Scale xScale = this.zedGraphControl1.GraphPane.XAxis.Scale;
 	            // Scrolls once the newest point is within one major step of the right edge. With
 	            // MajorStep 5 and Max 30, a point at 26 gives a window of 1 to 31, keeping 30 s
 	            // wide.
-	            if (num > (xScale.Max - xScale.MajorStep))
+	            if (seconds > (xScale.Max - xScale.MajorStep))
 	            {
-	                xScale.Max = num + xScale.MajorStep;
+	                xScale.Max = seconds + xScale.MajorStep;
 	                xScale.Min = xScale.Max - 30.0;
 	            }
 	            // Recomputes auto ranges, so the Y axis follows the data when "Auto" is on.
@@ -560,44 +560,44 @@ namespace GUIComponents
         {
             if (this.DrawGraph)
             {
-                double num = (Environment.TickCount - this.tickStart) / 1000.0;
+                double seconds = (Environment.TickCount - this.tickStart) / 1000.0;
                 // Top at 100 with height 200, so the box covers Y from 100 down to -100.
-                BoxObj item = new BoxObj(num, 100.0, (double)(duration / 1000f), 200.0);
-                item.ZOrder = ZOrder.D_BehindAxis;
-                Color lightPink = Color.LightPink;
-                string str = "";
+                BoxObj box = new BoxObj(seconds, 100.0, duration / 1000f, 200.0);
+                box.ZOrder = ZOrder.D_BehindAxis;
+                Color color = Color.LightPink;
+                string label = "";
                 // Values other than 1 to 4 keep light pink and an empty label.
                 switch (axisDirection)
                 {
                     case 1:
-                        lightPink = Color.LightBlue;
-                        str = "RA Plus";
+                        color = Color.LightBlue;
+                        label = "RA Plus";
                         break;
 
                     case 2:
-                        lightPink = Color.LightSalmon;
-                        str = "DEC Plus";
+                        color = Color.LightSalmon;
+                        label = "DEC Plus";
                         break;
 
                     case 3:
-                        lightPink = Color.LightYellow;
-                        str = "DEC Minus";
+                        color = Color.LightYellow;
+                        label = "DEC Minus";
                         break;
 
                     case 4:
-                        lightPink = Color.DarkBlue;
-                        str = "RA Minus";
+                        color = Color.DarkBlue;
+                        label = "RA Minus";
                         break;
                 }
                 // Alpha 100 lets the error curves show through the box.
-                item.Fill.Color = Color.FromArgb(100, lightPink.R, lightPink.G, lightPink.B);
-                item.Tag = str;
-                item.IsClippedToChartRect = true;
-                TextObj obj3 = new TextObj(str, num, 1.0);
-                obj3.FontSpec.Size -= 2f;
+                box.Fill.Color = Color.FromArgb(100, color.R, color.G, color.B);
+                box.Tag = label;
+                box.IsClippedToChartRect = true;
+                TextObj text = new TextObj(label, seconds, 1.0);
+                text.FontSpec.Size -= 2f;
                 // These objects are never trimmed; they build up until ClearGraph.
-                this.zedGraphControl1.GraphPane.GraphObjList.Add(item);
-                this.zedGraphControl1.GraphPane.GraphObjList.Add(obj3);
+                this.zedGraphControl1.GraphPane.GraphObjList.Add(box);
+                this.zedGraphControl1.GraphPane.GraphObjList.Add(text);
             }
         }
 
