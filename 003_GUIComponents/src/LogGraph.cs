@@ -122,32 +122,32 @@ namespace GUIComponents
             if (this.currentVarianceDivider <= 0)
             {
                 this.currentVarianceDivider = this.VarianceDivider;
-                LineItem item = this.zedGraphControl1.GraphPane.CurveList[0] as LineItem;
-                LineItem item2 = this.zedGraphControl1.GraphPane.CurveList[1] as LineItem;
-                IPointListEdit points = item.Points as IPointListEdit;
-                IPointListEdit edit2 = item2.Points as IPointListEdit;
-                int count = points.Count;
-                int num2 = 100;
-                float num3 = 0f;
-                float num4 = 0f;
-                float num5 = 0f;
-                float num6 = 0f;
-                for (int i = count - 1; i < (count - num2); i--)
+                LineItem xCurve = this.zedGraphControl1.GraphPane.CurveList[0] as LineItem;
+                LineItem yCurve = this.zedGraphControl1.GraphPane.CurveList[1] as LineItem;
+                IPointListEdit xPoints = xCurve.Points as IPointListEdit;
+                IPointListEdit yPoints = yCurve.Points as IPointListEdit;
+                int count = xPoints.Count;
+                int sampleCount = 100;
+                float sumSquaresX = 0f;
+                float sumSquaresY = 0f;
+                float meanX = 0f;
+                float meanY = 0f;
+                for (int i = count - 1; i < (count - sampleCount); i--)
                 {
                     //this would be for the average
-                    num5 += (float)points[i].Y;
-                    num6 += (float)edit2[i].Y;
+                    meanX += (float)xPoints[i].Y;
+                    meanY += (float)yPoints[i].Y;
                 }
-                num5 /= num2;
-                num6 /= num2;
+                meanX /= sampleCount;
+                meanY /= sampleCount;
                 for (int j = 0; j < count; j++)
                 {
                     //this would be for the rms
-                    num3 += (float)Math.Pow(points[j].Y - num5, 2.0);
-                    num4 += (float)Math.Pow(edit2[j].Y - num6, 2.0);
+                    sumSquaresX += (float)Math.Pow(xPoints[j].Y - meanX, 2.0);
+                    sumSquaresY += (float)Math.Pow(yPoints[j].Y - meanY, 2.0);
                 }
-                this.labelVarianceX.Text = Math.Round(Math.Sqrt((double)(num3 / ((float)count))), 2).ToString();
-                this.labelVarianceY.Text = Math.Round(Math.Sqrt((double)(num4 / ((float)count))), 2).ToString();
+                this.labelVarianceX.Text = Math.Round(Math.Sqrt(sumSquaresX / count), 2).ToString();
+                this.labelVarianceY.Text = Math.Round(Math.Sqrt(sumSquaresY / count), 2).ToString();
             }
         }
 
