@@ -236,8 +236,8 @@ namespace GUIComponents
                     gParams.ST4.RAPositiveLimitY = (float) set.Calibration.Rows[0][set.Calibration.RAPositiveLimitYColumn];
                     gParams.ST4.RAPositivePixelsPerSecondX = (float) set.Calibration.Rows[0][set.Calibration.RAPositivePixelsPerSecondXColumn];
                     gParams.ST4.RAPositivePixelsPerSecondY = (float) set.Calibration.Rows[0][set.Calibration.RAPositivePixelsPerSecondYColumn];
-                    gParams.ST4.Declination = (float)(float)set.Calibration.Rows[0][set.Calibration.DeclinationColumn];
-                    gParams.ST4.RotatorAngle = (float)(float)set.Calibration.Rows[0][set.Calibration.RotationAngleColumn];
+                    gParams.ST4.Declination = (float)set.Calibration.Rows[0][set.Calibration.DeclinationColumn];
+                    gParams.ST4.RotatorAngle = (float)set.Calibration.Rows[0][set.Calibration.RotationAngleColumn];
                     gParams.ST4.PierSide = (int)set.Calibration.Rows[0][set.Calibration.PierSideColumn];
                     gParams.ST4.MountGuideType = (int) set.Calibration.Rows[0][set.Calibration.MountGuideTypeColumn];
                 }
