@@ -787,16 +787,16 @@ namespace GUIComponents
 				// used instead of the one taking latitude, longitude, declination and RA.
 				if(HasAllTelescopeData)
 				{
-					R.SetData((double)lat_in_radian,
+					R.SetData(lat_in_radian,
 						DegreeToRadian(Azimuth),DegreeToRadian(Altitude));
 				}
 				else
 				{
 					// at this point, RA and DEC and Lat and Long are all in radians
-					R.SetData((double)lat_in_radian,
-						((double)long_in_radian),
-						((double)dec_in_radian),
-						((double)ra_in_radian));
+					R.SetData(lat_in_radian,
+						long_in_radian,
+						dec_in_radian,
+						ra_in_radian);
 				}
 
 				// The reverse setting is passed once before starting, which is why the checkbox
