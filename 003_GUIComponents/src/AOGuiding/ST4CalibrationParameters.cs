@@ -45,7 +45,7 @@ namespace AOGuiding
 		public float RotatorAngle;
 
 		/// <summary>
-		/// Plain ints with no enum, so the shown code defines no allowed values for these.
+		/// Plain ints with no enum; MountGuideType holds an Engine.GuideType value.
 		/// </summary>
 		public int PierSide;
 		public int MountGuideType;
