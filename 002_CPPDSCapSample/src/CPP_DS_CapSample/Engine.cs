@@ -33,15 +33,15 @@ namespace CPP_DS_CapSample
         /// <summary>
         /// State codes carried in the first field of StatusMessage pipe messages.
         /// </summary>
-        internal const int IDLE = 0;
-        internal const int LOCATING = 101;
-        internal const int CREATING_MAP = 102;
-        internal const int CREATING_DARK = 103;
-        internal const int AO_CALIBRATING_START = 201;
-        internal const int AO_CALIBRATING_RUNNING = 202;
-        internal const int AO_CALIBRATING_ST4_START = 301;
-        internal const int AO_CALIBRATING_ST4_RUNNING = 302;
-        internal const int AO_GUIDING = 400;
+        public const int IDLE = 0;
+        public const int LOCATING = 101;
+        public const int CREATING_MAP = 102;
+        public const int CREATING_DARK = 103;
+        public const int AO_CALIBRATING_START = 201;
+        public const int AO_CALIBRATING_RUNNING = 202;
+        public const int AO_CALIBRATING_ST4_START = 301;
+        public const int AO_CALIBRATING_ST4_RUNNING = 302;
+        public const int AO_GUIDING = 400;
 
         /// <summary>
         /// Every internal event gets an empty handler at construction, so those events always have

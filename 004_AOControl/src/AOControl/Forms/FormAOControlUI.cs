@@ -372,9 +372,9 @@ namespace AOControl.Forms
 
             switch (type)
             {
-                // Binning can be changed only in status type 0, and only when the camera reports
-                // it can bin. Every other status disables it.
-                case 0:
+                // Binning can be changed only while idle, and only when the camera reports it can
+                // bin. Every other status disables it.
+                case CPP_DS_CapSample.Engine.IDLE:
                     if (EG.CameraCanBin())
                     {
                         comboBoxBinning.Enabled = true;
@@ -395,9 +395,9 @@ namespace AOControl.Forms
 
             switch (type)
             {
-                // Loading a dark frame is allowed only in status types 0 and 101.
-                case 0:
-                case 101:
+                // Loading a dark frame is allowed only while idle or locating.
+                case CPP_DS_CapSample.Engine.IDLE:
+                case CPP_DS_CapSample.Engine.LOCATING:
                     loadDarkFrameToolStripMenuItem.Enabled = true;
                     break;
                 default:
@@ -405,8 +405,8 @@ namespace AOControl.Forms
                     break;
             }
 
-            // mount calibration complete, refresh data
-            if (type == 302)
+            // mount calibration step done, refresh data
+            if (type == CPP_DS_CapSample.Engine.AO_CALIBRATING_ST4_RUNNING)
             {
                 RefreshCalibrationData();
             }
