@@ -7,7 +7,7 @@ namespace AOControl
     /// <summary>
     /// Every setting reads and writes the current profile row PR. Setters save the whole
     /// configuration, and only when the value actually changes. Getters never throw: failures are
-    /// reported through ThrowErrors and a fallback value is returned.
+    /// reported through ShowError and a fallback value is returned.
     /// </summary>
     public static class AOConfig
     {
@@ -26,7 +26,7 @@ namespace AOControl
         /// Only shows a message box and throws nothing. With ShowErrors false, failures pass
         /// silently and only the fallback values remain.
         /// </summary>
-        public static void ThrowErrors(string property,bool isGet, string ex)
+        public static void ShowError(string property,bool isGet, string ex)
         {
             if (ShowErrors)
             {
@@ -50,7 +50,7 @@ namespace AOControl
                 }
                 catch (Exception e1)
                 {
-                    ThrowErrors("RotatorCurStep",true,e1.Message);
+                    ShowError("RotatorCurStep",true,e1.Message);
                     return 0;
                 }
             }
@@ -66,7 +66,7 @@ namespace AOControl
                 catch (Exception e)
                 {
                    
-                    ThrowErrors("RotatorCurStep", false, e.Message);
+                    ShowError("RotatorCurStep", false, e.Message);
                     return;
                 }
             }
@@ -81,7 +81,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorMaxAngle", true, e.Message);
+                    ShowError("RotatorMaxAngle", true, e.Message);
                     // The read fallback here is 180, while LoadRotatorConfiguration writes 185
                     // into an unreadable field.
                     return 180.0f;
@@ -97,7 +97,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorMaxAngle", false, e.Message);
+                    ShowError("RotatorMaxAngle", false, e.Message);
                     return;
                 }
             }
@@ -113,7 +113,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorReverse", true, e.Message);
+                    ShowError("RotatorReverse", true, e.Message);
                     return false;
                 }
             }
@@ -127,7 +127,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorReverse", false, e.Message);
+                    ShowError("RotatorReverse", false, e.Message);
                     return;
                 }
             }
@@ -142,7 +142,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorZero", true, e.Message);
+                    ShowError("RotatorZero", true, e.Message);
                     return 0.0f;
                 }
             }
@@ -156,7 +156,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorZero", false, e.Message);
+                    ShowError("RotatorZero", false, e.Message);
                     return;
                 }
             }
@@ -171,7 +171,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorSpeed", true, e.Message);
+                    ShowError("RotatorSpeed", true, e.Message);
                     return 0;
                 }
             }
@@ -185,7 +185,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("RotatorSpeed", false, e.Message);
+                    ShowError("RotatorSpeed", false, e.Message);
                     return;
                 }
             }
@@ -200,7 +200,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("TrackBoxSize", true, e.Message);
+                    ShowError("TrackBoxSize", true, e.Message);
                     return 0;
                 }
             }
@@ -214,7 +214,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("TrackBoxSize", false, e.Message);
+                    ShowError("TrackBoxSize", false, e.Message);
                     return;
                 }
             }
@@ -239,7 +239,7 @@ namespace AOControl
                         ConfigurationManagement.Save();
                     }
                     catch (Exception) { }
-                    ThrowErrors("CalibrationBoxSize", true, e.Message);
+                    ShowError("CalibrationBoxSize", true, e.Message);
                     return 100;
                 }
             }
@@ -253,7 +253,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("CalibrationBoxSize", false, e.Message);
+                    ShowError("CalibrationBoxSize", false, e.Message);
                     return;
                 }
             }
@@ -279,7 +279,7 @@ namespace AOControl
                         ConfigurationManagement.Save();
                     }
                     catch (Exception) { }
-                    ThrowErrors("UseCalibrationBox", true, e.Message);
+                    ShowError("UseCalibrationBox", true, e.Message);
                     return false;
                 }
             }
@@ -293,7 +293,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("UseCalibrationBox", false, e.Message);
+                    ShowError("UseCalibrationBox", false, e.Message);
                     return;
                 }
             }
@@ -309,7 +309,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("MountGuideType", true, e.Message);
+                    ShowError("MountGuideType", true, e.Message);
                     // Falls back to type 1 when the stored value cannot be read.
                     return 1;
                 }
@@ -324,7 +324,7 @@ namespace AOControl
                 }
                 catch (Exception e)
                 {
-                    ThrowErrors("MountGuideType", false, e.Message);
+                    ShowError("MountGuideType", false, e.Message);
                     return;
                 }
             }
