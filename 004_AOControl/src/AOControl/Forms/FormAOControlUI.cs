@@ -729,8 +729,6 @@ namespace AOControl.Forms
             // swaps it.
             lock (lockBitmap)
             {
-                Bitmap ima = (Bitmap)image;
-
                 int width = image.Width;
                 int height = image.Height;
                 pictureBoxGuiding.SuspendLayout();
@@ -747,12 +745,12 @@ namespace AOControl.Forms
                     // scale is 3.5, so a 40x40 frame fills the 140x140 box.
                     if (GuidingImageScale != 1.0f && EG.IsGuiding())
                     {
-                        pictureBoxGuiding.Image = (Image)ResizeImage(ima, (int)(width * GuidingImageScale), (int)(height * GuidingImageScale));
-                        ima.Dispose();
+                        pictureBoxGuiding.Image = ResizeImage(image, (int)(width * GuidingImageScale), (int)(height * GuidingImageScale));
+                        image.Dispose();
                     }
                     else
                     {
-                        pictureBoxGuiding.Image = ima;
+                        pictureBoxGuiding.Image = image;
                     }
                 }
                 catch (Exception)
@@ -774,8 +772,6 @@ namespace AOControl.Forms
                 this.Invoke(new NewLocatingImageAvailableDelegate(EG_NewLocatingImageAvailable), new object[] { image });
                 return;
             }
-
-            Bitmap ima = (Bitmap)image;
 
             int width = image.Width;
             int height = image.Height;
@@ -819,12 +815,12 @@ namespace AOControl.Forms
             // case.
             if (ImageScale != 1.0f && (EG.IsLocating() || EG.IsCalibratingMount()))
             {
-                pictureBoxLocate.Image = (Image)ResizeImage(ima, (int)(width * ImageScale), (int)(height * ImageScale));
-                ima.Dispose();
+                pictureBoxLocate.Image = ResizeImage(image, (int)(width * ImageScale), (int)(height * ImageScale));
+                image.Dispose();
             }
             else
             {
-                pictureBoxLocate.Image = ima;
+                pictureBoxLocate.Image = image;
             }
 
             pictureBox1.ResumeLayout();
@@ -880,7 +876,7 @@ namespace AOControl.Forms
         {
             Bitmap myBitmap = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             // A null pointer yields a blank bitmap of the requested size.
-            if ((int)((byte*)ptr.ToPointer()) == 0)
+            if (ptr == IntPtr.Zero)
             {
                 return myBitmap;
             }
@@ -1820,7 +1816,7 @@ namespace AOControl.Forms
                 return;
             }
             RectangleF c1 = (RectangleF)centroid;
-            RectangleF c2 = new RectangleF((float)(c1.Left * ImageScale), (float)(c1.Top * ImageScale), (float)(c1.Width * ImageScale), (float)(c1.Height * ImageScale));
+            RectangleF c2 = new RectangleF(c1.Left * ImageScale, c1.Top * ImageScale, c1.Width * ImageScale, c1.Height * ImageScale);
             if (c2.Width == 0)
             {
                 return;
@@ -1847,7 +1843,7 @@ namespace AOControl.Forms
                     for (int j = 1; j < CalibrationStepsList.Count; j++)
                     {
                         e.Graphics.DrawLine(PenCentroidRectangle, new Point((int)(CalibrationStepsList[j].x * ImageScale), (int)(CalibrationStepsList[j].y * ImageScale)), new Point((int)(CalibrationStepsList[j - 1].x * ImageScale), (int)(CalibrationStepsList[j - 1].y * ImageScale)));
-                        e.Graphics.DrawEllipse(PenCalibrationMovements, (float)(CalibrationStepsList[j].x * ImageScale - 3), (float)(CalibrationStepsList[j].y * ImageScale - 3), 6, 6);
+                        e.Graphics.DrawEllipse(PenCalibrationMovements, CalibrationStepsList[j].x * ImageScale - 3, CalibrationStepsList[j].y * ImageScale - 3, 6, 6);
                     }
                 }
             }
@@ -2497,7 +2493,7 @@ namespace AOControl.Forms
             {
                 // Fahrenheit is 1.8·C + 32; 20.0 ºC shows as 68.0 ºF. Both values use invariant
                 // formatting.
-                float tempF = ((float)1.8) * temp + 32;
+                float tempF = 1.8f * temp + 32;
 
                 textBoxTemperature.Text = temp.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " ºC   " + tempF.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " ºF";
             }
