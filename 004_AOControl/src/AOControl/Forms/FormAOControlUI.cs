@@ -2016,20 +2016,20 @@ namespace AOControl.Forms
                 return;
             }
 
-            Boolean b = false;
+            Boolean accepted = false;
 
             if (comboBoxBinning.SelectedIndex == 0)
             {
-                b = EG.SetBinning(1, 1);
+                accepted = EG.SetBinning(1, 1);
             }
             else if (comboBoxBinning.SelectedIndex == 1)
             {
-                b = EG.SetBinning(2, 2);
+                accepted = EG.SetBinning(2, 2);
             }
 
             // Binning changes the guiding parameters, so the control is refreshed from the engine
             // when the camera accepts it.
-            if (b)
+            if (accepted)
             {
                 aoCalibrationControl.UpdateData(EG.GetGuidingParameters());
             }
@@ -2628,9 +2628,9 @@ namespace AOControl.Forms
             // path in the order the moves happened.
             List<CPP_DS_CapSample.CalibrationStep> lst = EG.GetLastCalibrationSteps();
 
-            lst.Sort(delegate(CPP_DS_CapSample.CalibrationStep cust1, CPP_DS_CapSample.CalibrationStep cust2)
+            lst.Sort(delegate(CPP_DS_CapSample.CalibrationStep step1, CPP_DS_CapSample.CalibrationStep step2)
             {
-                return Comparer<float>.Default.Compare(cust1.date, cust2.date);
+                return Comparer<float>.Default.Compare(step1.date, step2.date);
             });
 
             CalibrationStepsList = lst;
