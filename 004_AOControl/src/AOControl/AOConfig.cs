@@ -310,8 +310,8 @@ namespace AOControl
                 catch (Exception e)
                 {
                     ShowError("MountGuideType", true, e.Message);
-                    // Falls back to type 1 when the stored value cannot be read.
-                    return 1;
+                    // Falls back to ASCOM guiding when the stored value cannot be read.
+                    return (int)Engine.GuideType.MOUNT_GUIDE_ASCOM;
                 }
             }
             set
