@@ -69,15 +69,15 @@ namespace StartAOControl
             // that size for the path.
             aInfo.currentAssemblyPath = new string('\0', aInfo.cchBuf);
             GacStuff.IAssemblyCache ppAsmCache = null;
-            IntPtr ptr = GacStuff.GacApi.CreateAssemblyCache(out ppAsmCache, 0);
-            if (ptr == IntPtr.Zero)
+            IntPtr hr = GacStuff.GacApi.CreateAssemblyCache(out ppAsmCache, 0);
+            if (hr == IntPtr.Zero)
             {
-                ptr = ppAsmCache.QueryAssemblyInfo(1, assemblyName, ref aInfo);
-                if (ptr != IntPtr.Zero)
-                    Marshal.ThrowExceptionForHR(ptr.ToInt32());
+                hr = ppAsmCache.QueryAssemblyInfo(1, assemblyName, ref aInfo);
+                if (hr != IntPtr.Zero)
+                    Marshal.ThrowExceptionForHR(hr.ToInt32());
             }
             else
-                Marshal.ThrowExceptionForHR(ptr.ToInt32());
+                Marshal.ThrowExceptionForHR(hr.ToInt32());
             return aInfo.currentAssemblyPath;
         }
     }
