@@ -372,9 +372,9 @@ namespace AOControl.Forms
 
             switch (type)
             {
-                // Binning can be changed only in status type 0, and only when the camera reports
-                // it can bin. Every other status disables it.
-                case 0:
+                // Binning can be changed only while idle, and only when the camera reports it can
+                // bin. Every other status disables it.
+                case CPP_DS_CapSample.Engine.IDLE:
                     if (EG.CameraCanBin())
                     {
                         comboBoxBinning.Enabled = true;
@@ -395,9 +395,9 @@ namespace AOControl.Forms
 
             switch (type)
             {
-                // Loading a dark frame is allowed only in status types 0 and 101.
-                case 0:
-                case 101:
+                // Loading a dark frame is allowed only while idle or locating.
+                case CPP_DS_CapSample.Engine.IDLE:
+                case CPP_DS_CapSample.Engine.LOCATING:
                     loadDarkFrameToolStripMenuItem.Enabled = true;
                     break;
                 default:
@@ -405,8 +405,8 @@ namespace AOControl.Forms
                     break;
             }
 
-            // mount calibration complete, refresh data
-            if (type == 302)
+            // mount calibration step done, refresh data
+            if (type == CPP_DS_CapSample.Engine.AO_CALIBRATING_ST4_RUNNING)
             {
                 RefreshCalibrationData();
             }
@@ -729,8 +729,6 @@ namespace AOControl.Forms
             // swaps it.
             lock (lockBitmap)
             {
-                Bitmap ima = (Bitmap)image;
-
                 int width = image.Width;
                 int height = image.Height;
                 pictureBoxGuiding.SuspendLayout();
@@ -747,12 +745,12 @@ namespace AOControl.Forms
                     // scale is 3.5, so a 40x40 frame fills the 140x140 box.
                     if (GuidingImageScale != 1.0f && EG.IsGuiding())
                     {
-                        pictureBoxGuiding.Image = (Image)ResizeImage(ima, (int)(width * GuidingImageScale), (int)(height * GuidingImageScale));
-                        ima.Dispose();
+                        pictureBoxGuiding.Image = ResizeImage(image, (int)(width * GuidingImageScale), (int)(height * GuidingImageScale));
+                        image.Dispose();
                     }
                     else
                     {
-                        pictureBoxGuiding.Image = ima;
+                        pictureBoxGuiding.Image = image;
                     }
                 }
                 catch (Exception)
@@ -774,8 +772,6 @@ namespace AOControl.Forms
                 this.Invoke(new NewLocatingImageAvailableDelegate(EG_NewLocatingImageAvailable), new object[] { image });
                 return;
             }
-
-            Bitmap ima = (Bitmap)image;
 
             int width = image.Width;
             int height = image.Height;
@@ -819,12 +815,12 @@ namespace AOControl.Forms
             // case.
             if (ImageScale != 1.0f && (EG.IsLocating() || EG.IsCalibratingMount()))
             {
-                pictureBoxLocate.Image = (Image)ResizeImage(ima, (int)(width * ImageScale), (int)(height * ImageScale));
-                ima.Dispose();
+                pictureBoxLocate.Image = ResizeImage(image, (int)(width * ImageScale), (int)(height * ImageScale));
+                image.Dispose();
             }
             else
             {
-                pictureBoxLocate.Image = ima;
+                pictureBoxLocate.Image = image;
             }
 
             pictureBox1.ResumeLayout();
@@ -880,7 +876,7 @@ namespace AOControl.Forms
         {
             Bitmap myBitmap = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             // A null pointer yields a blank bitmap of the requested size.
-            if ((int)((byte*)ptr.ToPointer()) == 0)
+            if (ptr == IntPtr.Zero)
             {
                 return myBitmap;
             }
@@ -1820,7 +1816,7 @@ namespace AOControl.Forms
                 return;
             }
             RectangleF c1 = (RectangleF)centroid;
-            RectangleF c2 = new RectangleF((float)(c1.Left * ImageScale), (float)(c1.Top * ImageScale), (float)(c1.Width * ImageScale), (float)(c1.Height * ImageScale));
+            RectangleF c2 = new RectangleF(c1.Left * ImageScale, c1.Top * ImageScale, c1.Width * ImageScale, c1.Height * ImageScale);
             if (c2.Width == 0)
             {
                 return;
@@ -1847,7 +1843,7 @@ namespace AOControl.Forms
                     for (int j = 1; j < CalibrationStepsList.Count; j++)
                     {
                         e.Graphics.DrawLine(PenCentroidRectangle, new Point((int)(CalibrationStepsList[j].x * ImageScale), (int)(CalibrationStepsList[j].y * ImageScale)), new Point((int)(CalibrationStepsList[j - 1].x * ImageScale), (int)(CalibrationStepsList[j - 1].y * ImageScale)));
-                        e.Graphics.DrawEllipse(PenCalibrationMovements, (float)(CalibrationStepsList[j].x * ImageScale - 3), (float)(CalibrationStepsList[j].y * ImageScale - 3), 6, 6);
+                        e.Graphics.DrawEllipse(PenCalibrationMovements, CalibrationStepsList[j].x * ImageScale - 3, CalibrationStepsList[j].y * ImageScale - 3, 6, 6);
                     }
                 }
             }
@@ -2020,20 +2016,20 @@ namespace AOControl.Forms
                 return;
             }
 
-            Boolean b = false;
+            Boolean accepted = false;
 
             if (comboBoxBinning.SelectedIndex == 0)
             {
-                b = EG.SetBinning(1, 1);
+                accepted = EG.SetBinning(1, 1);
             }
             else if (comboBoxBinning.SelectedIndex == 1)
             {
-                b = EG.SetBinning(2, 2);
+                accepted = EG.SetBinning(2, 2);
             }
 
             // Binning changes the guiding parameters, so the control is refreshed from the engine
             // when the camera accepts it.
-            if (b)
+            if (accepted)
             {
                 aoCalibrationControl.UpdateData(EG.GetGuidingParameters());
             }
@@ -2497,7 +2493,7 @@ namespace AOControl.Forms
             {
                 // Fahrenheit is 1.8·C + 32; 20.0 ºC shows as 68.0 ºF. Both values use invariant
                 // formatting.
-                float tempF = ((float)1.8) * temp + 32;
+                float tempF = 1.8f * temp + 32;
 
                 textBoxTemperature.Text = temp.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " ºC   " + tempF.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " ºF";
             }
@@ -2632,9 +2628,9 @@ namespace AOControl.Forms
             // path in the order the moves happened.
             List<CPP_DS_CapSample.CalibrationStep> lst = EG.GetLastCalibrationSteps();
 
-            lst.Sort(delegate(CPP_DS_CapSample.CalibrationStep cust1, CPP_DS_CapSample.CalibrationStep cust2)
+            lst.Sort(delegate(CPP_DS_CapSample.CalibrationStep step1, CPP_DS_CapSample.CalibrationStep step2)
             {
-                return Comparer<float>.Default.Compare(cust1.date, cust2.date);
+                return Comparer<float>.Default.Compare(step1.date, step2.date);
             });
 
             CalibrationStepsList = lst;
